@@ -1,0 +1,46 @@
+namespace DataManager
+{
+    using C1.C1Excel;
+    using C1.Win.C1FlexGrid;
+    using DocumentFormat.OpenXml.Packaging;
+    using NationalInstruments.UI;
+    using System;
+    using System.Windows.Forms;
+
+    public partial class CycleGraphForm : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// String array of X axes names.
+        /// </summary>
+        public static string[] XAxesString = new string[] { "Cycle No.", "Ch Q", "Dch Q", "Ch P", "Dch P", "Accumulate Q", "Coulomb Eff.",
+                                                             "Ch Wh", "Dch Wh", "Accumulate Wh", "Energy Eff.", "Min V", "Max V",
+                                                             "Ch Vavg", "Dch Vavg", "Vavg", "Ch Q/Q1", "Dch Q/Q1", "Ch Q/NQ", "Dch Q/NQ" };
+
+        /// <summary>
+        /// String array of Y1 axes names.
+        /// </summary>
+        public static string[] Y1AxesString = new string[] { "Ch Q", "Dch Q", "Ch P", "Dch P", "Accumulate Q", "Coulomb Eff.",
+                                                             "Ch Wh", "Dch Wh", "Accumulate Wh", "Energy Eff.", "Min V", "Max V",
+                                                             "Ch Vavg", "Dch Vavg", "Vavg", "Ch Q/Q1", "Dch Q/Q1", "Ch Q/NQ", "Dch Q/NQ", "Log(CycleN)" };
+
+        /// <summary>
+        /// String array of Y Other axes names.
+        /// </summary>
+        public static string[] YOtherAxesString = new string[] { "None", "Ch Q", "Dch Q", "Ch P", "Dch P", "Accumulate Q", "Coulomb Eff.",
+                                                                 "Ch Wh", "Dch Wh", "Accumulate Wh", "Energy Eff.", "Min V", "Max V",
+                                                                 "Ch Vavg", "Dch Vavg", "Vavg", "Ch Q/Q1", "Dch Q/Q1", "Ch Q/NQ", "Dch Q/NQ", "Log(CycleN)" };
+
+        /// <summary>
+        /// Returns a Node, so a caller that runs this through Control.Invoke gets back the tree
+        /// node it added for the given plot value and ScatterPlot.
+        /// </summary>
+        private delegate C1.Win.C1FlexGrid.Node AddNodeCallback(C1.Win.C1FlexGrid.Node node, DataManager.CommClass.PlotNodeValue value, NationalInstruments.UI.ScatterPlot plot);
+        private delegate void AddPlotCallback(NationalInstruments.UI.ScatterPlot plot);
+        private delegate void GraphUpdateCallback(bool begin);
+        /// <summary>
+        /// Takes the grid and the row as arguments, so one delegate instance can set the progress
+        /// status on any row of any FlexGrid.
+        /// </summary>
+        private delegate void SetProgressCallback(C1.Win.C1FlexGrid.C1FlexGrid flexgrid, C1.Win.C1FlexGrid.Row row, DataManager.CommClass.StatusString status);
+    }
+}
