@@ -112,7 +112,7 @@ namespace DataManager.SubForm
                 for (int j = 0; j < 10; j++)//set count
                 {
                     DataGridViewButtonCell cell = (DataGridViewButtonCell)dgv_LineColor.Rows[i].Cells[j];
-                    cell.FlatStyle = FlatStyle.Popup;
+                    cell.FlatStyle = FlatStyle.Flat;
                     // Row i is the axis and column j the set on that axis, so the plot set index
                     // is i * 10 + j. For example, row 2, column 3 maps to PlotSets[23] and is
                     // labelled "24". PlotSets must hold at least 40 entries.
@@ -323,7 +323,7 @@ namespace DataManager.SubForm
         {
             DataGridViewButtonCell cell;
             cell = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[0];
-            cell.FlatStyle = FlatStyle.Popup;
+            cell.FlatStyle = FlatStyle.Flat;
             cell.Style.BackColor = _graphProp.XAxisColor;
             cell.Style.ForeColor = Color.White;
             cell.Style.SelectionBackColor = _graphProp.XAxisColor;
@@ -334,26 +334,26 @@ namespace DataManager.SubForm
             for (int n = 0; n < _graphProp.YAxesColor.Length; n++)
             {
                 cell = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[n + 1];
-                cell.FlatStyle = FlatStyle.Popup;
+                cell.FlatStyle = FlatStyle.Flat;
                 cell.Style.BackColor = _graphProp.YAxesColor[n];
                 cell.Style.ForeColor = Color.White;
                 cell.Style.SelectionBackColor = _graphProp.YAxesColor[n];
                 cell.Style.SelectionForeColor = Color.White;
             }
             cell = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[5];
-            cell.FlatStyle = FlatStyle.Popup;
+            cell.FlatStyle = FlatStyle.Flat;
             cell.Style.BackColor = _graphProp.MajorGridColor;
             cell.Style.ForeColor = Color.White;
             cell.Style.SelectionBackColor = _graphProp.MajorGridColor;
             cell.Style.SelectionForeColor = Color.White;
             cell = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[6];
-            cell.FlatStyle = FlatStyle.Popup;
+            cell.FlatStyle = FlatStyle.Flat;
             cell.Style.BackColor = _graphProp.MinorGridColor;
             cell.Style.ForeColor = Color.White;
             cell.Style.SelectionBackColor = _graphProp.MinorGridColor;
             cell.Style.SelectionForeColor = Color.White;
             cell = (DataGridViewButtonCell)dgv_GraphColor.Rows[0].Cells[7];
-            cell.FlatStyle = FlatStyle.Popup;
+            cell.FlatStyle = FlatStyle.Flat;
             cell.Style.BackColor = _graphProp.PlotAreaColor;
             cell.Style.ForeColor = Color.White;
             cell.Style.SelectionBackColor = _graphProp.PlotAreaColor;
@@ -372,7 +372,7 @@ namespace DataManager.SubForm
                 ColorDialog dlg = new ColorDialog();
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Popup;
+                    ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Flat;
                     ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.BackColor = dlg.Color;
                     ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.ForeColor = Color.White;
                     ((DataGridViewButtonCell)dgv_LineColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.SelectionBackColor = dlg.Color;
@@ -388,7 +388,7 @@ namespace DataManager.SubForm
                 ColorDialog dlg = new ColorDialog();
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Popup;
+                    ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).FlatStyle = FlatStyle.Flat;
                     ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.BackColor = dlg.Color;
                     ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.ForeColor = Color.White;
                     ((DataGridViewButtonCell)dgv_GraphColor.Rows[e.RowIndex].Cells[e.ColumnIndex]).Style.SelectionBackColor = dlg.Color;
