@@ -45,9 +45,9 @@ namespace DataManager
                     plot.LineWidth = (float)_graphProp.PlotSets[PIdx].LineWidth;
                     plot.PointStyle = (_graphPoint) ? ConvertNiPointStyle(_graphProp.PlotSets[PIdx].PointStyle) : PointStyle.None;
 
-                    if (c1FlexGridLegend.Rows[r][0] is CommClass.PlotNodeValue)
+                    if (c1FlexGridLegend.Rows[r][0] is SubForms.GraphUtil.PlotNodeValue)
                     {
-                        ((CommClass.PlotNodeValue)c1FlexGridLegend.Rows[r][0]).ForeColor =
+                        ((SubForms.GraphUtil.PlotNodeValue)c1FlexGridLegend.Rows[r][0]).ForeColor =
                             _graphProp.PlotSets[PIdx].LineColor;
 
                         c1FlexGridLegend.Rows[r].Style.ForeColor = _graphProp.PlotSets[PIdx].LineColor;

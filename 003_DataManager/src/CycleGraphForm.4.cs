@@ -1,5 +1,6 @@
 namespace DataManager
 {
+    using PlotNodeValue = SubForms.GraphUtil.PlotNodeValue;
     using C1.C1Excel;
     using C1.Win.C1FlexGrid;
     using C1.Win.C1Input;

@@ -34,7 +34,7 @@ namespace DataManager
         /// Returns a Node, so a caller that runs this through Control.Invoke gets back the tree
         /// node it added for the given plot value and ScatterPlot.
         /// </summary>
-        private delegate C1.Win.C1FlexGrid.Node AddNodeCallback(C1.Win.C1FlexGrid.Node node, DataManager.CommClass.PlotNodeValue value, NationalInstruments.UI.ScatterPlot plot);
+        private delegate C1.Win.C1FlexGrid.Node AddNodeCallback(C1.Win.C1FlexGrid.Node node, SubForms.GraphUtil.PlotNodeValue value, NationalInstruments.UI.ScatterPlot plot);
         private delegate void AddPlotCallback(NationalInstruments.UI.ScatterPlot plot);
         private delegate void GraphUpdateCallback(bool begin);
         /// <summary>

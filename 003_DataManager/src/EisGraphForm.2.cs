@@ -477,8 +477,8 @@ namespace DataManager
             }
         }
 
-        delegate Node AddNodeCallback(Node node, C.PlotNodeValue value, ScatterPlot plot);
-        private Node AddNode(Node node, C.PlotNodeValue value, ScatterPlot plot)
+        delegate Node AddNodeCallback(Node node, SubForms.GraphUtil.PlotNodeValue value, ScatterPlot plot);
+        private Node AddNode(Node node, SubForms.GraphUtil.PlotNodeValue value, ScatterPlot plot)
         {
             Node child = null;
             if (c1FlexGridLegend.InvokeRequired)
@@ -496,7 +496,7 @@ namespace DataManager
             return child;
         }
 
-        private Node AddNodeII(Node node, C.PlotNodeValue value, ScatterPlot plot)
+        private Node AddNodeII(Node node, SubForms.GraphUtil.PlotNodeValue value, ScatterPlot plot)
         {
             Node child = null;
 

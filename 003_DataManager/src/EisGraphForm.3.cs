@@ -1,3 +1,4 @@
+using PlotNodeValue = SubForms.GraphUtil.PlotNodeValue;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

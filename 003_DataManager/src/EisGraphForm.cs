@@ -1,3 +1,4 @@
+using PlotNodeValue = SubForms.GraphUtil.PlotNodeValue;
 using C1.Win.C1FlexGrid;
 using NationalInstruments.UI;
 using System;

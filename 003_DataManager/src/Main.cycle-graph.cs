@@ -485,9 +485,9 @@ namespace DataManager
         }
 
         //-- AddNode ------------------------------------------------------
-        private delegate C1.Win.C1FlexGrid.Node AddNodeCallback(C1.Win.C1FlexGrid.Node node, CommClass.PlotNodeValue value, ScatterPlot plot);
+        private delegate C1.Win.C1FlexGrid.Node AddNodeCallback(C1.Win.C1FlexGrid.Node node, SubForms.GraphUtil.PlotNodeValue value, ScatterPlot plot);
 
-        private C1.Win.C1FlexGrid.Node AddNode(C1.Win.C1FlexGrid.Node node, CommClass.PlotNodeValue value, ScatterPlot plot)
+        private C1.Win.C1FlexGrid.Node AddNode(C1.Win.C1FlexGrid.Node node, SubForms.GraphUtil.PlotNodeValue value, ScatterPlot plot)
         {
             C1.Win.C1FlexGrid.Node retNode = null;
             if (this.c1FlexGridLegend.InvokeRequired)
@@ -505,7 +505,7 @@ namespace DataManager
             return retNode;
         }
 
-        private C1.Win.C1FlexGrid.Node AddNodeII(C1.Win.C1FlexGrid.Node node, CommClass.PlotNodeValue value, ScatterPlot plot)
+        private C1.Win.C1FlexGrid.Node AddNodeII(C1.Win.C1FlexGrid.Node node, SubForms.GraphUtil.PlotNodeValue value, ScatterPlot plot)
         {
             C1.Win.C1FlexGrid.Node child = null;
 
@@ -850,7 +850,7 @@ namespace DataManager
                 string Label = string.Format("{0} vs {1}", ((CommClass.AxisFormat)this._TscbYAxes[yidx].SelectedItem).ToString(), ((CommClass.AxisFormat)this.tscbXAxis.SelectedItem).ToString());
                 this.AddNode(
                     node,
-                    new CommClass.PlotNodeValue(
+                    new SubForms.GraphUtil.PlotNodeValue(
                         Label,
                         Color.White,
                         _graphProp.PlotSets[_LegendIndex].LineColor),
