@@ -1,0 +1,27 @@
+// Stands in for National Instruments Measurement Studio (NationalInstruments.DataConverter),
+// written from the callers in 002/003: a TimeSpan converts to its total seconds.
+using System;
+using System.Globalization;
+
+namespace NationalInstruments
+{
+    public static class DataConverter
+    {
+        public static object Convert(object value, Type targetType)
+        {
+            if (value is TimeSpan)
+            {
+                value = ((TimeSpan)value).TotalSeconds;
+            }
+            return System.Convert.ChangeType(value, targetType, CultureInfo.InvariantCulture);
+        }
+    }
+}
+
+namespace NationalInstruments.Common
+{
+    // The namespace is only imported (CycleGraphForm.5.cs); a using needs one type in it.
+    internal static class NamespaceAnchor
+    {
+    }
+}
