@@ -61,10 +61,11 @@ namespace WbcsData
         public static SIUps LoadFromFile(string filename)
         {
             SIUps ups = null;
+            Stream ws = null;
 
             try
             {
-                Stream ws = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.None);
+                ws = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.None);
                 BinaryFormatter bf = new BinaryFormatter();
                 ups = (SIUps)bf.Deserialize(ws);
                 byte tt = (byte)ws.ReadByte();
@@ -75,6 +76,8 @@ namespace WbcsData
             }
             catch (Exception)
             {
+                // Closed as SIDeviceUps.LoadFromFile does, so the next save can open the file.
+                if (ws != null) ws.Close();
                 return null;
             }
 

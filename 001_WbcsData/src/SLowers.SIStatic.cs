@@ -25,7 +25,8 @@ namespace WbcsData
         /// </summary>
         public static bool Connected { get; set; }
 
-        public static WbcsIF.RemoteServer _RemoteServer { get; set; }
+        // global:: because inside namespace WbcsData the name WbcsIF means WbcsData.WbcsIF.
+        public static global::WbcsIF.RemoteServer _RemoteServer { get; set; }
 
         public static string SettingsFolderPath { get; set; }
         public static string BackupFolderPath { get; set; }
@@ -199,7 +200,8 @@ namespace WbcsData
                     || runstat == eDevRunStatus.Safety
                     || runstat == eDevRunStatus.OverTag)
                 {
-                    if (runstat != eDevRunStatus.Running)
+                    // A channel still recording data counts as running (GetRunningChannel), not paused.
+                    if (datastat != eDevRunStatus.Running)
                     {
                         radlist.Add(chlist[i]);
                     }

@@ -61,11 +61,12 @@ namespace WbcsData
         static public WbcsLanSet LoadFromFile(string filename)
         {
             WbcsLanSet infor = null;
+            System.IO.FileStream fsr = null;
 
             try
             {
                 // FileShare.None makes this open fail while any other handle to the file is open.
-                System.IO.FileStream fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Binder = new SettingsBinder();
 
@@ -81,6 +82,8 @@ namespace WbcsData
             catch (Exception)
             {
                 // 읽기실패 -> 기본설정 사용
+                // Closed here too: a handle left open would make the caller's save of the defaults fail.
+                if (fsr != null) fsr.Close();
                 return null;
             }
 
@@ -154,10 +157,11 @@ namespace WbcsData
         static public WbcsUpsSet LoadFromFile(string filename)
         {
             WbcsUpsSet infor = null;
+            System.IO.FileStream fsr = null;
 
             try
             {
-                System.IO.FileStream fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Binder = new SettingsBinder();
 
@@ -168,6 +172,7 @@ namespace WbcsData
             catch (Exception)
             {
                 // 읽기실패 -> 기본설정 사용
+                if (fsr != null) fsr.Close();
                 return null;
             }
 
@@ -270,10 +275,11 @@ namespace WbcsData
         static public SICfgMemSet LoadFromFile(string filename)
         {
             SICfgMemSet cfg = null;
+            System.IO.FileStream fsr = null;
 
             try
             {
-                System.IO.FileStream fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Binder = new SettingsBinder();
 
@@ -286,6 +292,7 @@ namespace WbcsData
             catch (Exception)
             {
                 // 읽기실패 -> 기본설정 사용
+                if (fsr != null) fsr.Close();
                 return null;
             }
 
@@ -334,10 +341,11 @@ namespace WbcsData
         static public SILanguageSet LoadFromFile(string filename)
         {
             SILanguageSet cfg = null;
+            System.IO.FileStream fsr = null;
 
             try
             {
-                System.IO.FileStream fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                fsr = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Binder = new SettingsBinder();
 
@@ -348,6 +356,7 @@ namespace WbcsData
             catch (Exception)
             {
                 // 읽기실패 -> 기본설정 사용
+                if (fsr != null) fsr.Close();
                 return null;
             }
 

@@ -102,6 +102,8 @@ namespace WbcsData.Settings
             }
             catch (Exception)
             {
+                // A handle left open here would make the next SaveToFile fail.
+                if (fs != null) fs.Close();
                 return null;
             }
 
@@ -150,6 +152,7 @@ namespace WbcsData.Settings
             }
             catch (Exception)
             {
+                if (fs != null) fs.Close();
                 return null;
             }
 
@@ -277,6 +280,7 @@ namespace WbcsData.Settings
             }
             catch (Exception)
             {
+                if (fs != null) fs.Close();
                 return null;
             }
 
