@@ -27,6 +27,7 @@ namespace DataManager
 
         private readonly List<ToolWindow> _Tools = new List<ToolWindow>();
         private readonly List<KeyValuePair<ToolStripItem, Func<string>>> _Captions = new List<KeyValuePair<ToolStripItem, Func<string>>>();
+        private readonly DataConvSet _DataConvSet;
         private readonly GraphSet _GraphSet;
         private readonly GraphSetEx _GraphSetExCycle;
         private readonly GraphSetEx _GraphSetExEis;
@@ -49,8 +50,9 @@ namespace DataManager
             get { return _LangIdx; }
         }
 
-        public MainForm(GraphSet graphSet, GraphSetEx graphSetExCycle, GraphSetEx graphSetExEis, ExtAppProc extAppProc)
+        public MainForm(DataConvSet dataConvSet, GraphSet graphSet, GraphSetEx graphSetExCycle, GraphSetEx graphSetExEis, ExtAppProc extAppProc)
         {
+            _DataConvSet = dataConvSet;
             _GraphSet = graphSet;
             _GraphSetExCycle = graphSetExCycle;
             _GraphSetExEis = graphSetExEis;

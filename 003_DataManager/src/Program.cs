@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using DataManager.CommClass;
+using WbcsData;
 
 namespace DataManager
 {
@@ -20,7 +22,28 @@ namespace DataManager
         /// </summary>
         public static MainForm CreateMainForm()
         {
-            return new MainForm(new GraphSet(), new GraphSetEx(1), new GraphSetEx(2), new ExtAppProc());
+            DataConvSet dataConvSet = new DataConvSet();
+            GblSet._dataConvSet = dataConvSet;
+            return new MainForm(dataConvSet, new GraphSet(), new GraphSetEx(1), new GraphSetEx(2), CreateExtAppProc());
+        }
+
+        /// <summary>
+        /// WELNOVAN.exe sits beside this program. The IVMan tools are found only when IVMan is
+        /// installed; otherwise they stay null and their buttons disabled.
+        /// </summary>
+        private static ExtAppProc CreateExtAppProc()
+        {
+            ExtAppProc ext = new ExtAppProc();
+            ext.WelnoVan = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WELNOVAN.exe");
+            string ivman = SIStatic.GetIVManPath();
+            if (!string.IsNullOrEmpty(ivman))
+            {
+                ext.IVMan = Path.Combine(ivman, "IVMan.exe");
+                ext.IVManPA = Path.Combine(ivman, "IVManPA.exe");
+                ext.IVManTA = Path.Combine(ivman, "IVManTA.exe");
+                ext.IVManEX = Path.Combine(ivman, "IVManEX.exe");
+            }
+            return ext;
         }
     }
 }

@@ -62,7 +62,7 @@ namespace DataManager.CommClass
         public DataConvSet()
         {
             TimeFormat = 1;
-            SplitSavePoint = Define.ExcelRowLimit;
+            SplitSavePoint = 1000000;
             FilePath = string.Empty;
             ResultPath = string.Empty;
             DcDataColList = MakeList(22, DataColItem.eColumnId.INDEX, DataColItem.eColumnId.TESTTIME, DataColItem.eColumnId.CYCNO,
