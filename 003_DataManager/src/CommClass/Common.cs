@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace DataManager.CommClass
 {
-    public static class Common
+    public static partial class Common
     {
         /// <summary>
         /// Language index 0 is English and 1 Korean. Only the English text exists, so Korean falls
