@@ -243,9 +243,9 @@ namespace DataManager.CommClass
                                         this.RowcolData[row, col++] = CoMath.UnitConv(stepq_, dci.SIUnit).ToString();
                                         break;
                                     case DataColItem.eColumnId.CTRLMODE:
-                                        // SCHEDULE format writes the enum name. Any other format
+                                        // STRING format writes the enum name. Any other format
                                         // writes its numeric value.
-                                        if (dci.DataFormat == DataColItem.eFormat.SCHEDULE) this.RowcolData[row, col++] = urgd.CtrlStatus.ToString();
+                                        if (dci.DataFormat == DataColItem.eDataFormat.STRING) this.RowcolData[row, col++] = urgd.CtrlStatus.ToString();
                                         else this.RowcolData[row, col++] = ((int)urgd.CtrlStatus).ToString();
                                         break;
                                     case DataColItem.eColumnId.CTRLVALUE:
