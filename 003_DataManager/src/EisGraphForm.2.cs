@@ -317,9 +317,9 @@ namespace DataManager
             C.MakeGraphData makeGraphData = new C.MakeGraphData(WbcsFile.Data.DataFile.eDataFormat.CyclerFile_Ver1_4,
                 args.XAxisName, args.YAxesName, _DataFilter, dinominarot, _TimeFormat, cellCapacity, null);
 
-            WbcsFile.Data.UnitReportGeneralData urgd;
-            WbcsFile.Data.UnitReportCycleData urcd;
-            WbcsFile.Data.SMData.UnitSMEisData ued;
+            WbcsFile.Data.UnitReportGeneralData urgd = null;
+            WbcsFile.Data.UnitReportCycleData urcd = null;
+            WbcsFile.Data.SMData.UnitSMEisData ued = null;
             while (true)
             {
                 // Cancellation is checked once per record read.
@@ -331,7 +331,7 @@ namespace DataManager
 
                 // A status of -2 marks a read whose EIS record is not added; -1 marks end of file.
                 // The record from that last read is still added before the loop ends.
-                int readStatus = reader.ReadDatas(out urgd, out urcd, out ued, true);
+                int readStatus = reader.ReadDatas(ref urgd, ref urcd, ref ued, true);
 
                 if (readStatus != -2 && ued != null)
                 {

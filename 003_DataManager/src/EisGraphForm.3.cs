@@ -140,8 +140,8 @@ namespace DataManager
 
 
                 // Tie the minima together so that MinX is twice MinY. With MinX -4 and MinY -1: -2
-                // is below -1, so MinY becomes -2. A MinX of exactly 0 leaves both minima
-                // unchanged.
+                // is below -1, so MinY becomes -2. When MinX is at or below MinY, a MinX of exactly
+                // 0 leaves both minima unchanged.
                 if (MinX <= MinY)
                 {
                     if (MinX != 0)
@@ -163,13 +163,13 @@ namespace DataManager
                     {
                         MinX = MinY;
                     }
-                    else if (MinY / 2 < MinX)
+                    else if (MinY * 2 < MinX)
                     {
-                        MinX = MinY / 2;
+                        MinX = MinY * 2;
                     }
                     else
                     {
-                        MinY = MinX * 2;
+                        MinY = MinX / 2;
                     }
                 }
 
@@ -306,8 +306,9 @@ namespace DataManager
         private double GetDinominator(DataHeaderValues dhv)
         {
             double Dinominator;
-            // The first sequence's report supplies the value, so SeqDataList must not be empty.
-            // The value is returned as stored.
+            // The first sequence's report supplies the value as stored. A file without schedule
+            // data divides by 1.
+            if (dhv.seqDataSet == null || !dhv.seqDataSet.SeqDataList.Any()) return 1;
             TestReport TespRept = dhv.seqDataSet.SeqDataList.First().Report;
 
             switch (_GraphSetEx.CurrentMode)
@@ -335,7 +336,9 @@ namespace DataManager
         #region CellCapacity取得
         private double GetCellCapacity(DataHeaderValues dhv)
         {
-            // Read from the first sequence's report, as in GetDinominator.
+            // Read from the first sequence's report, as in GetDinominator. Without schedule data it
+            // is 0, which LoadFile replaces by 1.
+            if (dhv.seqDataSet == null || !dhv.seqDataSet.SeqDataList.Any()) return 0;
             TestReport TespRept = dhv.seqDataSet.SeqDataList.First().Report;
 
             return TespRept.CellCapacity;

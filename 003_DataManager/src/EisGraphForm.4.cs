@@ -519,7 +519,7 @@ namespace DataManager
                         // Progress is still updated for it.
                         if (trret != -2 && ected != null)
                         {
-                            mdft.WriteData(line++, ected, _dataConvSet, delimiter);
+                            mdft.WriteData(line++, ected, _dataConvSet, delimiter, null);
                         }
 
                         // Progress here follows the byte position in the source file, not a record
@@ -671,7 +671,8 @@ namespace DataManager
         {
             DocumentFormat.OpenXml.Spreadsheet.Cell c = null;
 
-            // A strType not listed here returns null.
+            // A strType not listed here (String, TimeSpan, DateTime) gets a plain cell, typed as the
+            // caller asks when it holds a number and as text otherwise.
             switch (strType)
             {
                 case DataFile.eDataStringType.DOUBLE_NODECIMAL:
@@ -694,6 +695,10 @@ namespace DataManager
                     c.DataType = new DocumentFormat.OpenXml.EnumValue<DocumentFormat.OpenXml.Spreadsheet.CellValues>(dataType);
                     // Only this case applies StyleIndex 3, while keeping the caller's dataType.
                     c.StyleIndex = 3;
+                    break;
+                default:
+                    double number;
+                    c = ConstructCell(value, double.TryParse(value, out number) ? dataType : DocumentFormat.OpenXml.Spreadsheet.CellValues.String);
                     break;
             }
             return c;

@@ -22,6 +22,7 @@ using Line = NationalInstruments.UI.Line;
 using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
 using WbcsData.Utility;
+using Row = DocumentFormat.OpenXml.Spreadsheet.Row;
 
 namespace DataManager
 {
@@ -29,7 +30,7 @@ namespace DataManager
     {
         #region ConvExcelEIS
         
-        private void WriteData(SheetData sheetdata, int dataIdx, SMData.UnitSMEisData used, DataFile.eFormat format = DataFile.eFormat.WBD)
+        private void WriteData(SheetData sheetdata, int dataIdx, WbcsFile.Data.SMData.UnitSMEisData used, DataFile.eFormat format = DataFile.eFormat.WBD)
         {
             string vdc = used.Vdc.ToString();
             string eoc = used.Eoc.ToString();
