@@ -25,14 +25,14 @@ namespace UserControlLib
             _cbPlotType = new ComboBox();
             _cbPlotType.DropDownStyle = ComboBoxStyle.DropDownList;
             _cbPlotType.Items.AddRange(new object[] { "Line", "Point", "Line+Point" });
-            _cbPlotType.SetBounds(2, 5, 96, 22);
+            _cbPlotType.SetBounds(2, 5, 84, 22);
             _cbPlotType.SelectedIndex = 0;
             _cbPlotType.SelectedIndexChanged += (s, e) => ApplyPlotType();
 
-            _btnZoom = AddButton("Zoom", 102, (s, e) => SetMode(GraphDefaultInteractionMode.ZoomXY));
-            _btnPan = AddButton("Pan", 140, (s, e) => SetMode(GraphDefaultInteractionMode.PanXY));
-            _btnCursor = AddButton("Cur", 178, (s, e) => SetMode(GraphDefaultInteractionMode.DragCursor));
-            _btnReset = AddButton("Fit", 216, (s, e) => { if (_scGraph != null) _scGraph.ResetZoomPan(); });
+            _btnZoom = AddButton("Zoom", 90, (s, e) => SetMode(GraphDefaultInteractionMode.ZoomXY));
+            _btnPan = AddButton("Pan", 131, (s, e) => SetMode(GraphDefaultInteractionMode.PanXY));
+            _btnCursor = AddButton("Cur", 172, (s, e) => SetMode(GraphDefaultInteractionMode.DragCursor));
+            _btnReset = AddButton("Fit", 213, (s, e) => { if (_scGraph != null) _scGraph.ResetZoomPan(); });
 
             Controls.Add(_cbPlotType);
             Size = new Size(256, 34);
@@ -42,7 +42,7 @@ namespace UserControlLib
         {
             Button btn = new Button();
             btn.Text = text;
-            btn.SetBounds(x, 4, 37, 25);
+            btn.SetBounds(x, 4, 40, 25);
             btn.Click += click;
             Controls.Add(btn);
             return btn;
