@@ -24,7 +24,7 @@ namespace UserControlLib
         {
             _cbPlotType = new ComboBox();
             _cbPlotType.DropDownStyle = ComboBoxStyle.DropDownList;
-            _cbPlotType.Items.AddRange(new object[] { "Line", "Point", "Line+Point" });
+            _cbPlotType.Items.AddRange(new object[] { "Line", "Point", "Line+Pt" });
             _cbPlotType.SetBounds(2, 5, 84, 22);
             _cbPlotType.SelectedIndex = 0;
             _cbPlotType.SelectedIndexChanged += (s, e) => ApplyPlotType();

@@ -434,6 +434,7 @@ namespace WELNOVAN
             // differences reach across a rest or a discharge that lies between two charge runs.
             for (int count = 0; count < voltdata.Count; count++)
             {
+                int runStart = diffCapData.Count;
                 List<double> templist = CoMath.Smooth3(voltdata[count].ToArray(), calcFactor.PreAvgFactor).ToList();
 
                 double preCap = 0;
@@ -481,12 +482,16 @@ namespace WELNOVAN
                     }
                 }
 
-                diffCapData = CoMath.Smooth3(diffCapData.ToArray(), calcFactor.PostAvgFactor).ToList();
+                // Only this run's points are post-smoothed; earlier runs and their separators stay
+                // as they are.
+                diffCapData = diffCapData.Take(runStart).Concat(CoMath.Smooth3(diffCapData.Skip(runStart).ToArray(), calcFactor.PostAvgFactor)).ToList();
 
                 // Between runs, NaN in voltage and specific capacity and 0 in dQ/dV break the
-                // plotted line. No separator follows the last run.
+                // plotted line. No separator follows the last run. The cycle array gets an entry
+                // too, so the arrays handed to the 3D plot keep one length.
                 if (count < voltdata.Count - 1)
                 {
+                    cycleDatas.Add(this.CycleNo + 1);
                     voltdatas.Add(double.NaN);
                     diffCapData.Add(0);
                     specCaps.Add(double.NaN);
@@ -552,6 +557,7 @@ namespace WELNOVAN
 
             for (int count = 0; count < voltdata.Count; count++)
             {
+                int runStart = diffCapData.Count;
                 List<double> templist = CoMath.Smooth3(voltdata[count].ToArray(), calcFactor.PreAvgFactor).ToList();
 
                 double preCap = 0;
@@ -592,10 +598,13 @@ namespace WELNOVAN
                     }
                 }
 
-                diffCapData = CoMath.Smooth3(diffCapData.ToArray(), calcFactor.PostAvgFactor).ToList();
+                // Only this run's points are post-smoothed; earlier runs and their separators stay
+                // as they are.
+                diffCapData = diffCapData.Take(runStart).Concat(CoMath.Smooth3(diffCapData.Skip(runStart).ToArray(), calcFactor.PostAvgFactor)).ToList();
 
                 if (count < voltdata.Count - 1)
                 {
+                    cycleDatas.Add(this.CycleNo + 1);
                     voltdatas.Add(double.NaN);
                     diffCapData.Add(0);
                     specCaps.Add(double.NaN);

@@ -562,7 +562,9 @@ namespace WELNOVAN
 
         private void bgworkerOpen_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (e.Result == null)
+            // e.Result rethrows an exception of DoWork, so e.Error is tested first; a load that
+            // threw takes the failure path and the menus are enabled again below.
+            if (e.Error != null || e.Result == null)
             {
                 Cursor = Cursors.Default;
                 MessageBox.Show(Properties.Resources.NotSupportedFile, Properties.Resources.AppName,

@@ -265,11 +265,11 @@ namespace WELNOVAN
 			c1FlexGrid.Rows[0].Height = 50;
 			c1FlexGrid.Cols[0].Width = 70;
 
-			foreach (Column col in c1FlexGrid.Cols)
+			foreach (Column column in c1FlexGrid.Cols)
 			{
-				col.AllowEditing = false;
-				col.AllowSorting = false;
-				col.AllowResizing = true;
+				column.AllowEditing = false;
+				column.AllowSorting = false;
+				column.AllowResizing = true;
 			}
 
 			// Every row is numbered, including rows that only some cycles fill.
@@ -392,11 +392,11 @@ namespace WELNOVAN
 			c1FlexGrid.Rows[0].Height = 50;
 			c1FlexGrid.Cols[0].Width = 70;
 
-			foreach (Column col in c1FlexGrid.Cols)
+			foreach (Column column in c1FlexGrid.Cols)
 			{
-				col.AllowEditing = false;
-				col.AllowSorting = false;
-				col.AllowResizing = true;
+				column.AllowEditing = false;
+				column.AllowSorting = false;
+				column.AllowResizing = true;
 			}
 
 			for (int i = 1; i < c1FlexGrid.Rows.Count; i++)
@@ -477,11 +477,11 @@ namespace WELNOVAN
 			c1FlexGrid.Rows[0].Height = 50;
 			c1FlexGrid.Cols[0].Width = 70;
 
-			foreach (Column col in c1FlexGrid.Cols)
+			foreach (Column column in c1FlexGrid.Cols)
 			{
-				col.AllowEditing = false;
-				col.AllowSorting = false;
-				col.AllowResizing = true;
+				column.AllowEditing = false;
+				column.AllowSorting = false;
+				column.AllowResizing = true;
 			}
 
 			for (int i = 1; i < c1FlexGrid.Rows.Count; i++)
@@ -564,11 +564,11 @@ namespace WELNOVAN
 			c1FlexGrid.Rows[0].Height = 50;
 			c1FlexGrid.Cols[0].Width = 70;
 
-			foreach (Column col in c1FlexGrid.Cols)
+			foreach (Column column in c1FlexGrid.Cols)
 			{
-				col.AllowEditing = false;
-				col.AllowSorting = false;
-				col.AllowResizing = true;
+				column.AllowEditing = false;
+				column.AllowSorting = false;
+				column.AllowResizing = true;
 			}
 
 			for (int i = 1; i < c1FlexGrid.Rows.Count; i++)
@@ -691,11 +691,11 @@ namespace WELNOVAN
 			c1FlexGrid.Rows[0].Height = 50;
 			c1FlexGrid.Cols[0].Width = 70;
 
-			foreach (Column col in c1FlexGrid.Cols)
+			foreach (Column column in c1FlexGrid.Cols)
 			{
-				col.AllowEditing = false;
-				col.AllowSorting = false;
-				col.AllowResizing = true;
+				column.AllowEditing = false;
+				column.AllowSorting = false;
+				column.AllowResizing = true;
 			}
 
 			for (int i = 1; i < c1FlexGrid.Rows.Count; i++)

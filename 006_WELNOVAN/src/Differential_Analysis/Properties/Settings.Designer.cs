@@ -1,7 +1,7 @@
-namespace Differential_Analysis.Properties {
+namespace WELNOVAN.Properties {
     
     
-    internal sealed class Settings {
+    internal sealed partial class Settings {
         
         public Settings() {
         }
