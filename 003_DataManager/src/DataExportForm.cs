@@ -458,6 +458,13 @@ namespace DataManager
                     }
                     else if (_ConvType == 1)
                     {
+                        BackgroundWorker bgWorkerToExcelOld = new BackgroundWorker();
+                        bgWorkerToExcelOld.WorkerReportsProgress = true;
+                        bgWorkerToExcelOld.WorkerSupportsCancellation = true;
+                        bgWorkerToExcelOld.DoWork += bgWorkerToExcelOld_DoWork;
+                        bgWorkerToExcelOld.RunWorkerCompleted += bgWorkerExport_RunWorkerCompleted;
+
+                        _DataConvTable.Add(bgWorkerToExcelOld, fileListFlexGrid.Rows[r]);
                     }
                     else if (_ConvType == 2)
                     {
@@ -1542,6 +1549,99 @@ namespace DataManager
             }
         }
 
+        /// <summary>
+        /// .XLS (Excel 97-2003) conversion through DataFileExcelWriter: the information sheet, then the rows of the
+        /// chosen type as they are read. Stop saves the rows written so far.
+        /// </summary>
+        private void bgWorkerToExcelOld_DoWork(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker bgWorker = (BackgroundWorker) sender;
+            ConvFactor cf = (ConvFactor) ((C1.Win.C1FlexGrid.Row) _DataConvTable[bgWorker]).UserData;
+
+            UnitReportGeneralData urgd = null;
+            UnitReportCycleData urcd = null;
+            UnitSMEisData used = null;
+
+            try
+            {
+                DataFileReader dfr = new DataFileReader(_dataConvSet.UnitC);
+                if (!dfr.Open(cf.SrcFile))
+                {
+                    cf.Status.SetStatus(0, 0, eConvStatus.OPENFAILED);
+                    dfr.Close();
+                    return;
+                }
+
+                if (!dfr.IsHeader) // unsupported file
+                {
+                    cf.Status.SetStatus(0, 0, eConvStatus.UNSUPFILE);
+                    dfr.Close();
+                    return;
+                }
+
+                DataFileExcelWriter xw = new DataFileExcelWriter(_dataConvSet.UnitC, _LangIdx);
+                xw.Create(cf.DstFile, DataFile.eExcelFormat.Office);
+                xw.WriteHeader((DataFile.eDataFormat)_DataType, dfr.DataHeaderValues);
+
+                bool stopped = false;
+                int idx = 0;
+                double prog = 0;
+                while (true)
+                {
+                    if (bgWorker.CancellationPending)
+                    {
+                        stopped = true;
+                        break;
+                    }
+
+                    int errorcode = dfr.ReadDatas(ref urgd, ref urcd, ref used, true);
+                    if (errorcode != -2)
+                    {
+                        if (_DataType == 0 && urgd != null)
+                        {
+                            xw.WriteData(idx++, urgd, _dataConvSet.TimeFormat);
+                        }
+                        else if (_DataType == 1 && urcd != null)
+                        {
+                            xw.WriteData(new object[] { ++idx, urcd.CycleNo + 1, urcd.ChgQ, urcd.DChgQ, urcd.AccQ, urcd.ChgEgy, urcd.DChgEgy, urcd.AccEgy,
+                                urcd.CoulEff, urcd.EgyEff, urcd.MaxV, urcd.ChgLastV, urcd.DChgLastV, urcd.ChgQs, urcd.DChgQs, urcd.ChgQ_Q0, urcd.DchgQ_Q0 }, _dataConvSet.TimeFormat);
+                        }
+                        else if (_DataType == 2 && used != null)
+                        {
+                            xw.WriteData(new object[] { ++idx, used.TestTime, used.FileNo + 1, used.FileTime, used.CycleNo + 1, used.CycleTime, used.StepNo + 1, used.StepTime,
+                                used.Frequency, used.Zre, used.Zim, used.Zmag, used.ZPhase, used.Vdc, used.Idc, used.Eoc, used.Temperature,
+                                used.Aux[0], used.Aux[1], used.Aux[2], used.Setting }, _dataConvSet.TimeFormat);
+                        }
+                    }
+                    prog = GetProgValue(dfr.FileLength, dfr.FilePosition);
+                    if (errorcode == -1) // EOF
+                    {
+                        break;
+                    }
+                    cf.Status.SetStatus((int)(prog), prog, eConvStatus.CONVERTING_II);
+                }
+                dfr.Close();
+
+                string errmsg;
+                if (!xw.Save(out errmsg))
+                {
+                    cf.Status.SetStatus(0, 0, eConvStatus.FILECREATFAILED);
+                }
+                else if (stopped)
+                {
+                    cf.Status.SetStatus((int)(prog), prog, eConvStatus.USERSTOPSAVED_II);
+                }
+                else
+                {
+                    cf.Status.SetStatus(100, 100, eConvStatus.COMPLETE);
+                }
+            }
+            catch (Exception)
+            {
+                cf.Status.SetStatus(0, 0, eConvStatus.FILECREATFAILED);
+            }
+        }
+
         #endregion
 
         #region .TXT 파일 변환 관련 메서드
@@ -1581,7 +1681,8 @@ namespace DataManager
                 DataHeaderValues dhv = dfr.DataHeaderValues;
 
                 List<object> dataList = new List<object>();
-                while (true)
+                // Split save reads the records itself (DataToAsciiSplit), so the reader is left at the first record.
+                while (!_dataConvSet.SplitSave)
                 {
                     if (bgWorker.CancellationPending)
                     {
@@ -1831,7 +1932,7 @@ namespace DataManager
                                     rfdta.WriteColumn(DataFile.eDataFormat.GENERAL, _dataConvSet);
                                     colType = 0;
                                 }
-                                ret = rfdta.WriteData(DataFile.eDataFormat.GENERAL, DataFile.GetGeneralUnitTextArray(dataidx++, urgd, (DataFile.eDelimiter)_DataType, null, _dataConvSet.TimeFormat));
+                                ret = rfdta.WriteData(DataFile.eDataFormat.GENERAL, DataFile.GetGeneralUnitTextArray(dataidx++, urgd, (DataFile.eDelimiter)_Delimiter, null, _dataConvSet.TimeFormat));
                                 if (ret != 0)
                                     break; // 변환실패
                                 if (++cnt >= pointperfile) // 파일을 쪼개서 저장하기 위함.

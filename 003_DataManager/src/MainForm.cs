@@ -67,6 +67,7 @@ namespace DataManager
             Controls.Add(tsMain);
 
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
+            AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -133,6 +134,16 @@ namespace DataManager
                 form.ApplyGraphProperties += (s, a) => ApplyGraphProperties();
                 form.ShowDialog(this);
             }
+        }
+
+        private void tsbtnExportData_Click(object sender, EventArgs e)
+        {
+            DataExportForm form = new DataExportForm(false, true);
+            form.Initialize(_LangIdx);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.RemoveBlank = false;
+            form.DataConvSet = _DataConvSet;
+            ShowTool(form, form.Initialize);
         }
 
         private void ApplyGraphProperties()

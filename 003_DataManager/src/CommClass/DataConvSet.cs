@@ -111,7 +111,7 @@ namespace DataManager.CommClass
         /// <summary>
         /// The column title in the current Resources.Culture, with the charge unit that UnitC picks.
         /// </summary>
-        private string GetTitle(DataColItem.eColumnId id, bool eis)
+        public string GetTitle(DataColItem.eColumnId id, bool eis)
         {
             string q = UnitC ? "C" : "Ah";
             switch (id)

@@ -73,10 +73,8 @@ namespace DataManager.CommClass
             _ColGenList.Add(Resources.Step_Time_s);
             _ColGenList.Add(Resources.Current_A);
             _ColGenList.Add(Resources.Voltage_V);
-            // The same AuxX_V resource is formatted for channels 1 to 3.
-            _ColGenList.Add(string.Format(Resources.AuxX_V, 1));
-            _ColGenList.Add(string.Format(Resources.AuxX_V, 2));
-            _ColGenList.Add(string.Format(Resources.AuxX_V, 3));
+            // One auxiliary voltage, as the rows carry it (sixteen columns, temperature at position 9).
+            _ColGenList.Add(Resources.Auxiliary_V);
             _ColGenList.Add(Resources.Temp_d_C);
             _ColGenList.Add(Resources.OCP_V);
             _ColGenList.Add(Resources.Power_W);
@@ -86,6 +84,8 @@ namespace DataManager.CommClass
             _ColGenList.Add(Resources.Current_Range);
 
             _ColCycList.Clear();
+            // The cycle rows start with an Index column, like _ColCycleArray.
+            _ColCycList.Add(Resources.Index);
             _ColCycList.Add(Resources.Cycle_No_d);
             _ColCycList.Add(string.Format(Resources.Chg_d_Qx, uc));
             _ColCycList.Add(string.Format(Resources.Dischg_d_Qx, uc));
@@ -235,7 +235,7 @@ namespace DataManager.CommClass
              "전류_범위      "};
 
         /// <summary>
-        /// These cycle arrays start with an Index column, which _ColCycList does not have.
+        /// These cycle arrays start with an Index column, as _ColCycList does.
         /// </summary>
         public static string[] _ColCycleArray = 
             {"Index",
@@ -340,8 +340,7 @@ namespace DataManager.CommClass
                 string datetime = string.Empty;
                 string laststatus = string.Empty;
                 string pausedtime = string.Empty;
-                // DataCount is read here, before the null check below.
-                string dataCount = dhv.DataCount.ToString();
+                string dataCount = dhv != null ? dhv.DataCount.ToString() : string.Empty;
                 string tester = string.Empty;
                 string productID = string.Empty;
                 string memo = string.Empty;
@@ -595,7 +594,7 @@ namespace DataManager.CommClass
                 {
                     datetime += string.Format(" ~ {0}", tail.EndTime.ToString("yyyy/MM/dd HH:mm:ss"));
                 }
-                else if (dataheader != null && dataheader.EndTime >= 0)
+                else if (dataheader != null && dataheader.EndTime > 0)
                 {
                     // EndTime is taken as DateTime ticks.
                     DateTime dt = new DateTime(dataheader.EndTime);

@@ -53,14 +53,14 @@ namespace DataManager.CommClass
             "---------------",  "---------------"
         };
         /// <summary>
-        /// 15 entries: 6 characters for the index, 20 for entries 12 and 14 (zero-based), and 14
-        /// for the rest.
+        /// 19 entries, one per cycle title: 6 characters for the index, 20 for entries 12 and 14
+        /// (zero-based), and 14 for the rest.
         /// </summary>
         public string[] _ColCycleLine = new string[]
         { 
             "------", "--------------", "--------------", "--------------", "--------------", "--------------", "--------------",   
             "--------------", "--------------", "--------------", "--------------", "--------------", "--------------------", "--------------",  
-            "--------------------"
+            "--------------------", "--------------", "--------------", "--------------", "--------------"
         };
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace DataManager.CommClass
                 DateNDuration = string.Empty;
                 LastStatus = string.Empty;
                 PausedTime = string.Empty;
-                DataCount = dhv.DataCount.ToString();
+                DataCount = dhv != null ? dhv.DataCount.ToString() : string.Empty;
                 Tester = string.Empty;
                 ProductID = string.Empty;
                 Memo = string.Empty;
