@@ -285,7 +285,7 @@ namespace DataManager
                             if (mode == CommClass.eCurrentMode.Specific)
                             {
                                 // Writes into the report object held by the legend node, so
-                                // UpdateCurrentMode below already sees the new value.
+                                // the reload below already sees the new value.
                                 report.CellWeight = frm.Values[i];
                             }
                             else if (mode == CommClass.eCurrentMode.Density)
@@ -316,9 +316,11 @@ namespace DataManager
                 tsbtnSelectSpecificCurrent.Checked = false;
             }
 
-            // Runs for every click, including a click on an already checked button.
+            // Runs for every click, including a click on an already checked button. The reload
+            // reads the divisor of the new mode, as the capacity button does.
             UpdateCurrentMode(true);
             UpdateAxesListCombo();
+            ReLoadFiles(true);
         }
 
         /// <summary>
@@ -666,8 +668,10 @@ namespace DataManager
         /// </summary>
         private void tsbtnErefvsAbsQGraph_Click(object sender, EventArgs e)
         {
-            int xIdx = GetAxisItemIndex(XAxesString, "|Q|");
-            int yIdx1 = GetAxisItemIndex(Y1AxesString, "Eref");
+            // Cycle records carry no Eref or |Q|; their cycle-list counterparts are the average
+            // voltage and the accumulated charge.
+            int xIdx = GetAxisItemIndex(XAxesString, "Accumulate Q");
+            int yIdx1 = GetAxisItemIndex(Y1AxesString, "Vavg");
             int yIdx2 = GetAxisItemIndex(YOtherAxesString, "None");
             int yIdx3 = GetAxisItemIndex(YOtherAxesString, "None");
             int yIdx4 = GetAxisItemIndex(YOtherAxesString, "None");

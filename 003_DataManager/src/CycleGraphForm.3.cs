@@ -31,7 +31,7 @@ namespace DataManager {
                 _dataConvSet = GblSet._dataConvSet;
 
                 // A comma delimiter gives a csv extension, and any other delimiter gives txt.
-                string ext = form.Delimiter == DataFile.eDelimiter.Comma ? "csv" : "txt";
+                string ext = form.Delimiter == DataFile.eDelimiter.COMMA ? "csv" : "txt";
 
                 //파일 저장 다이얼로그 보여주고...
                 SaveFileDialog sd = new SaveFileDialog();

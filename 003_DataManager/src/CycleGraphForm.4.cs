@@ -64,7 +64,7 @@ namespace DataManager
                     worker.ReportProgress(progress, new object[] { string.Format(Properties.Resources.Converting_ddd, new object[] { selNodeList.Count, fileCnt }), selNodeList.Count, fileCnt });
                     string file = ((FileNodeInfor)((RowCol)selNodeList[nodex].Row).UserData).FileName;
                     DataHeaderValues dataHeaderValue = ((FileNodeInfor)((RowCol)selNodeList[nodex].Row).UserData).DataHeaderValue;
-                    string[] makeGraphData = ((FileNodeInfor)((RowCol)selNodeList[nodex].Row).UserData).MakeGraphData;
+                    MakeGraphData makeGraphData = ((FileNodeInfor)((RowCol)selNodeList[nodex].Row).UserData).MakeGraphData;
                     if (worker.CancellationPending)
                     {
                         e.Result = new object[] { progress, Properties.Resources.User_Stop, fileName };

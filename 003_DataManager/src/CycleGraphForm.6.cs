@@ -29,18 +29,5 @@ namespace DataManager
         public static string[] YOtherAxesString = new string[] { "None", "Ch Q", "Dch Q", "Ch P", "Dch P", "Accumulate Q", "Coulomb Eff.",
                                                                  "Ch Wh", "Dch Wh", "Accumulate Wh", "Energy Eff.", "Min V", "Max V",
                                                                  "Ch Vavg", "Dch Vavg", "Vavg", "Ch Q/Q1", "Dch Q/Q1", "Ch Q/NQ", "Dch Q/NQ", "Log(CycleN)" };
-
-        /// <summary>
-        /// Returns a Node, so a caller that runs this through Control.Invoke gets back the tree
-        /// node it added for the given plot value and ScatterPlot.
-        /// </summary>
-        private delegate C1.Win.C1FlexGrid.Node AddNodeCallback(C1.Win.C1FlexGrid.Node node, SubForms.GraphUtil.PlotNodeValue value, NationalInstruments.UI.ScatterPlot plot);
-        private delegate void AddPlotCallback(NationalInstruments.UI.ScatterPlot plot);
-        private delegate void GraphUpdateCallback(bool begin);
-        /// <summary>
-        /// Takes the grid and the row as arguments, so one delegate instance can set the progress
-        /// status on any row of any FlexGrid.
-        /// </summary>
-        private delegate void SetProgressCallback(C1.Win.C1FlexGrid.C1FlexGrid flexgrid, C1.Win.C1FlexGrid.Row row, DataManager.CommClass.StatusString status);
     }
 }

@@ -364,11 +364,12 @@ namespace DataManager
             tsbtnGeneralExportToExcel.CheckOnClick = false;
             tsbtnGeneralExportToExcel.Enabled = true;
 
-            // The three current mode buttons toggle independently. UpdateCurrentMode(false) is
-            // what makes exactly one of them checked at load.
-            tsbtnSelectNormalCurrent.CheckOnClick = true;
-            tsbtnSelectSpecificCurrent.CheckOnClick = true;
-            tsbtnSelectCurrentDensity.CheckOnClick = true;
+            // The three current mode buttons are checked by tsbtnSelectCurrent_Click itself, which
+            // reads Checked as it was before the click. UpdateCurrentMode(false) is what makes
+            // exactly one of them checked at load.
+            tsbtnSelectNormalCurrent.CheckOnClick = false;
+            tsbtnSelectSpecificCurrent.CheckOnClick = false;
+            tsbtnSelectCurrentDensity.CheckOnClick = false;
 
             // This copies the stored mode onto the buttons without writing back, so opening the
             // form never changes _GraphSetEx.CurrentMode.

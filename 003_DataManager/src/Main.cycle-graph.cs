@@ -776,7 +776,9 @@ namespace DataManager
 
         private double GetCellCapacity(DataHeaderValues dhv)
         {
-            // Taken from the first sequence entry's report.
+            // Taken from the first sequence entry's report. A header without sequence data gives
+            // 0, which LoadFile replaces by 1, as GetDinominator keeps its divisor at 1.
+            if (dhv.seqDataSet == null) return 0;
             return dhv.seqDataSet.SeqDataList.First().Report.CellCapacity;
         }
 
@@ -793,10 +795,12 @@ namespace DataManager
             string filename = fileNodeInfor.FileName;
             CommClass.MakeGraphData makeGraphData = fileNodeInfor.MakeGraphData;
 
-            // One plot per Y data list, drawn on the Y axis with the same index.
-            for (int i = 0; i < makeGraphData.GraphDataXY.DataYList.Count; i++)
+            // One plot per Y data list, drawn on the Y axis of the combo it came from. MakeGraphData
+            // makes no list for a "None" combo, so the axis index skips those combos.
+            for (int i = 0, axis = 0; i < makeGraphData.GraphDataXY.DataYList.Count; i++, axis++)
             {
-                DrawPlotItem(node, makeGraphData.RemakeGraphDataList(i), i);
+                while (((CommClass.AxisFormat)_TscbYAxes[axis].SelectedItem).Name[0] == "None") axis++;
+                DrawPlotItem(node, makeGraphData.RemakeGraphDataList(i), axis);
             }
 
             // On finish, the row's status shows the bare file name at 100%.
