@@ -10,12 +10,15 @@ namespace WbcsFile.Data
     /// </summary>
     public static class DataFile
     {
-        /// <summary>Report/graph/export kind. GENERAL, CYCLE and EIS are 0, 1 and 2 (callers cast ints).</summary>
+        /// <summary>
+        /// Report/graph/export kind. GENERAL, CYCLE and EIS are 0, 1 and 2 (callers cast ints).
+        /// naturalNumber, the cycle graph's export kind, is the cycle kind the writers know.
+        /// </summary>
         public enum eDataFormat
         {
             GENERAL = 0, CYCLE = 1, EIS = 2, DATA = 3, CyclerFile_Ver1_4, CapturingData, CycleFormat, Defalt,
-            GRAPH_ONLY, GRAPH_WBDF_FORMAT, UnitGraph, UnitReport, naturalNumber,
-            General = GENERAL, Cycle = CYCLE
+            GRAPH_ONLY, GRAPH_WBDF_FORMAT, UnitGraph, UnitReport,
+            General = GENERAL, Cycle = CYCLE, naturalNumber = CYCLE
         }
 
         /// <summary>Source family recorded in DataHeaderValues.Format.</summary>
