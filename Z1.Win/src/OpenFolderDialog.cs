@@ -59,6 +59,7 @@ namespace Z1.Win
                         DialogResult = DialogResult.OK;
                 };
                 Controls.AddRange(new Control[] { _Tree, PathBox, ok, cancel });
+                ActiveControl = PathBox;
                 AcceptButton = ok;
                 CancelButton = cancel;
 
