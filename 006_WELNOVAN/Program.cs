@@ -14,6 +14,9 @@ namespace WELNOVAN
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends the program on an exception in an event handler, where .NET offers to go on
+            // (the 3D windows throw here, having no ActiveX control): show it and go on.
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, Properties.Resources.AppName);
             Application.Run(args.Length > 0 ? new frmDiffAnalysis(args[0]) : new frmDiffAnalysis());
         }
     }
