@@ -553,7 +553,6 @@ namespace DataManager
 			// 
 			// c1FlexGridLegend
 			// 
-			this.c1FlexGridLegend.AllowEditing = false;
 			this.c1FlexGridLegend.Cols.Count = 1;
 			this.c1FlexGridLegend.Cols.Fixed = 0;
 			this.c1FlexGridLegend.Rows.Count = 0;
