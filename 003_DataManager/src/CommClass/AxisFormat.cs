@@ -26,7 +26,8 @@ namespace DataManager.CommClass
             _UnitC = unitC;
             GraphFormatStringMode = FormatStringMode.Numeric;
             GraphFormatString = "G5";
-            ScaleType = ScaleType.Linear;
+            // The graph data of a "Log..." axis holds plain values, so the axis itself is logarithmic.
+            ScaleType = name.StartsWith("Log") ? ScaleType.Logarithmic : ScaleType.Linear;
             Visible = name != "None";
         }
 
