@@ -978,6 +978,8 @@ namespace DataManager.CommClass
             double dTemp = 0;
             GraphDataFormatX gdxf = new GraphDataFormatX();
             gdxf.Cycle = (uint)used.CycleNo;
+            // The step number also marks the step runs that the graphs split curves by.
+            gdxf.Step = gdxf.TotalStep = (uint)used.StepNo;
             switch (gdxy.DataX.AxisName)
             {
                 // Log(Frequency) stores the same linear frequency as Frequency. No logarithm is
