@@ -185,7 +185,8 @@ namespace SubForms.GraphUtil
           genDataItem.AccAbsQ = accAbsQ;
           genDataItem.AccWh = objList[i].ChargeE - objList[i].DischargeE;
           genDataItem.ChgPwr = (objList[i].Current > 0) ? objList[i].Current * objList[i].Voltage : 0;
-          genDataItem.DchgPwr = (objList[i].Current < 0) ? objList[i].Current * objList[i].Voltage : 0;
+          // Positive, as in GetGeneralDataList.
+          genDataItem.DchgPwr = (objList[i].Current < 0) ? Math.Abs(objList[i].Current * objList[i].Voltage) : 0;
           genDataItem.ChgQ = chgQ;
           genDataItem.DchgQ = dchgQ;
           genDataItem.ChgWh = objList[i].ChargeE;

@@ -24,7 +24,8 @@ namespace SubForms.GraphUtil
         public GraphDataXY GraphDataXY { get { return _GraphDataXY; } }
 
         /// <summary>
-        /// denominator scales most quantities, and a value of 0 gives 0 instead of dividing.
+        /// denominator scales most quantities, in the plotted value, the object and the text alike,
+        /// and a value of 0 gives 0 instead of dividing.
         /// CellCapacity is used only by the Q/NQ percentage axes.
         /// </summary>
         public MakeGraphData(DataFile.eDataFormat format, string xAxis, string[] yAxes, DataFilter filter, double CellCapacity = 1d, double denominator = 1d)
@@ -438,7 +439,7 @@ namespace SubForms.GraphUtil
                 case "Load":
                     gdfx.Data = (_Denominator == 0d) ? 0d : urgd.Load / _Denominator;
                     gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urgd.Load / _Denominator, 4);
-                    gdfx.DataObj = urgd.Load;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urgd.Load / _Denominator;
                     break;
                 case "Ch Q":
                     gdfx.Data = (_Denominator == 0d) ? 0d : urgd.ChgQ / _Denominator;
@@ -605,8 +606,8 @@ namespace SubForms.GraphUtil
                         break;
                     case "|Q|":
                         gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urgd.AbsQ / _Denominator, 4);
-                        gdfy.DataObj = urgd.AbsQ;
-                        gdfy.Data = urgd.AbsQ;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urgd.AbsQ / _Denominator;
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urgd.AbsQ / _Denominator;
                         break;
                     case "dQ/dV":
                         gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urgd.DVDQ / _Denominator, 4);
@@ -654,7 +655,7 @@ namespace SubForms.GraphUtil
                 case "Ch P":
                     gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator;
                     gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((urcd.ChgPwr), 4);
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator, 4);
                     break;
                 case "Dch P":
                     gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator;
@@ -795,8 +796,8 @@ namespace SubForms.GraphUtil
                         break;
                     case "Accumulate Wh":
                         gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator;
-                        gdfy.DataObj = urcd.AccEgy;
-                        gdfy.DataStr = CoTypeString.DoubleToString(urcd.AccEgy, 4);
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator, 4);
                         break;
                     case "Energy Eff.":
                         gdfy.Data = urcd.EgyEff;
@@ -977,7 +978,7 @@ namespace SubForms.GraphUtil
                 if (_GraphDataXY.DataYList[i].DataList[idx].Valid == true)
                     lineList.Add(this.SubStringWidthPad(_GraphDataXY.DataYList[i].DataList[idx].DataStr, pad));
                 else
-                    lineList.Add(string.Empty);
+                    lineList.Add(this.SubStringWidthPad(string.Empty, pad));
             }
             return lineList.ToArray();
         }
