@@ -69,6 +69,13 @@ namespace Program.Tests.SubForms
         }
 
         [Fact]
+        public void RowsFromStoredTotalsReportDischargePowerPositive()
+        {
+            var last = GenGeneralData.GetGeneralDataList_II(ReadTwoCycles()).Last();
+            Assert.Equal(0.8 * 3.4, last.DchgPwr, 6);
+        }
+
+        [Fact]
         public void CycleRowsGiveCapacityEfficiencyAndRatioToTheFirstCycle()
         {
             var rows = GenCycleData.GetCycleDataList(ReadTwoCycles(), 0.01);
