@@ -67,6 +67,7 @@ namespace DataManager
             Controls.Add(tsMain);
 
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
+            AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -133,6 +134,12 @@ namespace DataManager
                 form.ApplyGraphProperties += (s, a) => ApplyGraphProperties();
                 form.ShowDialog(this);
             }
+        }
+
+        private void tsbtnRecoverSI_Click(object sender, EventArgs e)
+        {
+            RecoverSIDataFileForm form = new RecoverSIDataFileForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
         }
 
         private void ApplyGraphProperties()

@@ -610,7 +610,8 @@ namespace DataManager
                     // destination path.
                     if (bkwSender.CancellationPending)
                     {
-                        e.Result    = new object[] { Properties.Resources.cancel_all };
+                        // A string, as on every exit path: the completion handler casts the first item.
+                        e.Result    = new object[] { Properties.Resources.User_Stop };
                         dfw.Close();
                         return;
                     }
@@ -675,7 +676,7 @@ namespace DataManager
                         if (bkwSender.CancellationPending)
                         {
                             dfw.Close();
-                            e.Result = new object[] { Properties.Resources.cancel_all };
+                            e.Result = new object[] { Properties.Resources.User_Stop };
                             return;
                         }
 
@@ -688,6 +689,8 @@ namespace DataManager
                         {
                             break;
                         }
+                        // Read moves the stream; back to the block's start, so the checks below see where it began.
+                        fs2.Position -= isize;
 
                         if (rdoCurrent.Checked == false)
                         {
@@ -752,7 +755,7 @@ namespace DataManager
                         if (bkwSender.CancellationPending)
                         {
                             dfw.Close();
-                            e.Result = new object[] { Properties.Resources.cancel_all };
+                            e.Result = new object[] { Properties.Resources.User_Stop };
                             return;
                         }
 
@@ -780,7 +783,7 @@ namespace DataManager
                             if (bkwSender.CancellationPending)
                             {
                                 dfw.Close();
-                                e.Result = new object[] { Properties.Resources.cancel_all };
+                                e.Result = new object[] { Properties.Resources.User_Stop };
                                 return;
                             }
 
@@ -788,6 +791,7 @@ namespace DataManager
                             {
                                 break;
                             }
+                            fs2.Position -= isize;
 
                             TimeSpan dtt;
 
@@ -883,7 +887,7 @@ namespace DataManager
                     if (bkwSender.CancellationPending)
                     {
                         dfw.Close();
-                        e.Result = new object[] { Properties.Resources.cancel_all };
+                        e.Result = new object[] { Properties.Resources.User_Stop };
                         return;
                     }
 
@@ -947,7 +951,8 @@ namespace DataManager
             ststriplbl.Text             = Properties.Resources.IDLE;
 
             dfr.Close();
-            dfr                         = null;
+            // The reader is kept with its error list, so the log button can open the log of this run.
+            btLogView.Visible           = dfr.ErrList.Count > 0;
 
             Cursor                      = Cursors.Default;
 
@@ -981,6 +986,7 @@ namespace DataManager
                 if(dfr.ErrList.Count > 0)
                 {
                     frmMsg                      = new MessageViewForm(dfr.ErrList);
+                    frmMsg.Show();
                     btLogView.Visible           = true;
                     lblSaveInfo.Visible         = true;
                     lblSaveInfo.Text            = string.Format("{0} Error found.", dfr.ErrList.Count);
