@@ -68,6 +68,7 @@ namespace DataManager
 
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
             AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
+            AddTool("tsbtnRecoverSM", () => "Restore SM file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSM_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -139,6 +140,12 @@ namespace DataManager
         private void tsbtnRecoverSI_Click(object sender, EventArgs e)
         {
             RecoverSIDataFileForm form = new RecoverSIDataFileForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnRecoverSM_Click(object sender, EventArgs e)
+        {
+            RecoverSMDataFileForm form = new RecoverSMDataFileForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
         }
 

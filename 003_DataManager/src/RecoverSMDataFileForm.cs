@@ -126,8 +126,8 @@ namespace DataManager
             dstFile.Write(rdbuf, 0, rdbuf.Length);
 
             // Every record is copied with this one length, taken from the first two offsets in
-            // time order, so at least two records are needed.
-            int reclen = (int)(lseekSort[1] - lseekSort[0]);
+            // file order (in time order they need not be neighbours), so at least two records are needed.
+            int reclen = (int)(lseek[1] - lseek[0]);
             for (int i = 0; i < lseekSort.Count; i++)
             {
                 var lpos = lseekSort[i];
