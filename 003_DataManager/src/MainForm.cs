@@ -69,6 +69,7 @@ namespace DataManager
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
             AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
             AddTool("tsbtnRecoverSM", () => "Restore SM file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSM_Click);
+            AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -147,6 +148,16 @@ namespace DataManager
         {
             RecoverSMDataFileForm form = new RecoverSMDataFileForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnExportData_Click(object sender, EventArgs e)
+        {
+            DataExportForm form = new DataExportForm(false, true);
+            form.Initialize(_LangIdx);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.RemoveBlank = false;
+            form.DataConvSet = _DataConvSet;
+            ShowTool(form, form.Initialize);
         }
 
         private void ApplyGraphProperties()
