@@ -8,6 +8,7 @@ using C1.Win.C1FlexGrid;
 using DataManager.CommClass;
 using DataManager.Properties;
 using WbcsFile.Data;
+using SMData = WbcsFile.Data.SMData;
 using System.IO;
 using System.Drawing.Drawing2D;
 using DataManager.Util;
@@ -144,6 +145,8 @@ namespace DataManager
             bgNormalWorker.ProgressChanged += new ProgressChangedEventHandler(BgWorker_ProgressChanged);
             bgNormalWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgWorker_RunWorkerCompleted);
             bgNormalWorker.RunWorkerAsync(list);
+            // Its row is set by the worker's first report; the entry lets Stop and closing reach it.
+            _DataConvTable[bgNormalWorker] = null;
 
             ToolStripButtonEnable(true);
         }
@@ -249,6 +252,13 @@ namespace DataManager
 
             while (true)
             {
+                // Stop (tsbtnStop_Click) only sets CancellationPending, so it is polled here; the
+                // part written so far is kept.
+                if (bgWorker.CancellationPending)
+                {
+                    retobj = new object[] { (int)currval, eConvStatus.USERSTOPSAVED_II };
+                    break;
+                }
                 object obj = srcfile.ReadRawDatas();
 
                 if (obj == null) break;
@@ -281,7 +291,8 @@ namespace DataManager
             srcfile.Close();
 
             //성공여부를 return 해 주어야 한다.
-            retobj = new object[] { 100, eConvStatus.COMPLETE };
+            if (retobj == null)
+                retobj = new object[] { 100, eConvStatus.COMPLETE };
             e.Result = retobj;
         }
 
@@ -332,6 +343,13 @@ namespace DataManager
 
             while (true)
             {
+                // Stop (tsbtnStop_Click) only sets CancellationPending, so it is polled here; the
+                // part written so far is kept.
+                if (bgWorker.CancellationPending)
+                {
+                    retobj = new object[] { (int)currval, eConvStatus.USERSTOPSAVED_II };
+                    break;
+                }
                 object obj = srcfile.ReadRawDatas();
 
                 if (obj == null) break;
@@ -406,7 +424,8 @@ namespace DataManager
 
 
             //성공여부를 return 해 주어야 한다.
-            retobj = new object[] { 100, eConvStatus.COMPLETE };
+            if (retobj == null)
+                retobj = new object[] { 100, eConvStatus.COMPLETE };
             e.Result = retobj;
         }
 
@@ -432,7 +451,8 @@ namespace DataManager
                 if (cycList.Contains((uint)d.cycleno))
                     isvalid = true;
             }
-            else if (filetype == DataFileReader.eFileType.SM)
+            // WbcsFile reports .sdo as SM and .sde as SdeFile; both hold SM records.
+            else if (filetype == DataFileReader.eFileType.SM || filetype == DataFileReader.eFileType.SdeFile)
             {
                 int cycleno = 0;
                 // Only SM versions "0", "1" and "2" are read. Any other version leaves cycleno at
@@ -575,6 +595,43 @@ namespace DataManager
             //성공여부를 return 해 주어야 한다.
             retobj = new object[] { 100, eConvStatus.COMPLETE };
             e.Result = retobj;
+        }
+
+        /// <summary>
+        /// The single worker of tsbtnConvert1_Click: the files run one after another through the
+        /// per-file splitters. A report whose state is a Row tells the UI thread which row the
+        /// reports after it belong to, and each file's result is reported as progress.
+        /// </summary>
+        private void BgWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker bgWorker = (BackgroundWorker)sender;
+            foreach (SplitItem item in (List<SplitItem>)e.Argument)
+            {
+                if (bgWorker.CancellationPending) break;
+                bgWorker.ReportProgress(0, item.Row);
+                DoWorkEventArgs args = new DoWorkEventArgs(new object[] { item.FileName, item.Row[4], item.CycleList, item.Row, item.All });
+                if (item.SaveByCycle)
+                    bgWorkerSplitFilebyCycle_DoWork(sender, args);
+                else
+                    bgWorkerSplit_DoWork(sender, args);
+                object[] retobj = (object[])args.Result;
+                bgWorker.ReportProgress((int)retobj[0], retobj[1]);
+            }
+        }
+
+        private void BgWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            if (e.UserState is Row)
+                _DataConvTable[sender] = e.UserState;
+            else
+                bgWorker_ProgressChanged(sender, e);
+        }
+
+        private void BgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            _DataConvTable.Remove(sender);
+            if (_DataConvTable.Count == 0)
+                ToolStripButtonEnable(false);
         }
 
         //진행도 처리

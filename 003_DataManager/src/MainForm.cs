@@ -66,6 +66,7 @@ namespace DataManager
             tsMain.ImageScalingSize = new Size(32, 32);
             Controls.Add(tsMain);
 
+            AddTool("tsbtnDataSplit", () => "Split Data", Resources.SplitDocument, tsbtnDataSplit_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -133,6 +134,14 @@ namespace DataManager
                 form.ApplyGraphProperties += (s, a) => ApplyGraphProperties();
                 form.ShowDialog(this);
             }
+        }
+
+        private void tsbtnDataSplit_Click(object sender, EventArgs e)
+        {
+            DataSplitForm form = new DataSplitForm(_LangIdx);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.DefaultDataFolder = _DataConvSet.FilePath;
+            ShowTool(form, form.SetLanguage);
         }
 
         private void ApplyGraphProperties()
