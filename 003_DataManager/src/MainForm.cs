@@ -67,6 +67,7 @@ namespace DataManager
             Controls.Add(tsMain);
 
             AddTool("tsbtnDataSplit", () => "Split Data", Resources.SplitDocument, tsbtnDataSplit_Click);
+            AddTool("tsbtnResampling", () => "Resampling", Resources.ResultsToRuleFile, tsbtnResampling_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -141,6 +142,12 @@ namespace DataManager
             DataSplitForm form = new DataSplitForm(_LangIdx);
             form.MsgBoxCaption = _MsgBoxCaption;
             form.DefaultDataFolder = _DataConvSet.FilePath;
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnResampling_Click(object sender, EventArgs e)
+        {
+            ResamplingDataForm form = new ResamplingDataForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
         }
 

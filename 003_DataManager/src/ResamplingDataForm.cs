@@ -10,6 +10,7 @@ using DataManager.Properties;
 using DataManager.CommClass;
 
 using WbcsFile.Data;
+using SMData = WbcsFile.Data.SMData;
 using WbcsData;
 
 namespace DataManager
@@ -968,6 +969,8 @@ namespace DataManager
             if (_prevStep != curData.mData.mNormal.nTaskNo)
             {
                 _prevStep = curData.mData.mNormal.nTaskNo;
+                // As in version 1, TaskTime restarts with each step, so the time baseline does too.
+                _prevTime = new TimeSpan(0);
 
                 if (chkSampFirstPointEachStep.Checked)
                 {

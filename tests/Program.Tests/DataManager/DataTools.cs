@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using WbcsFile.Data;
+using SMData = WbcsFile.Data.SMData;
 using Xunit;
 using DmProgram = DataManager.Program;
 
@@ -76,6 +77,30 @@ namespace Program.Tests.DataManager
             w.DataHeaderValues = new DataHeaderValues();
             w.WriteHeader();
             foreach (UnitRawData r in records)
+                w.WriteData(r);
+            w.Close();
+            return file;
+        }
+
+        /// <summary>A version 2 SM sample (mType 0); times in seconds.</summary>
+        public static SMData.stDefTestData2 Sm(double testTime, double taskTime, int task, float v, float a = 0)
+        {
+            var d = new SMData.stDefTestData2();
+            d.mData.mNormal.nTaskNo = task;
+            d.mData.mNormal.TestTime = testTime;
+            d.mData.mNormal.TaskTime = taskTime;
+            d.mData.mNormal.Voltage = v;
+            d.mData.mNormal.Ampere = a;
+            return d;
+        }
+
+        public static string WriteSdo(string file, SMData.SmHeader header, IEnumerable<SMData.stDefTestData2> records)
+        {
+            var w = new DataFileWriter(0, DataFileReader.eFileType.SM);
+            w.Create(file);
+            w.SmHeader = header;
+            w.WriteHeader();
+            foreach (SMData.stDefTestData2 r in records)
                 w.WriteData(r);
             w.Close();
             return file;
