@@ -68,6 +68,7 @@ namespace DataManager
 
             AddTool("tsbtnDataSplit", () => "Split Data", Resources.SplitDocument, tsbtnDataSplit_Click);
             AddTool("tsbtnResampling", () => "Resampling", Resources.ResultsToRuleFile, tsbtnResampling_Click);
+            AddTool("tsbtnMergeI", () => "Merge Current", Resources.dat, tsbtnMergeI_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -148,6 +149,12 @@ namespace DataManager
         private void tsbtnResampling_Click(object sender, EventArgs e)
         {
             ResamplingDataForm form = new ResamplingDataForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnMergeI_Click(object sender, EventArgs e)
+        {
+            MergeIDataForm form = new MergeIDataForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
         }
 

@@ -5,6 +5,7 @@ using System.IO;
 using C1.Win.C1FlexGrid;
 using DataManager.CommClass;
 using WbcsFile.Data;
+using SMData = WbcsFile.Data.SMData;
 
 namespace DataManager
 {
@@ -178,6 +179,8 @@ namespace DataManager
                         tcreader.Close();
                         writer.Close();
                     }
+                    else
+                        mcreader.Close();   // the second file did not open: the first is let go too
                 }
             }
             catch (Exception)
