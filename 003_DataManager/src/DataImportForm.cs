@@ -122,6 +122,8 @@ namespace DataManager
         /// </summary>
         private void BgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, Text);
         }
 
         /// <summary>
@@ -134,101 +136,110 @@ namespace DataManager
             FileStream fs = File.Open(srcfile, FileMode.Open, FileAccess.Read, FileShare.Read);
             StreamReader sr = new StreamReader(fs, Encoding.Default);
 
-            DataHeaderValues dataHeaderValues = new DataHeaderValues();
-
-            dataHeaderValues.Model = string.Empty;
-            dataHeaderValues.SIFVersion = string.Empty;
-            dataHeaderValues.SerialNo = string.Empty;
-            dataHeaderValues.OrderNo = string.Empty;
-            dataHeaderValues.DeviceType = string.Empty;
-            dataHeaderValues.AppVer = string.Empty;
-            dataHeaderValues.FirmVer = string.Empty;
-            dataHeaderValues.UnitCoulomb = false;
-            dataHeaderValues.BaseTick = 5000;
-
-            DateTime dtStart = DateTime.MinValue;
-            string strLine;
-            string[] splitHeaderInfo;
-
-            string _name = string.Empty;
-            string _productInfo = string.Empty;
-            string _memo = string.Empty;
-
-            string _filename = string.Empty;
-
-            int totalstep = 0;
-            int prevstep = -1;
-            double prevchgq = 0.0;
-            double prevdchgq = 0.0;
-            int prevcycle = -1;
-            double prevchge = 0.0;
-            double prevdchge = 0.0;
-
-            strLine = sr.ReadLine();/** Test Result Info **/
-            strLine = sr.ReadLine();/** file name **/
-            dataHeaderValues.FileName = GetInfor(strLine);
-            strLine = sr.ReadLine();/** Start-End **/
-            strLine = GetInfor(strLine);
-            // A missing or empty range leaves the start time at DateTime.MinValue, as does text
-            // ToDateTime cannot parse.
-            splitHeaderInfo = strLine.Split(new string[] { "~" }, StringSplitOptions.RemoveEmptyEntries);
-            if (splitHeaderInfo.Length > 0)
-                dataHeaderValues.StartTime = ToDateTime(splitHeaderInfo[0]);
-            else
-                dataHeaderValues.StartTime = DateTime.MinValue;
-
-            if (splitHeaderInfo.Length > 1)
-                ToDateTime(splitHeaderInfo[1]);
-
-            dataHeaderValues.Format = DataFile.eFormat.CYCLER;
-
-            strLine = sr.ReadLine();/** Cell Info **/
-            strLine = sr.ReadLine();/** test name **/
-            _name = GetInfor(strLine);
-            strLine = sr.ReadLine();/** product info **/
-            _productInfo = GetInfor(strLine);
-            strLine = sr.ReadLine();/** memo **/
-            _memo = GetInfor(strLine);
-            strLine = sr.ReadLine();/** sequence filename **/
-            SeqDataSet seqdataset = new SeqDataSet(GetInfor(strLine), null);
-            SeqData sd = new SeqData();
-
-            sd.Report = new TestReport();
-            sd.Report.ProductInfo = _productInfo;
-            sd.Report.Memo = _memo;
-            sd.Report.Name = _name;
-
-            seqdataset.SeqDataList.Add(sd);
-            dataHeaderValues.seqDataSet = seqdataset;
-            DataFileWriter dfw = new DataFileWriter(0, DataFileReader.eFileType.File);
-            dfw.Create(resfile);
-            dfw.DataHeaderValues = dataHeaderValues;
-            dfw.WriteHeader();
-
-            strLine = sr.ReadLine();/** skip **/
-            strLine = sr.ReadLine();/** skip **/
-            strLine = sr.ReadLine();/** skip **/
-            strLine = sr.ReadLine();/** skip **/
-            strLine = sr.ReadLine();/** skip **/
-
-            while (!sr.EndOfStream)
+            // The streams are closed in finally, so a failed import leaves no file open; the
+            // error itself goes on to RunWorkerCompleted.
+            DataFileWriter dfw = null;
+            try
             {
-                string rawData = sr.ReadLine();
-                // Empty fields are dropped, so a value containing a space, or a missing value,
-                // shifts every later index. A blank line yields no fields and GetRawData throws.
-                string[] rawDatas = rawData.Split(new char[] { '\t', ' ', ','}, StringSplitOptions.RemoveEmptyEntries);
+                DataHeaderValues dataHeaderValues = new DataHeaderValues();
 
-                UnitRawData urd = GetRawData(rawDatas, ref totalstep, ref prevstep, ref prevchgq, ref prevdchgq, ref prevcycle, ref prevchge, ref prevdchge);
+                dataHeaderValues.Model = string.Empty;
+                dataHeaderValues.SIFVersion = string.Empty;
+                dataHeaderValues.SerialNo = string.Empty;
+                dataHeaderValues.OrderNo = string.Empty;
+                dataHeaderValues.DeviceType = string.Empty;
+                dataHeaderValues.AppVer = string.Empty;
+                dataHeaderValues.FirmVer = string.Empty;
+                dataHeaderValues.UnitCoulomb = false;
+                dataHeaderValues.BaseTick = 5000;
 
-                dfw.WriteData(urd);
+                DateTime dtStart = DateTime.MinValue;
+                string strLine;
+                string[] splitHeaderInfo;
 
-                // Yields the rest of the time slice so other threads keep running during a long
-                // import.
-                System.Threading.Thread.Sleep(0);
+                string _name = string.Empty;
+                string _productInfo = string.Empty;
+                string _memo = string.Empty;
+
+                string _filename = string.Empty;
+
+                int totalstep = 0;
+                int prevstep = -1;
+                double prevchgq = 0.0;
+                double prevdchgq = 0.0;
+                int prevcycle = -1;
+                double prevchge = 0.0;
+                double prevdchge = 0.0;
+
+                strLine = sr.ReadLine();/** Test Result Info **/
+                strLine = sr.ReadLine();/** file name **/
+                dataHeaderValues.FileName = GetInfor(strLine);
+                strLine = sr.ReadLine();/** Start-End **/
+                strLine = GetInfor(strLine);
+                // A missing or empty range leaves the start time at DateTime.MinValue, as does text
+                // ToDateTime cannot parse.
+                splitHeaderInfo = strLine.Split(new string[] { "~" }, StringSplitOptions.RemoveEmptyEntries);
+                if (splitHeaderInfo.Length > 0)
+                    dataHeaderValues.StartTime = ToDateTime(splitHeaderInfo[0]);
+                else
+                    dataHeaderValues.StartTime = DateTime.MinValue;
+
+                if (splitHeaderInfo.Length > 1)
+                    ToDateTime(splitHeaderInfo[1]);
+
+                dataHeaderValues.Format = DataFile.eFormat.CYCLER;
+
+                strLine = sr.ReadLine();/** Cell Info **/
+                strLine = sr.ReadLine();/** test name **/
+                _name = GetInfor(strLine);
+                strLine = sr.ReadLine();/** product info **/
+                _productInfo = GetInfor(strLine);
+                strLine = sr.ReadLine();/** memo **/
+                _memo = GetInfor(strLine);
+                strLine = sr.ReadLine();/** sequence filename **/
+                SeqDataSet seqdataset = new SeqDataSet(GetInfor(strLine), null);
+                SeqData sd = new SeqData();
+
+                sd.Report = new TestReport();
+                sd.Report.ProductInfo = _productInfo;
+                sd.Report.Memo = _memo;
+                sd.Report.Name = _name;
+
+                seqdataset.SeqDataList.Add(sd);
+                dataHeaderValues.seqDataSet = seqdataset;
+                dfw = new DataFileWriter(0, DataFileReader.eFileType.File);
+                dfw.Create(resfile);
+                dfw.DataHeaderValues = dataHeaderValues;
+                dfw.WriteHeader();
+
+                strLine = sr.ReadLine();/** skip **/
+                strLine = sr.ReadLine();/** skip **/
+                strLine = sr.ReadLine();/** skip **/
+                strLine = sr.ReadLine();/** skip **/
+                strLine = sr.ReadLine();/** skip **/
+
+                while (!sr.EndOfStream)
+                {
+                    string rawData = sr.ReadLine();
+                    // Empty fields are dropped, so a value containing a space, or a missing value,
+                    // shifts every later index. A blank line yields no fields and GetRawData throws.
+                    string[] rawDatas = rawData.Split(new char[] { '\t', ' ', ','}, StringSplitOptions.RemoveEmptyEntries);
+
+                    UnitRawData urd = GetRawData(rawDatas, ref totalstep, ref prevstep, ref prevchgq, ref prevdchgq, ref prevcycle, ref prevchge, ref prevdchge);
+
+                    dfw.WriteData(urd);
+
+                    // Yields the rest of the time slice so other threads keep running during a long
+                    // import.
+                    System.Threading.Thread.Sleep(0);
+                }
             }
-
-            dfw.Close();
-            fs.Close();
+            finally
+            {
+                if (dfw != null)
+                    dfw.Close();
+                fs.Close();
+            }
         }
 
         /// <summary>

@@ -69,6 +69,7 @@ namespace DataManager
             AddTool("tsbtnDataSplit", () => "Split Data", Resources.SplitDocument, tsbtnDataSplit_Click);
             AddTool("tsbtnResampling", () => "Resampling", Resources.ResultsToRuleFile, tsbtnResampling_Click);
             AddTool("tsbtnMergeI", () => "Merge Current", Resources.dat, tsbtnMergeI_Click);
+            AddTool("tsbtnDataImport", () => "Import ASCII", Resources.Text_File, tsbtnDataImport_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -156,6 +157,12 @@ namespace DataManager
         {
             MergeIDataForm form = new MergeIDataForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnDataImport_Click(object sender, EventArgs e)
+        {
+            // The import window has English text only.
+            ShowTool(new DataImportForm(), langidx => { });
         }
 
         private void ApplyGraphProperties()
