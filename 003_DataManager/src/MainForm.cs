@@ -70,6 +70,7 @@ namespace DataManager
             AddTool("tsbtnResampling", () => "Resampling", Resources.ResultsToRuleFile, tsbtnResampling_Click);
             AddTool("tsbtnMergeI", () => "Merge Current", Resources.dat, tsbtnMergeI_Click);
             AddTool("tsbtnDataImport", () => "Import ASCII", Resources.Text_File, tsbtnDataImport_Click);
+            AddTool("tsbtnMultiWorking", () => "Multi Working Electrode", Resources.dc, tsbtnMultiWorking_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -163,6 +164,12 @@ namespace DataManager
         {
             // The import window has English text only.
             ShowTool(new DataImportForm(), langidx => { });
+        }
+
+        private void tsbtnMultiWorking_Click(object sender, EventArgs e)
+        {
+            MultiWorkingDataForm form = new MultiWorkingDataForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
         }
 
         private void ApplyGraphProperties()

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using DataManager.CommClass;
 using WbcsFile.Data;
+using SMData = WbcsFile.Data.SMData;
 
 namespace DataManager
 {
@@ -100,7 +101,10 @@ namespace DataManager
             {
                 // Without a batch schedule there is no sweep to apply, so no output file is made.
                 if (mcreader.BatchSchs == null || mcreader.BatchSchs.Length == 0)
+                {
+                    mcreader.Close();   // the source is let go before leaving
                     return;
+                }
 
                 // Only the first task of the first batch schedule defines the sweep, and it is
                 // used for every record of every file.
