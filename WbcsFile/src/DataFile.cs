@@ -12,13 +12,14 @@ namespace WbcsFile.Data
     {
         /// <summary>
         /// Report/graph/export kind. GENERAL, CYCLE and EIS are 0, 1 and 2 (callers cast ints).
-        /// naturalNumber, the cycle graph's export kind, is the cycle kind the writers know.
+        /// naturalNumber, the cycle graph's export kind, is the cycle kind the writers know;
+        /// GRAPH_WBDF_FORMAT, the EIS graph's, is the EIS kind.
         /// </summary>
         public enum eDataFormat
         {
             GENERAL = 0, CYCLE = 1, EIS = 2, DATA = 3, CyclerFile_Ver1_4, CapturingData, CycleFormat, Defalt,
-            GRAPH_ONLY, GRAPH_WBDF_FORMAT, UnitGraph, UnitReport,
-            General = GENERAL, Cycle = CYCLE, naturalNumber = CYCLE
+            GRAPH_ONLY, UnitGraph, UnitReport,
+            General = GENERAL, Cycle = CYCLE, naturalNumber = CYCLE, GRAPH_WBDF_FORMAT = EIS
         }
 
         /// <summary>Source family recorded in DataHeaderValues.Format.</summary>
