@@ -75,6 +75,7 @@ namespace DataManager
             AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
             AddTool("tsbtnRecoverSM", () => "Restore SM file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSM_Click);
             AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
+            AddTool("tsbtnEisGraph", () => Resources.EIS_Data + " " + Resources.Graph, Resources.eis, tsbtnEisGraph_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -195,6 +196,15 @@ namespace DataManager
         {
             MultiWorkingDataForm form = new MultiWorkingDataForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnEisGraph_Click(object sender, EventArgs e)
+        {
+            EisGraphForm form = new EisGraphForm(_LangIdx, _GraphSet, _GraphSetExEis, _DataConvSet);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.TimeFormat = _DataConvSet.TimeFormat;
+            form.ExtAppPath = _ExtAppProc;
+            ShowTool(form, form.SetLanguage, form.ApplyProperties);
         }
 
         private void ApplyGraphProperties()

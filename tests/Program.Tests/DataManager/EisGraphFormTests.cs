@@ -1,0 +1,287 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using DataManager;
+using DataManager.CommClass;
+using NationalInstruments.UI;
+using NationalInstruments.UI.WindowsForms;
+using WbcsFile.Data;
+using WbcsFile.Data.SMData;
+using Xunit;
+using DmProgram = DataManager.Program;
+using MainForm = DataManager.MainForm;
+
+namespace Program.Tests.DataManager
+{
+    public class EisGraphFormTests : IDisposable
+    {
+        readonly string _Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "eisgraph_" + Guid.NewGuid().ToString("N"))).FullName;
+        readonly MainForm _Main;
+        readonly EisGraphForm _Form;
+
+        // { frequency, Zre, Zim, cycle, step }: two cycles of two steps; the first point is inductive.
+        static readonly double[][] Points =
+        {
+            new[] { 10000, 0.04, 0.005, 0, 0 }, new[] { 1000, 0.05, -0.02, 0, 0 }, new[] { 100, 0.06, -0.01, 0, 1 },
+            new[] { 10, 0.08, -0.03, 1, 0 }, new[] { 1, 0.12, -0.05, 1, 1 },
+        };
+
+        public EisGraphFormTests()
+        {
+            _Main = DmProgram.CreateMainForm();
+            _Main.Show();
+            _Main.Controls.OfType<ToolStrip>().First().Items["tsbtnEisGraph"].PerformClick();
+            _Form = Application.OpenForms.OfType<EisGraphForm>().Last();
+        }
+
+        public void Dispose()
+        {
+            _Form.Close();
+            _Main.Close();
+            Directory.Delete(_Dir, true);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        ScatterGraph Graph { get { return Field<ScatterGraph>(_Form, "scGraph"); } }
+
+        void Click(string button)
+        {
+            Field<ToolStripButton>(_Form, button).PerformClick();
+            Wait();
+        }
+
+        // Pumps messages until the load workers are done and the tool strips are back.
+        void Wait()
+        {
+            Hashtable workers = Field<Hashtable>(_Form, "_BgHashtable");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while ((workers.Count > 0 || !Field<ToolStrip>(_Form, "toolStrip_Top").Enabled) && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        void Choose(string combo, string axis)
+        {
+            ToolStripComboBox cb = Field<ToolStripComboBox>(_Form, combo);
+            cb.SelectedItem = cb.Items.Cast<AxisFormat>().Single(a => a.Name[0] == axis);
+        }
+
+        static string Axis(ToolStripComboBox cb)
+        {
+            return ((AxisFormat)cb.SelectedItem).Name[0];
+        }
+
+        // Runs an export worker as the form's button does after its dialogs, answering the
+        // "open the file?" question with No.
+        void Export(string worker, params object[] args)
+        {
+            bool done = false;
+            BackgroundWorker bg = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            bg.DoWork += (s, e) => Call(_Form, worker + "_DoWork", s, e);
+            bg.ProgressChanged += (s, e) => Call(_Form, worker + "_ProgressChanged", s, e);
+            bg.RunWorkerCompleted += (s, e) => Call(_Form, worker + "_RunWorkerCompleted", s, e);
+            bg.RunWorkerCompleted += (s, e) => done = true;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    f.Close();
+            };
+            answer.Start();
+            bg.RunWorkerAsync(args);
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            answer.Dispose();
+        }
+
+        string Write(string ext, DataFileReader.eFileType type)
+        {
+            string file = Path.Combine(_Dir, "eis" + Directory.GetFiles(_Dir).Length + ext);
+            DataFileWriter w = new DataFileWriter(0, type);
+            w.Create(file);
+            w.DataHeaderBase = new DataHeaderBase { Setting = "10 mV" };
+            w.WdfHeader = new WdfHeader { Setting = "10 mV" };
+            w.ZSharpHeader = new ZSharpHeader { Setting = "10 mV" };
+            w.SmHeader = new SmHeader { Setting = "10 mV", Values = new DataHeaderValues() };
+            w.DataHeaderValues = new DataHeaderValues();
+            w.WriteHeader();
+            foreach (double[] p in Points)
+            {
+                if (type == DataFileReader.eFileType.SdeFile || type == DataFileReader.eFileType.SEO)
+                {
+                    stDefTestData1 d = new stDefTestData1 { mType = 1 };
+                    d.mData.mEis = new stEisData { nTaskNo = (int)p[4] + 1, Frequency = (float)p[0], Zre = (float)p[1], Zim = (float)p[2], Vdc = 3.3f };
+                    w.WriteData(d);
+                }
+                else
+                {
+                    w.WriteData(new UnitSMEisData { CycleNo = (int)p[3], StepNo = (int)p[4], Frequency = p[0], Zre = p[1], Zim = p[2], Vdc = 3.3, Idc = 0.1 });
+                }
+            }
+            w.Close();
+            return file;
+        }
+
+        [Fact]
+        public void OneEisFileIsPlottedAsNyquistByDefault()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+
+            ScatterPlot plot = Assert.Single(Graph.Plots);
+            Assert.Equal(Points.Select(p => p[1]), plot.GetXData());
+            Assert.Equal(Points.Select(p => -p[2]), plot.GetYData());
+        }
+    
+        [Fact]
+        public void SeveralFilesOfEachEisFamilyArePlottedOnTheChosenAxes()
+        {
+            _Form.LoadFiles(new[]
+            {
+                Write(".zmf", DataFileReader.eFileType.ZMF), Write(".wdf", DataFileReader.eFileType.WDF), Write(".csv", DataFileReader.eFileType.CSV),
+                Write(".sde", DataFileReader.eFileType.SdeFile), Write(".seo", DataFileReader.eFileType.SEO),
+            });
+            Wait();
+            Choose("tscbXAxis", "Frequency");
+            Choose("tscbY1Axis", "|Z|");
+            Choose("tscbY2Axis", "Z-Phase");
+            Click("tsbtnRedraw");
+
+            Assert.Equal(10, Graph.Plots.Count);
+            for (int i = 0; i < 10; i += 2)
+            {
+                Assert.Equal(Points.Select(p => p[0]), Graph.Plots[i].GetXData());
+                Assert.Equal(Points.Select(p => Math.Sqrt(p[1] * p[1] + p[2] * p[2])), Graph.Plots[i].GetYData().Select(v => Math.Round(v, 6)), new Tol());
+                Assert.Same(Graph.YAxes[1], Graph.Plots[i + 1].YAxis);
+                Assert.Equal(Points.Select(p => Math.Atan2(p[2], p[1]) * 180 / Math.PI), Graph.Plots[i + 1].GetYData(), new Tol());
+            }
+        }
+
+        [Fact]
+        public void EachPresetPicksItsAxesAndNyquistKeepsOneToOne()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+
+            Click("tsbtnBodeGraph");
+            Assert.Equal(ScaleType.Logarithmic, Graph.XAxes[0].ScaleType);
+            Assert.Equal(ScaleType.Logarithmic, Graph.YAxes[0].ScaleType);
+            Assert.Equal(Points.Select(p => Math.Sqrt(p[1] * p[1] + p[2] * p[2])), Graph.Plots[0].GetYData(), new Tol());
+            Assert.Equal(2, Graph.Plots.Count);
+
+            string[][] presets =
+            {
+                new[] { "tsbtnRsCsFreqGraph", "Log(Frequency)", "Rs(R-C)", "Cs(R-C)" }, new[] { "tsbtnZreVdcvsTimeGraph", "Time", "Zreal", "Vdc" },
+                new[] { "tsbtnCsCpvsTimeGraph", "Time", "Cs(R-C)", "Cp(R|C)" }, new[] { "tsbtnVdcTempvsTime", "Time", "Vdc", "Temperature" },
+                new[] { "tsbtnEocTempvsTime", "Time", "Eoc", "Temperature" }, new[] { "tsbtnAcvsV", "Vdc", "Iac", "None" },
+            };
+            foreach (string[] preset in presets)
+            {
+                Click(preset[0]);
+                Assert.Equal(preset.Skip(1), new[] { "tscbXAxis", "tscbY1Axis", "tscbY2Axis" }.Select(c => Axis(Field<ToolStripComboBox>(_Form, c))));
+                Assert.Equal(preset[3] == "None" ? 1 : 2, Graph.Plots.Count);
+            }
+
+            Click("tsbtnNyquistGraph");
+            Range x = Graph.XAxes[0].Range, y = Graph.YAxes[0].Range;
+            double aspect = Graph.PlotAreaBounds.Width * 1.0 / Graph.PlotAreaBounds.Height;
+            Assert.InRange(x.Maximum / y.Maximum / aspect, 0.97, 1.03);
+            // The inductive point puts -Zim below zero: the X minimum is tied at twice the Y minimum.
+            Assert.InRange(x.Minimum / y.Minimum, 1.9, 2.1);
+        }
+
+        [Fact]
+        public void CurvesSplitByCycleAndByStep()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+            ToolStripComboBox division = Field<ToolStripComboBox>(_Form, "tscbDivision");
+
+            division.SelectedIndex = 1;
+            Click("tsbtnRedraw");
+            Assert.Equal(new[] { 3, 2 }, Graph.Plots.Select(p => p.GetXData().Length));
+            Node curve = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes[0].Nodes[0];
+            Assert.Equal(new[] { "Cycle 1", "Cycle 2" }, curve.Nodes.Select(n => ((global::SubForms.GraphUtil.PlotNodeValue)n.Data).Text));
+
+            division.SelectedIndex = 2;
+            Click("tsbtnRedraw");
+            Assert.Equal(new[] { 2, 1, 1, 1 }, Graph.Plots.Select(p => p.GetXData().Length));
+            curve = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes[0].Nodes[0];
+            Assert.Equal(new[] { "Step 1", "Step 2", "Step 1", "Step 2" }, curve.Nodes.Select(n => ((global::SubForms.GraphUtil.PlotNodeValue)n.Data).Text));
+        }
+
+        [Fact]
+        public void GraphAndFileDataAreExportedToTextAndExcel()
+        {
+            string source = Write(".wdf", DataFileReader.eFileType.WDF);
+            _Form.LoadFiles(new[] { source });
+            Wait();
+            Node[] nodes = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes;
+            string graphCsv = Path.Combine(_Dir, "graph.csv"), fileTxt = Path.Combine(_Dir, "file.txt");
+            string graphXlsx = Path.Combine(_Dir, "graph.xlsx"), fileXlsx = Path.Combine(_Dir, "file.xlsx");
+
+            Export("bgWorkerConvText", true, nodes.ToList(), DataFile.eDelimiter.COMMA, graphCsv, Call(_Form, "GetColumns", true, 14));
+            Export("bgWorkerConvText", false, nodes.ToList(), DataFile.eDelimiter.TAB, fileTxt, Call(_Form, "GetColumns", true, 14));
+            Export("bgWorkerConvExcel", true, nodes.ToList(), graphXlsx, Call(_Form, "GetColumns", true, 0));
+            Export("bgWorkerConvExcel", false, nodes.ToList(), fileXlsx, Call(_Form, "GetColumns", true, 0));
+
+            string[] csv = File.ReadAllLines(graphCsv);
+            int title = Array.FindIndex(csv, l => l.StartsWith("Index"));
+            Assert.Equal("EIS Data Report", csv[1]);
+            Assert.Equal(new[] { "Index", "Zreal(ohm)", "-Zim(ohm)" }, csv[title].Split(',').Select(c => c.Trim()));
+            Assert.Equal(new[] { "2", "0.0500", "0.0200" }, csv[title + 2].Split(',').Select(c => c.Trim()));
+            string[] txt = File.ReadAllLines(fileTxt);
+            Assert.Contains(txt, l => l.StartsWith("Index") && l.Contains("Zre(ohm)"));
+            Assert.Equal(5, txt.Count(l => l.Contains("10 mV")));
+
+            // Graph data: an information sheet and a data sheet whose cells hold the plotted values.
+            string[][] graph = Sheet(graphXlsx, 1);
+            Assert.Equal(new[] { "Index", "Zreal(ohm)", "-Zim(ohm)" }, graph[0]);
+            Assert.Equal(new[] { "2", "0.0500", "0.0200" }, graph[2]);
+            Assert.Equal(6, graph.Length);
+            Assert.Contains(Sheet(fileXlsx, 1), r => r.Contains("10 mV"));
+        }
+
+        static string[][] Sheet(string file, int index)
+        {
+            using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
+            {
+                DocumentFormat.OpenXml.Packaging.WorkbookPart wbp = doc.WorkbookPart;
+                var sheet = wbp.Workbook.Descendants<DocumentFormat.OpenXml.Spreadsheet.Sheet>().ElementAt(index);
+                string[] shared = wbp.SharedStringTablePart == null ? new string[0]
+                    : wbp.SharedStringTablePart.SharedStringTable.Elements<DocumentFormat.OpenXml.Spreadsheet.SharedStringItem>().Select(x => x.InnerText).ToArray();
+                return ((DocumentFormat.OpenXml.Packaging.WorksheetPart)wbp.GetPartById(sheet.Id)).Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>()
+                    .Select(r => r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.DataType != null
+                        && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)] : c.CellValue.Text).ToArray())
+                    .ToArray();
+            }
+        }
+
+        class Tol : System.Collections.Generic.IEqualityComparer<double>
+        {
+            public bool Equals(double a, double b) { return Math.Abs(a - b) <= 1e-5 * Math.Max(1, Math.Abs(a)); }
+            public int GetHashCode(double v) { return 0; }
+        }
+    }
+}
