@@ -44,15 +44,18 @@ namespace DataManager
             {
                 List<double> XAxisList = new List<double>();
                 List<double> YAxisList = new List<double>();
-                // Every legend node's row must carry a FileNodeInfor, or the cast throws. Y values
-                // come only from the first Y series of each file.
+                // A row without a FileNodeInfor (a file that failed to open) is skipped, and with no
+                // points at all the axes are left as they are. Y values come only from the first Y
+                // series of each file.
                 foreach (Node ND in c1FlexGridLegend.Nodes)
                 {
-                    var fileNode = (FileNodeInfor)ND.Row.UserData;
+                    var fileNode = ND.Row.UserData as FileNodeInfor;
+                    if (fileNode == null) continue;
                     XAxisList.AddRange(fileNode.MakeGraphData.GraphDataXY.DataX.DataList.Select(x => x.Data).ToList());
                     YAxisList.AddRange(fileNode.MakeGraphData.GraphDataXY.DataYList[0].DataList.Select(x => x.Data).ToList());
                 }
 
+                if (XAxisList.Count == 0 || YAxisList.Count == 0) return;
                 // ナイキスト Zreal
                 double MinX = XAxisList.Min();
                 double MaxX = XAxisList.Max();
