@@ -14,6 +14,8 @@ using NationalInstruments.UI.WindowsForms;
 using WbcsFile.Data;
 using WbcsFile.Data.SMData;
 using Xunit;
+using SubFormsInfo = DataManager.SubForm.ExDataTestInfoForm;
+using eOpenMode = CommonLib.eOpenMode;
 using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
 
@@ -276,6 +278,165 @@ namespace Program.Tests.DataManager
                         && c.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)] : c.CellValue.Text).ToArray())
                     .ToArray();
             }
+        }
+
+        void Mouse(string what, MouseButtons button, int x, int y)
+        {
+            typeof(Control).GetMethod("On" + what, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Graph, new object[] { new MouseEventArgs(button, 1, x, y, what == "MouseWheel" ? 120 : 0) });
+        }
+
+        void Drag(double x0, double y0, double x1, double y1)
+        {
+            System.Drawing.Rectangle a = Graph.PlotAreaBounds;
+            Mouse("MouseDown", MouseButtons.Left, a.Left + (int)(a.Width * x0), a.Top + (int)(a.Height * y0));
+            Mouse("MouseMove", MouseButtons.Left, a.Left + (int)(a.Width * x1), a.Top + (int)(a.Height * y1));
+            Mouse("MouseUp", MouseButtons.Left, a.Left + (int)(a.Width * x1), a.Top + (int)(a.Height * y1));
+        }
+
+        [Fact]
+        public void CursorZoomAndPanFollowTheirButtons()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+            XYCursor cursor = Field<XYCursor>(_Form, "xyCursor");
+            Func<double> cursorX = () => (double)typeof(XYCursor).GetProperty("XPosition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cursor);
+
+            Click("tsbtnCursorOnOff");
+            Assert.True(cursor.Visible);
+            Assert.Same(Graph.Plots[0], cursor.Plot);
+            Assert.Equal(GraphDefaultInteractionMode.None, Graph.InteractionModeDefault);
+            int at = Array.IndexOf(Graph.Plots[0].GetXData(), cursorX());
+            Call(_Form, "scGraph_KeyDown", Graph, new KeyEventArgs(Keys.Right));
+            Assert.Equal(Graph.Plots[0].GetXData()[at + 1], cursorX());
+
+            Click("tsbtnSetZoomMode");
+            Assert.Equal(GraphDefaultInteractionMode.ZoomXY, Graph.InteractionModeDefault);
+            Range before = Graph.XAxes[0].Range;
+            Drag(0.25, 0.25, 0.75, 0.75);
+            Range zoomed = Graph.XAxes[0].Range;
+            Assert.InRange((zoomed.Maximum - zoomed.Minimum) / (before.Maximum - before.Minimum), 0.45, 0.55);
+            Assert.Equal(AxisMode.Fixed, Graph.YAxes[0].Mode);
+            Mouse("MouseWheel", MouseButtons.None, Graph.PlotAreaBounds.Left + 10, Graph.PlotAreaBounds.Top + 10);
+            Assert.InRange((Graph.XAxes[0].Range.Maximum - Graph.XAxes[0].Range.Minimum) / (zoomed.Maximum - zoomed.Minimum), 1.14, 1.16);
+            Click("tsbtnInitGraphSize");
+            Assert.Equal(before.Minimum, Graph.XAxes[0].Range.Minimum, 9);
+            Assert.Equal(before.Maximum, Graph.XAxes[0].Range.Maximum, 9);
+
+            Click("tsbtnSetMoveMode");
+            Assert.Equal(GraphDefaultInteractionMode.PanXY, Graph.InteractionModeDefault);
+            Assert.False(Field<ToolStripButton>(_Form, "tsbtnSetZoomMode").Checked);
+            Drag(0.5, 0.5, 0.25, 0.5);
+            Assert.Equal(before.Minimum + (before.Maximum - before.Minimum) / 4, Graph.XAxes[0].Range.Minimum, 2);
+            Assert.Equal(AxisMode.Fixed, Graph.XAxes[0].Mode);
+        }
+
+        [Fact]
+        public void GraphIsCopiedToTheClipboardAndPrinted()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+            Click("tsbtnCopyGraphToClipboard");
+            // Mono hands the image to the X clipboard but does not read it back.
+            Assert.True(Clipboard.ContainsImage());
+
+            int pages = 0;
+            System.Drawing.Printing.PrintDocument doc = Field<System.Drawing.Printing.PrintDocument>(_Form, "printDocGraph");
+            doc.PrintPage += (s, e) => pages++;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Print" && f.Visible);
+                if (dialog != null)
+                    dialog.AcceptButton.PerformClick();
+            };
+            answer.Start();
+            Click("tsbtnPrintGraph");
+            answer.Dispose();
+            Assert.Equal(1, pages);
+            Assert.True(doc.DefaultPageSettings.Landscape);
+        }
+
+        [Fact]
+        public void ScheduleInformationOpensTheEditorOrTheTestInformation()
+        {
+            string ea = Write(".wdf", DataFileReader.eFileType.WDF);
+            DataFileReader r = new DataFileReader();
+            r.Open(ea);
+            DataHeaderValues dhv = r.DataHeaderValues;
+            r.Close();
+            dhv.Format = DataFile.eFormat.EA_DATA;
+            DataFileWriter w = new DataFileWriter(0, DataFileReader.eFileType.WDF) { WdfHeader = new WdfHeader(), DataHeaderValues = dhv };
+            w.Create(ea);
+            w.WriteHeader();
+            w.Close();
+            string zsharp = Write(".Z#", DataFileReader.eFileType.ZSHARP);
+            _Form.LoadFiles(new[] { ea, zsharp });
+            Wait();
+            DataManagerEventArgs asked = null;
+            _Form.OpenSchEditorClick += (s, e) => asked = (DataManagerEventArgs)e;
+            C1FlexGrid legend = Field<C1FlexGrid>(_Form, "c1FlexGridLegend");
+
+            legend.Row = legend.Nodes[1].Row.Index;
+            Click("tsbtnViewScheduleInfor");
+            Assert.Equal(zsharp, asked.FileName);
+            Assert.Equal(eOpenMode.Playback, asked.OpenMode);
+
+            asked = null;
+            bool shown = false;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (SubFormsInfo f in Application.OpenForms.OfType<SubFormsInfo>().ToList())
+                {
+                    shown = true;
+                    f.Close();
+                }
+            };
+            answer.Start();
+            legend.Row = legend.Nodes[0].Row.Index;
+            Click("tsbtnViewScheduleInfor");
+            answer.Dispose();
+            Assert.True(shown);
+            Assert.Null(asked);
+        }
+
+        [Fact]
+        public void LanguageSwitchFromTheMainWindowKeepsTheChoices()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+            ToolStripComboBox division = Field<ToolStripComboBox>(_Form, "tscbDivision");
+            division.SelectedIndex = 2;
+            Choose("tscbXAxis", "Frequency");
+            Click("tsbtnRedraw");
+
+            _Main.SetLanguage(1);
+            Assert.Equal(2, division.SelectedIndex);
+            Assert.Equal("Frequency", Axis(Field<ToolStripComboBox>(_Form, "tscbXAxis")));
+            Assert.Equal(VerticalCaptionOrientation.BottomToTop, Graph.YAxes[0].LeftCaptionOrientation);
+            Assert.Equal("Bode Graph", Field<ToolStripButton>(_Form, "tsbtnBodeGraph").ToolTipText);
+            _Main.SetLanguage(0);
+            Assert.Equal(VerticalCaptionOrientation.TopToBottom, Graph.YAxes[0].LeftCaptionOrientation);
+        }
+
+        [Fact]
+        public void AFileThatIsNotAnEisFileShowsTheFailureAndLeavesTheGraphUsable()
+        {
+            string text = Path.Combine(_Dir, "notes.Z#");
+            File.WriteAllText(text, "not an impedance file");
+            string wrd = DataTools.WriteWrd(Path.Combine(_Dir, "cycle.wrd"), new[] { new UnitRawData { TestTime = TimeSpan.FromSeconds(1), Voltage = 3.6, Current = 1 } });
+            _Form.LoadFiles(new[] { text, wrd });
+            Wait();
+
+            Node[] nodes = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes;
+            Assert.Equal("Failed to open file", ((StatusString)nodes[0].Data).Text);
+            Assert.Empty(Graph.Plots[0].GetXData());
+            Assert.True(Field<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
+
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+            Assert.Equal(Points.Select(p => p[1]), Graph.Plots.Last().GetXData());
         }
 
         class Tol : System.Collections.Generic.IEqualityComparer<double>
