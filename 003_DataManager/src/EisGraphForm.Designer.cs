@@ -179,6 +179,7 @@ namespace DataManager
 			this.toolStrip_Top.Name = "toolStrip_Top";
 			this.toolStrip_Top.Dock = System.Windows.Forms.DockStyle.Top;
 			this.toolStrip_Top.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.toolStrip_Top.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
 			// 
 			// toolStrip_Bottom
 			// 
@@ -555,6 +556,7 @@ namespace DataManager
 			// 
 			this.c1FlexGridLegend.Cols.Count = 1;
 			this.c1FlexGridLegend.Cols.Fixed = 0;
+			this.c1FlexGridLegend.Cols[0].Width = 236;
 			this.c1FlexGridLegend.Rows.Count = 0;
 			this.c1FlexGridLegend.Rows.Fixed = 0;
 			this.c1FlexGridLegend.Tree.Column = 0;
