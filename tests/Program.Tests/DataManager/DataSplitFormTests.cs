@@ -7,6 +7,7 @@ using DataManager.CommClass;
 using WbcsFile.Data;
 using Xunit;
 using static Program.Tests.DataManager.DataTools;
+using SMData = WbcsFile.Data.SMData;
 
 namespace Program.Tests.DataManager
 {
@@ -42,6 +43,25 @@ namespace Program.Tests.DataManager
             // Cycles 1 and 3 are the zero-based cycles 0 and 2: samples 0, 1, 4 and 5.
             Assert.Equal(new[] { 0, 0, 2, 2 }, got.Select(r => r.CycleIndex));
             Assert.Equal(new[] { 3.000, 3.001, 3.004, 3.005 }, got.Select(r => r.Voltage));
+            form.Close();
+        }
+
+        [Fact]
+        public void SdeRecordsPassTheCycleRangeLikeSdoRecords()
+        {
+            string src = Path.Combine(TempDir(), "eis.sde");
+            WriteSdo(src, new SMData.SmHeader(), Enumerable.Range(0, 3).Select(n =>
+            {
+                var d = Sm(n, n, 0, 1f + n);
+                d.mData.mNormal.nCycle = n;
+                return d;
+            }), DataFileReader.eFileType.SdeFile);
+            DataSplitForm form = Open<DataSplitForm>("tsbtnDataSplit");
+            Call(form, "AddRow", true, new StatusString(0, eConvStatus.IDLE), src, Path.ChangeExtension(src, null) + "_split.sde");
+            Get<TextBox>(form, "tbCycRange").Text = "2";
+
+            Assert.Equal(eConvStatus.COMPLETE, RunAndWait(form).Status);
+            Assert.Equal(new[] { 2f }, ReadAll<SMData.stDefTestData2>(Path.ChangeExtension(src, null) + "_split.sde").Select(r => r.mData.mNormal.Voltage));
             form.Close();
         }
 

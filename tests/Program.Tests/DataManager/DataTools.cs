@@ -94,9 +94,10 @@ namespace Program.Tests.DataManager
             return d;
         }
 
-        public static string WriteSdo(string file, SMData.SmHeader header, IEnumerable<SMData.stDefTestData2> records)
+        public static string WriteSdo(string file, SMData.SmHeader header, IEnumerable<SMData.stDefTestData2> records,
+            DataFileReader.eFileType type = DataFileReader.eFileType.SM)
         {
-            var w = new DataFileWriter(0, DataFileReader.eFileType.SM);
+            var w = new DataFileWriter(0, type);
             w.Create(file);
             w.SmHeader = header;
             w.WriteHeader();
