@@ -72,6 +72,7 @@ namespace DataManager
             AddTool("tsbtnDataImport", () => "Import ASCII", Resources.Text_File, tsbtnDataImport_Click);
             AddTool("tsbtnMultiWorking", () => "Multi Working Electrode", Resources.dc, tsbtnMultiWorking_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
+            AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -170,6 +171,16 @@ namespace DataManager
         {
             MultiWorkingDataForm form = new MultiWorkingDataForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnExportData_Click(object sender, EventArgs e)
+        {
+            DataExportForm form = new DataExportForm(false, true);
+            form.Initialize(_LangIdx);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.RemoveBlank = false;
+            form.DataConvSet = _DataConvSet;
+            ShowTool(form, form.Initialize);
         }
 
         private void ApplyGraphProperties()
