@@ -72,6 +72,8 @@ namespace DataManager
             AddTool("tsbtnDataImport", () => "Import ASCII", Resources.Text_File, tsbtnDataImport_Click);
             AddTool("tsbtnMultiWorking", () => "Multi Working Electrode", Resources.dc, tsbtnMultiWorking_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
+            AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
+            AddTool("tsbtnRecoverSM", () => "Restore SM file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSM_Click);
             AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -141,6 +143,28 @@ namespace DataManager
             }
         }
 
+        private void tsbtnRecoverSI_Click(object sender, EventArgs e)
+        {
+            RecoverSIDataFileForm form = new RecoverSIDataFileForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnRecoverSM_Click(object sender, EventArgs e)
+        {
+            RecoverSMDataFileForm form = new RecoverSMDataFileForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnExportData_Click(object sender, EventArgs e)
+        {
+            DataExportForm form = new DataExportForm(false, true);
+            form.Initialize(_LangIdx);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.RemoveBlank = false;
+            form.DataConvSet = _DataConvSet;
+            ShowTool(form, form.Initialize);
+        }
+
         private void tsbtnDataSplit_Click(object sender, EventArgs e)
         {
             DataSplitForm form = new DataSplitForm(_LangIdx);
@@ -171,16 +195,6 @@ namespace DataManager
         {
             MultiWorkingDataForm form = new MultiWorkingDataForm(_LangIdx);
             ShowTool(form, form.SetLanguage);
-        }
-
-        private void tsbtnExportData_Click(object sender, EventArgs e)
-        {
-            DataExportForm form = new DataExportForm(false, true);
-            form.Initialize(_LangIdx);
-            form.MsgBoxCaption = _MsgBoxCaption;
-            form.RemoveBlank = false;
-            form.DataConvSet = _DataConvSet;
-            ShowTool(form, form.Initialize);
         }
 
         private void ApplyGraphProperties()
