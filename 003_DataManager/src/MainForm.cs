@@ -63,6 +63,7 @@ namespace DataManager
             tsMain = new ToolStrip();
             tsMain.Name = "tsMain";
             tsMain.GripStyle = ToolStripGripStyle.Hidden;
+            tsMain.LayoutStyle = ToolStripLayoutStyle.Flow;
             tsMain.ImageScalingSize = new Size(32, 32);
             Controls.Add(tsMain);
 
