@@ -13,6 +13,8 @@ namespace DataManager
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends the program on an exception in an event handler, where .NET offers to go on.
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, MainForm.AppCaption);
             Application.Run(CreateMainForm());
         }
 
