@@ -15,6 +15,7 @@ using WbcsFile.Data;
 using WbcsFile.Data.SMData;
 using Xunit;
 using SubFormsInfo = DataManager.SubForm.ExDataTestInfoForm;
+using GraphDataConvForm = DataManager.SubForm.GraphDataConvForm;
 using eOpenMode = CommonLib.eOpenMode;
 using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
@@ -79,6 +80,26 @@ namespace Program.Tests.DataManager
             }
         }
 
+        // Opens the files through the Open button and its file dialog.
+        void Open(params string[] files)
+        {
+            Field<GraphSetEx>(_Form, "_GraphSetEx").OpenPath = _Dir;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
+            answer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Open Data File" && f.Visible);
+                if (dialog == null)
+                    return;
+                answer.Stop();
+                dialog.Controls.OfType<ComboBox>().Last(c => c.Text == "" && c.GetType() == typeof(ComboBox)).Text =
+                    string.Join(" ", files.Select(f => "\"" + Path.GetFileName(f) + "\""));
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            answer.Start();
+            Click("tsbtnOpenDataFile");
+            answer.Dispose();
+        }
+
         void Choose(string combo, string axis)
         {
             ToolStripComboBox cb = Field<ToolStripComboBox>(_Form, combo);
@@ -90,30 +111,33 @@ namespace Program.Tests.DataManager
             return ((AxisFormat)cb.SelectedItem).Name[0];
         }
 
-        // Runs an export worker as the form's button does after its dialogs, answering the
-        // "open the file?" question with No.
-        void Export(string worker, params object[] args)
+        // Presses an export button and answers its dialogs: the file choice (graph data or file data,
+        // comma or tab), the save dialog, and "open the file?" with No.
+        void Export(string button, bool graphOnly, string target)
         {
-            bool done = false;
-            BackgroundWorker bg = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
-            bg.DoWork += (s, e) => Call(_Form, worker + "_DoWork", s, e);
-            bg.ProgressChanged += (s, e) => Call(_Form, worker + "_ProgressChanged", s, e);
-            bg.RunWorkerCompleted += (s, e) => Call(_Form, worker + "_RunWorkerCompleted", s, e);
-            bg.RunWorkerCompleted += (s, e) => done = true;
+            System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
             answer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    f.Close();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && answered.Add(f)).ToList())
+                {
+                    if (f is GraphDataConvForm)
+                    {
+                        Field<RadioButton>(f, graphOnly ? "rbGraphOnly" : "rbFileData").Checked = true;
+                        Field<ComboBox>(f, "cbDelimiter").SelectedIndex = graphOnly ? 1 : 0;
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else if (f.GetType().Name == "DialogForm")
+                    {
+                        f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = target;
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm")
+                        f.Close();
+                }
             };
             answer.Start();
-            bg.RunWorkerAsync(args);
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
+            Click(button);
             answer.Dispose();
         }
 
@@ -148,8 +172,7 @@ namespace Program.Tests.DataManager
         [Fact]
         public void OneEisFileIsPlottedAsNyquistByDefault()
         {
-            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
-            Wait();
+            Open(Write(".Z#", DataFileReader.eFileType.ZSHARP));
 
             ScatterPlot plot = Assert.Single(Graph.Plots);
             Assert.Equal(Points.Select(p => p[1]), plot.GetXData());
@@ -159,12 +182,8 @@ namespace Program.Tests.DataManager
         [Fact]
         public void SeveralFilesOfEachEisFamilyArePlottedOnTheChosenAxes()
         {
-            _Form.LoadFiles(new[]
-            {
-                Write(".zmf", DataFileReader.eFileType.ZMF), Write(".wdf", DataFileReader.eFileType.WDF), Write(".csv", DataFileReader.eFileType.CSV),
-                Write(".sde", DataFileReader.eFileType.SdeFile), Write(".seo", DataFileReader.eFileType.SEO),
-            });
-            Wait();
+            Open(Write(".zmf", DataFileReader.eFileType.ZMF), Write(".wdf", DataFileReader.eFileType.WDF), Write(".csv", DataFileReader.eFileType.CSV),
+                Write(".sde", DataFileReader.eFileType.SdeFile), Write(".seo", DataFileReader.eFileType.SEO));
             Choose("tscbXAxis", "Frequency");
             Choose("tscbY1Axis", "|Z|");
             Choose("tscbY2Axis", "Z-Phase");
@@ -239,14 +258,13 @@ namespace Program.Tests.DataManager
             string source = Write(".wdf", DataFileReader.eFileType.WDF);
             _Form.LoadFiles(new[] { source });
             Wait();
-            Node[] nodes = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes;
             string graphCsv = Path.Combine(_Dir, "graph.csv"), fileTxt = Path.Combine(_Dir, "file.txt");
             string graphXlsx = Path.Combine(_Dir, "graph.xlsx"), fileXlsx = Path.Combine(_Dir, "file.xlsx");
 
-            Export("bgWorkerConvText", true, nodes.ToList(), DataFile.eDelimiter.COMMA, graphCsv, Call(_Form, "GetColumns", true, 14));
-            Export("bgWorkerConvText", false, nodes.ToList(), DataFile.eDelimiter.TAB, fileTxt, Call(_Form, "GetColumns", true, 14));
-            Export("bgWorkerConvExcel", true, nodes.ToList(), graphXlsx, Call(_Form, "GetColumns", true, 0));
-            Export("bgWorkerConvExcel", false, nodes.ToList(), fileXlsx, Call(_Form, "GetColumns", true, 0));
+            Export("tsbtnSaveAsTextFile", true, graphCsv);
+            Export("tsbtnSaveAsTextFile", false, fileTxt);
+            Export("tsbtnExportToExcel", true, graphXlsx);
+            Export("tsbtnExportToExcel", false, fileXlsx);
 
             string[] csv = File.ReadAllLines(graphCsv);
             int title = Array.FindIndex(csv, l => l.StartsWith("Index"));
