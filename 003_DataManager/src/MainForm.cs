@@ -66,7 +66,14 @@ namespace DataManager
             tsMain.ImageScalingSize = new Size(32, 32);
             Controls.Add(tsMain);
 
+            AddTool("tsbtnDataSplit", () => "Split Data", Resources.SplitDocument, tsbtnDataSplit_Click);
+            AddTool("tsbtnResampling", () => "Resampling", Resources.ResultsToRuleFile, tsbtnResampling_Click);
+            AddTool("tsbtnMergeI", () => "Merge Current", Resources.dat, tsbtnMergeI_Click);
+            AddTool("tsbtnDataImport", () => "Import ASCII", Resources.Text_File, tsbtnDataImport_Click);
+            AddTool("tsbtnMultiWorking", () => "Multi Working Electrode", Resources.dc, tsbtnMultiWorking_Click);
             AddTool("tsbtnGraphProperties", () => Resources.Graph + " " + Resources.Setting, Resources.Settings, tsbtnGraphProperties_Click);
+            AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
+            AddTool("tsbtnRecoverSM", () => "Restore SM file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSM_Click);
             AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
@@ -136,6 +143,18 @@ namespace DataManager
             }
         }
 
+        private void tsbtnRecoverSI_Click(object sender, EventArgs e)
+        {
+            RecoverSIDataFileForm form = new RecoverSIDataFileForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnRecoverSM_Click(object sender, EventArgs e)
+        {
+            RecoverSMDataFileForm form = new RecoverSMDataFileForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
         private void tsbtnExportData_Click(object sender, EventArgs e)
         {
             DataExportForm form = new DataExportForm(false, true);
@@ -144,6 +163,38 @@ namespace DataManager
             form.RemoveBlank = false;
             form.DataConvSet = _DataConvSet;
             ShowTool(form, form.Initialize);
+        }
+
+        private void tsbtnDataSplit_Click(object sender, EventArgs e)
+        {
+            DataSplitForm form = new DataSplitForm(_LangIdx);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.DefaultDataFolder = _DataConvSet.FilePath;
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnResampling_Click(object sender, EventArgs e)
+        {
+            ResamplingDataForm form = new ResamplingDataForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnMergeI_Click(object sender, EventArgs e)
+        {
+            MergeIDataForm form = new MergeIDataForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
+        }
+
+        private void tsbtnDataImport_Click(object sender, EventArgs e)
+        {
+            // The import window has English text only.
+            ShowTool(new DataImportForm(), langidx => { });
+        }
+
+        private void tsbtnMultiWorking_Click(object sender, EventArgs e)
+        {
+            MultiWorkingDataForm form = new MultiWorkingDataForm(_LangIdx);
+            ShowTool(form, form.SetLanguage);
         }
 
         private void ApplyGraphProperties()
