@@ -335,8 +335,9 @@ namespace DataManager
             ((ScaleLabeledDivisions)scGraph.XAxes[0].MajorDivisions).LabelFormat = new FormatString(format.GraphFormatStringMode, format.GraphFormatString);
             scGraph.XAxes[0].MinorDivisions.GridVisible = (_GraphSetEx.ViewGrid && format.MinorGridVisible);
             scGraph.XAxes[0].ScaleType = format.ScaleType;
-            // The X axis is fixed and not autoscaled. ApplyYAxis leaves the Y axis mode as it is.
-            scGraph.XAxes[0].Mode = AxisMode.Fixed;
+            // No code sets the X range, so the X axis is autoscaled to the plotted cycles (a zoom or
+            // pan fixes it until the next draw). ApplyYAxis leaves the Y axis mode as it is.
+            scGraph.XAxes[0].Mode = AxisMode.AutoScaleLoose;
             scGraph.XAxes[0].Inverted = format.Inverted;
             scGraph.XAxes[0].Visible = format.Visible;
             // The format is kept in Tag because the grid toggle reads MinorGridVisible back from

@@ -150,6 +150,7 @@ namespace DataManager
             this.toolStrip_Top.Name = "toolStrip_Top";
             this.toolStrip_Top.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip_Top.Dock = System.Windows.Forms.DockStyle.Top;
+            this.toolStrip_Top.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStrip_Top.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbtnGeneralOpenDataFile, this.tsbtnGeneralUnloadData, this.toolStripLabel6, this.tsbtnQvsCycleN, this.tsbtnAverageV, this.tsbtnEfficientcygraph, this.tsbtnErefvsAbsQGraph, this.toolStripLabel11, this.tsbtnGeneralViewHideRestData, this.tsbtnGeneralPlotAdvSetting, this.tsbtnGeneralUpdatingGraph, this.toolStripLabel12, this.tsbtnGeneralInitGraphSize, this.tsbtnGeneralSetZoomMode, this.tsbtnGeneralSetMoveMode, this.tsbtnCursorOnOff, this.toolStripLabel13, this.tsbtnGeneralLineOnOff, this.tsbtnGeneralPointOnOff, this.tsbtnGeneralGridOnOff, this.tsbtnGeneralLegendOnOff, this.toolStripLabel14, this.tsbtnGeneralViewScheduleInfor, this.tsbtnGeneralDataEditor, this.toolStripLabel23, this.tsbtnGeneralSaveAsTextFile, this.tsbtnGeneralExportToExcel, this.tsbtnGeneralCopyGraphToClipboard, this.tsbtnGeneralPrintGraph, this.toolStripLabel15, this.tsbtnRunIVMan, this.tsbtnRunWelnoVan, this.tsbtnRunIVManPA, this.tsbtnRunIVManTA, this.tsbtnRunIVManEX, this.toolStripLabel16, this.toolStripLabel17, this.toolStripLabel18, this.toolStripLabel24, this.toolStripLabel19, this.toolStripLabel20, this.toolStripLabel21, this.toolStripLabel25, this.toolStripLabel22, this.toolStripLabel28, this.toolStripLabel29, this.toolStripLabel30, this.toolStripLabel31, this.toolStripLabel27, this.toolStripLabel33, this.toolStripLabel32, this.toolStripLabel1, this.toolStripLabel37, this.toolStripLabel38, this.toolStripLabel39, this.toolStripLabel10, this.toolStripLabel26, this.toolStripLabel40, this.toolStripLabel41, this.toolStripLabel42, this.toolStripLabel43 });
             //
             // toolStrip_Bottom
@@ -157,6 +158,7 @@ namespace DataManager
             this.toolStrip_Bottom.Name = "toolStrip_Bottom";
             this.toolStrip_Bottom.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip_Bottom.Dock = System.Windows.Forms.DockStyle.Top;
+            this.toolStrip_Bottom.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStrip_Bottom.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripLabel3, this.toolStripLabel2, this.tscbXAxis, this.toolStripLabel4, this.tscbY1Axis, this.toolStripLabel5, this.tscbY2Axis, this.toolStripLabel7, this.tscbY3Axis, this.toolStripLabel8, this.tscbY4Axis, this.toolStripLabel9, this.tsbtnSelectNormalCurrent, this.tsbtnSelectSpecificCurrent, this.tsbtnSelectCurrentDensity, this.tsbtnSelectCapacity, this.toolStripLabel34, this.tsbtnRedraw, this.toolStripLabel35, this.toolStripLabel36 });
             //
             // instrumentControlStrip1
@@ -488,6 +490,7 @@ namespace DataManager
             this.c1FlexGridLegend.Rows.Fixed = 0;
             this.c1FlexGridLegend.Cols.Count = 1;
             this.c1FlexGridLegend.Cols.Fixed = 0;
+            this.c1FlexGridLegend.Cols[0].Width = 250;
             this.c1FlexGridLegend.Tree.Column = 0;
             this.c1FlexGridLegend.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
             this.c1FlexGridLegend.OwnerDrawCell += new C1.Win.C1FlexGrid.OwnerDrawCellEventHandler(this.c1FlexGridLegend_OwnerDrawCell);

@@ -76,6 +76,7 @@ namespace DataManager
             AddTool("tsbtnRecoverSI", () => "Restore SI file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSI_Click);
             AddTool("tsbtnRecoverSM", () => "Restore SM file", Resources.RestoreServiceDependenciesWarning, tsbtnRecoverSM_Click);
             AddTool("tsbtnExportData", () => Resources.Data + " " + Resources.Format, Resources.ExportData, tsbtnExportData_Click);
+            AddTool("tsbtnCycleGraph", () => Resources.View_Cycle_Graph, Resources.cyc, tsbtnCycleGraph_Click);
 
             tsddbLanguage = new ToolStripDropDownButton();
             tsddbLanguage.Name = "tsddbLanguage";
@@ -133,6 +134,14 @@ namespace DataManager
             tsddbLanguage.Text = langidx == 1 ? Resources.Korean : Resources.English;
             foreach (ToolWindow tool in _Tools.ToArray())
                 tool.SetLanguage(langidx);
+        }
+
+        private void tsbtnCycleGraph_Click(object sender, EventArgs e)
+        {
+            CycleGraphForm form = new CycleGraphForm(_LangIdx, _GraphSet, _GraphSetExCycle, _DataConvSet, false);
+            form.MsgBoxCaption = _MsgBoxCaption;
+            form.ExtAppPath = _ExtAppProc;
+            ShowTool(form, form.SetLanguage, form.ApplyProperties);
         }
 
         private void tsbtnGraphProperties_Click(object sender, EventArgs e)
