@@ -240,7 +240,16 @@ namespace Program.Tests.DataManager
             Open();
             Select("tscbY2Axis", "None");
             Select("tscbY3Axis", "Ch Q");
-            Load(Wrd("a.wrd", 12));
+            string file = Wrd("a.wrd", 12);
+            using (When(f => Find<System.Windows.Forms.Button>(f, b => b.Text == "Open") != null, f =>
+            {
+                f.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = file;
+                Press(f, "Open");
+            }))
+            {
+                Click("tsbtnGeneralOpenDataFile");
+            }
+            Assert.Equal(_Dir, ((GraphSetEx)Field(_Form, "_GraphSetEx")).OpenPath);
 
             // Y1 keeps the saved Dch Q; Y2 is None, so Ch Q goes on the third axis.
             Assert.Equal(2, Graph.Plots.Count);
