@@ -252,8 +252,8 @@ namespace DataManager
 
         public void ReLoadFiles(bool refresh = false)
         {
-            // Precondition for the rest: every root row already carries a C.FileNodeInfor from a
-            // finished first load.
+            // Only root rows that carry a C.FileNodeInfor from a finished first load are read again;
+            // a file that failed to open is skipped.
             if (c1FlexGridLegend.Nodes.Length == 0)
             {/* 데이터 파일이 없는 경우 */
                 return;
@@ -265,6 +265,7 @@ namespace DataManager
             for (int i = 0; i < c1FlexGridLegend.Nodes.Length; i++)
             {
                 Node node = c1FlexGridLegend.Nodes[i]; // root
+                if (!(node.Row.UserData is C.FileNodeInfor)) continue;
                 string filename = ((C.FileNodeInfor)(node.Row.UserData)).FileName;
 
                 BackgroundWorker worker = new BackgroundWorker();
@@ -278,6 +279,11 @@ namespace DataManager
                 C.LoadGraphFactor args = new C.LoadGraphFactor(filename, node,
                     GetXAxisComboName(), GetYAxisComboName(), refresh);
                 worker.RunWorkerAsync(args);
+            }
+            if (_BgHashtable.Count == 0)
+            {
+                toolStrip_Top.Enabled = true;
+                toolStrip_Bottom.Enabled = true;
             }
         }
 

@@ -454,6 +454,8 @@ namespace Program.Tests.DataManager
 
             _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
             Wait();
+            Click("tsbtnRedraw");
+            Assert.True(Field<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
             Assert.Equal(Points.Select(p => p[1]), Graph.Plots.Last().GetXData());
         }
 
