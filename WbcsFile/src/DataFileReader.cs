@@ -322,15 +322,3 @@ namespace WbcsFile.Data
     }
 }
 
-/// <summary>The ReadDatas overload with out parameters (global, so callers need no using).</summary>
-public static class WbcsFileDataReaderOutExtensions
-{
-    public static int ReadDatas(this WbcsFile.Data.DataFileReader reader, out WbcsFile.Data.UnitReportGeneralData general,
-        out WbcsFile.Data.UnitReportCycleData cycle, out WbcsFile.Data.SMData.UnitSMEisData eis, bool makeReport)
-    {
-        general = null;
-        cycle = null;
-        eis = null;
-        return reader.ReadDatas(ref general, ref cycle, ref eis, makeReport);
-    }
-}
