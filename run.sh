@@ -7,9 +7,8 @@ shift
 . ./scripts/setup.sh
 proj=$(find . -name "$name.csproj" -not -path "./bin/*" | head -1)
 [ -z "$proj" ] && { echo "no project named $name"; exit 1; }
-if [ ! -e "bin/$name.exe" ] || [ -n "$(find "$(dirname "$proj")" -newer "bin/$name.exe" -name '*.cs' | head -1)" ]; then
-    dotnet build "$proj" -nologo -v q -clp:ErrorsOnly || exit 1
-fi
+# an incremental build: quick when nothing changed, and it catches changed libraries too
+dotnet build "$proj" -nologo -v q -clp:ErrorsOnly >/dev/null || { dotnet build "$proj" -nologo -v q -clp:ErrorsOnly; exit 1; }
 if [ -z "${DISPLAY:-}" ]; then
     exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "bin/$name.exe" "$@"
 fi
