@@ -81,8 +81,8 @@ namespace WbcsFile.Data
     /// <summary>
     /// Completes samples of families that store no cycle time, step counter or capacities:
     /// times restart at each cycle and step change, TotalStep counts changes from 0, and
-    /// capacities and energies integrate within the cycle (trapezoid, restarted at a current sign
-    /// change, segment classified by its ending sample).
+    /// capacities and energies integrate per cycle (trapezoid, restarted at a current sign change,
+    /// segment classified by its ending sample).
     /// </summary>
     internal class RawBuilder
     {
@@ -101,15 +101,16 @@ namespace WbcsFile.Data
                 _stepStart = testTime;
                 _totalStep++;
             }
-            if (sameCycle)
-            {
-                double dt = (testTime - _prev.TestTime).TotalHours;
-                double avg = (i >= 0) == (_prev.Current >= 0) ? (i + _prev.Current) / 2.0 : i;
-                u.ChargeQ = _prev.ChargeQ + (i > 0 ? avg * dt : 0);
-                u.ChargeE = _prev.ChargeE + (i > 0 ? avg * v * dt : 0);
-                u.DischargeQ = _prev.DischargeQ - (i < 0 ? avg * dt : 0);
-                u.DischargeE = _prev.DischargeE - (i < 0 ? avg * v * dt : 0);
-            }
+            // Each sample adds the segment since the sample before it, also across a cycle change
+            // (the file's first sample from time 0), so every sample of a cycle counts in it.
+            double dt = (testTime - (_prev == null ? TimeSpan.Zero : _prev.TestTime)).TotalHours;
+            double pi = _prev == null ? i : _prev.Current;
+            double avg = (i >= 0) == (pi >= 0) ? (i + pi) / 2.0 : i;
+            UnitRawData b = sameCycle ? _prev : new UnitRawData();
+            u.ChargeQ = b.ChargeQ + (i > 0 ? avg * dt : 0);
+            u.ChargeE = b.ChargeE + (i > 0 ? avg * v * dt : 0);
+            u.DischargeQ = b.DischargeQ - (i < 0 ? avg * dt : 0);
+            u.DischargeE = b.DischargeE - (i < 0 ? avg * v * dt : 0);
             u.CycleTime = testTime - _cycleStart;
             u.StepTime = testTime - _stepStart;
             u.TotalStep = _totalStep;

@@ -202,8 +202,8 @@ namespace Program.Tests.DataFiles
             Assert.Equal(0.5, gens[2].DchgQ, 9);         // sign change: the segment takes the ending current alone
             Assert.Equal(TimeSpan.FromHours(0), gens[2].StepTime);
             Assert.Equal(1, gens[2].TotalStep);
-            Assert.Equal(0, gens[3].ChgQ);               // a new cycle starts from zero
-            Assert.Equal(1.5 + 0, gens[3].AccQ, 9);
+            Assert.Equal(1.0, gens[3].ChgQ, 9);          // a new cycle starts from zero plus its first segment
+            Assert.Equal(1.5 + 1.0, gens[3].AccQ, 9);
         }
 
         [Fact]
