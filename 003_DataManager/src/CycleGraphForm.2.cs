@@ -64,6 +64,9 @@ namespace DataManager
                 // YAxesColor is indexed by Y axis position, so it needs at least as many entries
                 // as scGraph.YAxes.
                 SetAxisColor(scGraph.YAxes[i], _graphProp.YAxesColor[i], _graphProp.MajorGridColor, _graphProp.MinorGridColor);
+                // Mended: SetAxisColor made the graph draw its own Y caption again, doubling the one
+                // scGraph_Paint draws; InitGraph keeps it transparent for that reason.
+                scGraph.YAxes[i].CaptionForeColor = Color.Transparent;
             }
         }
 

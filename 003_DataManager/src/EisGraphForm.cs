@@ -582,8 +582,8 @@ namespace DataManager
             for (int i = 0; i < scGraph.YAxes.Count; i++)
             {
                 scGraph.YAxes[i].CaptionFont = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-                // Y captions start invisible. ApplyProperties later gives them the axis colour
-                // through SetAxisColor, while the X caption gets its colour straight away.
+                // Y captions stay invisible: scGraph_Paint draws them, while the X caption gets its
+                // colour straight away.
                 scGraph.YAxes[i].CaptionForeColor = Color.Transparent;
                 scGraph.YAxes[i].MajorDivisions.LabelForeColor = _graphProp.YAxesColor[i];
                 scGraph.YAxes[i].MajorDivisions.TickColor = _graphProp.YAxesColor[i];
@@ -634,6 +634,9 @@ namespace DataManager
             for (int i = 0; i < scGraph.YAxes.Count; i++)
             {
                 SetAxisColor(scGraph.YAxes[i], _graphProp.YAxesColor[i], _graphProp.MajorGridColor, _graphProp.MinorGridColor);
+                // Mended: SetAxisColor made the graph draw its own Y caption again, doubling the one
+                // scGraph_Paint draws.
+                scGraph.YAxes[i].CaptionForeColor = Color.Transparent;
             }
         }
 

@@ -578,6 +578,8 @@ namespace Program.Tests.DataManager
             _Main.GraphSet.PlotSets[0].LineColor = System.Drawing.Color.Orange;
             Call(_Main, "ApplyGraphProperties");
             Assert.Equal(System.Drawing.Color.Orange.ToArgb(), Graph.Plots[0].LineColor.ToArgb());
+            // scGraph_Paint draws the Y captions; the graph's own stay transparent.
+            Assert.Equal(0, Graph.YAxes[0].CaptionForeColor.A);
 
             _Main.SetLanguage(1);
             Assert.Equal("Cycle Graph", _Form.Text);
