@@ -246,6 +246,9 @@ namespace DataManager
             for (int i = 0; i < c1FlexGridLegend.Nodes.Length; i++)
             {
                 C1.Win.C1FlexGrid.Node node = c1FlexGridLegend.Nodes[i];
+                // Mended: a file that failed to open has no FileNodeInfor; it threw here and left
+                // the tool strips disabled.
+                if (!(node.Row.UserData is CommClass.FileNodeInfor)) continue;
 
                 string filename = ((CommClass.FileNodeInfor)node.Row.UserData).FileName;
 
@@ -261,8 +264,13 @@ namespace DataManager
                 _BgHashtable.Add(bgw, node);
 
                 // With refresh true the stored header values are kept and only MakeGraphData is
-                // replaced. Every top-level node must already carry a FileNodeInfor.
+                // replaced.
                 bgw.RunWorkerAsync(new object[] { filename, node, this.GetXAxisComboName(), this.GetYAxisComboName(), refresh });
+            }
+            if (_BgHashtable.Count == 0)
+            {
+                toolStrip_Top.Enabled = true;
+                toolStrip_Bottom.Enabled = true;
             }
 
         }

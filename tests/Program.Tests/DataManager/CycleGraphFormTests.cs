@@ -609,6 +609,8 @@ namespace Program.Tests.DataManager
             Assert.Empty(Graph.Plots);
             Assert.Equal("Failed to open file", ((StatusString)Legend.Rows[0][0]).Text);
             Assert.True(((ToolStrip)Field(_Form, "toolStrip_Bottom")).Enabled);
+            Click("tsbtnGeneralUpdatingGraph");
+            Assert.True(((ToolStrip)Field(_Form, "toolStrip_Top")).Enabled);
         }
     }
 }
