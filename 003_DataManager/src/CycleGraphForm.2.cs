@@ -260,6 +260,8 @@ namespace DataManager
                     // least one entry, because First() reads its report.
                     foreach (Node dataNode in c1FlexGridLegend.Nodes)
                     {
+                        // Mended: a file that failed to open has no FileNodeInfor and threw here.
+                        if (!(dataNode.Row.UserData is CommClass.FileNodeInfor)) continue;
                         CommClass.FileNodeInfor fileInfo = (CommClass.FileNodeInfor)dataNode.Row.UserData;
                         WbcsFile.Sequence.TestReport report = fileInfo.DataHeaderValue.seqDataSet.SeqDataList.First().Report;
 
@@ -282,6 +284,7 @@ namespace DataManager
                         int i = 0;
                         foreach (Node dataNode in c1FlexGridLegend.Nodes)
                         {
+                            if (!(dataNode.Row.UserData is CommClass.FileNodeInfor)) continue;
                             CommClass.FileNodeInfor fileInfo = (CommClass.FileNodeInfor)dataNode.Row.UserData;
                             WbcsFile.Sequence.TestReport report = fileInfo.DataHeaderValue.seqDataSet.SeqDataList.First().Report;
 

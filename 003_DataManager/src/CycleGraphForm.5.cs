@@ -104,6 +104,8 @@ namespace DataManager
 
 				foreach (Node node in this.c1FlexGridLegend.Nodes)
 				{
+					// Mended: a file that failed to open has no FileNodeInfor and threw here.
+					if (!(node.Row.UserData is FileNodeInfor)) continue;
 					SeqData scTemp = ((FileNodeInfor) node.Row.UserData).DataHeaderValue.seqDataSet.SeqDataList.First();
 					TestReport tr = scTemp.Report;
 					frmCurMode.Values.Add(tr.CellCapacity);
@@ -116,6 +118,7 @@ namespace DataManager
 					int idx = 0;
 					foreach (Node node in this.c1FlexGridLegend.Nodes)
 					{
+						if (!(node.Row.UserData is FileNodeInfor)) continue;
 						SeqData scTemp = ((FileNodeInfor) node.Row.UserData).DataHeaderValue.seqDataSet.SeqDataList.First();
 						TestReport tr = scTemp.Report;
 						tr.CellCapacity = frmCurMode.Values[idx];

@@ -611,6 +611,14 @@ namespace Program.Tests.DataManager
             Assert.True(((ToolStrip)Field(_Form, "toolStrip_Bottom")).Enabled);
             Click("tsbtnGeneralUpdatingGraph");
             Assert.True(((ToolStrip)Field(_Form, "toolStrip_Top")).Enabled);
+
+            // The current-mode and capacity dialogs list the files that opened.
+            Load(Wrd("a.wrd", 2));
+            using (When<CurrentModeForm>(f => { Assert.Equal(new double[] { 4.0 }, f.Values); Press(f, "OK"); }))
+                Click("tsbtnSelectSpecificCurrent");
+            using (When<CurrentModeForm>(f => { Assert.Equal(new double[] { 2.0 }, f.Values); Press(f, "OK"); }))
+                Click("tsbtnSelectCapacity");
+            Assert.False(Button("tsbtnSelectNormalCurrent").Checked);
         }
     }
 }
