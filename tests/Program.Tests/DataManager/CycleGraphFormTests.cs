@@ -578,6 +578,8 @@ namespace Program.Tests.DataManager
             _Main.GraphSet.PlotSets[0].LineColor = System.Drawing.Color.Orange;
             Call(_Main, "ApplyGraphProperties");
             Assert.Equal(System.Drawing.Color.Orange.ToArgb(), Graph.Plots[0].LineColor.ToArgb());
+            // scGraph_Paint draws the Y captions; the graph's own stay transparent.
+            Assert.Equal(0, Graph.YAxes[0].CaptionForeColor.A);
 
             _Main.SetLanguage(1);
             Assert.Equal("Cycle Graph", _Form.Text);
@@ -607,6 +609,16 @@ namespace Program.Tests.DataManager
             Assert.Empty(Graph.Plots);
             Assert.Equal("Failed to open file", ((StatusString)Legend.Rows[0][0]).Text);
             Assert.True(((ToolStrip)Field(_Form, "toolStrip_Bottom")).Enabled);
+            Click("tsbtnGeneralUpdatingGraph");
+            Assert.True(((ToolStrip)Field(_Form, "toolStrip_Top")).Enabled);
+
+            // The current-mode and capacity dialogs list the files that opened.
+            Load(Wrd("a.wrd", 2));
+            using (When<CurrentModeForm>(f => { Assert.Equal(new double[] { 4.0 }, f.Values); Press(f, "OK"); }))
+                Click("tsbtnSelectSpecificCurrent");
+            using (When<CurrentModeForm>(f => { Assert.Equal(new double[] { 2.0 }, f.Values); Press(f, "OK"); }))
+                Click("tsbtnSelectCapacity");
+            Assert.False(Button("tsbtnSelectNormalCurrent").Checked);
         }
     }
 }
