@@ -370,7 +370,8 @@ namespace DataManager.CommClass
                         productID = dhv.seqDataSet.SeqDataList.First().Report.ProductInfo;
                         memo = dhv.seqDataSet.SeqDataList.First().Report.Memo;
                         schname = dhv.seqDataSet.FileName;
-                        schstepCnt = dhv.seqDataSet.SeqDataList.First().SchData.SchStepList.Count.ToString();
+                        // Mended: a file without a schedule (every SM file) threw here and left the sheet empty.
+                        schstepCnt = dhv.seqDataSet.SeqDataList.First().SchData == null ? "" : dhv.seqDataSet.SeqDataList.First().SchData.SchStepList.Count.ToString();
                     }
                 }
 

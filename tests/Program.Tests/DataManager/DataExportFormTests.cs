@@ -58,8 +58,8 @@ namespace Program.Tests.DataManager
         static DataHeaderValues Header()
         {
             DataHeaderValues dhv = new DataHeaderValues { StartTime = new DateTime(2026, 1, 2, 3, 4, 5) };
-            dhv.seqDataSet = new SeqDataSet("cell.sch", new SchData { SchStepList = { new SchStep(), new SchStep() } });
-            dhv.seqDataSet.SeqDataList[0].Report.Name = "tester";
+            // No schedule, as in every SM file: the writers must do without one.
+            dhv.seqDataSet = new SeqDataSet("cell.sch", null) { SeqDataList = { new SeqData { Report = new TestReport { Name = "tester" } } } };
             return dhv;
         }
 
@@ -246,11 +246,17 @@ namespace Program.Tests.DataManager
         {
             WriteWrd("cell.wrd", 2, 5);
             AddInputFolder();
-            ApplySettings(dlg => { dlg.SplitSave = true; dlg.SplitSavePoint = 8; });
+            ApplySettings(dlg =>
+            {
+                dlg.SplitSave = true;
+                dlg.SplitSavePoint = 8;
+                ((DataGridView)Field<DataGridView[]>(dlg, "_Grids")[0]).Rows[7].Cells[0].Value = false; // Voltage
+            });
             Convert();
             string[] files = Directory.GetFiles(Path.Combine(_Out, "cell_DC")).OrderBy(f => f).ToArray();
             Assert.Equal(new[] { "cell_DC_000.txt", "cell_DC_001.txt", "cell_DC_002.txt" }, files.Select(Path.GetFileName));
             Assert.Equal(new[] { 8, 8, 4 }, files.Select(f => DataRows(f, '\t').Length));
+            Assert.All(DataRows(files[0], '\t'), r => Assert.Equal("25", r[14])); // temperature, one column left of its place in a full row
             Assert.Equal("17", DataRows(files[2], '\t')[0][0]);
         }
 
