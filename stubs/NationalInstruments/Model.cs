@@ -407,17 +407,6 @@ namespace NationalInstruments.UI
             DataChanged();
         }
 
-        public void PlotXYAppend(double[] xData, double[] yData)
-        {
-            List<double> x = new List<double>(_XData);
-            List<double> y = new List<double>(_YData);
-            x.AddRange(xData);
-            y.AddRange(yData);
-            _XData = x.ToArray();
-            _YData = y.ToArray();
-            DataChanged();
-        }
-
         public void ClearData()
         {
             PlotXY(null, null);
