@@ -8,8 +8,8 @@ namespace UserControlLib
 {
     /// <summary>
     /// A bar over a ScatterGraph: a plot-type choice (0 line, 1 points, 2 line and points) that
-    /// restyles every plot of ScGraph, and buttons for the zoom, pan and cursor modes and for
-    /// showing all data again.
+    /// restyles every plot of ScGraph, and buttons for the zoom and pan modes, for dragging the
+    /// graph's cursors and for showing all data again.
     /// </summary>
     public class NiGraphInterActionBar : UserControl
     {
@@ -31,7 +31,7 @@ namespace UserControlLib
 
             _btnZoom = AddButton("Zoom", 90, (s, e) => SetMode(GraphDefaultInteractionMode.ZoomXY));
             _btnPan = AddButton("Pan", 131, (s, e) => SetMode(GraphDefaultInteractionMode.PanXY));
-            _btnCursor = AddButton("Cur", 172, (s, e) => SetMode(GraphDefaultInteractionMode.DragCursor));
+            _btnCursor = AddButton("Cur", 172, (s, e) => ShowCursors());
             _btnReset = AddButton("Fit", 213, (s, e) => { if (_scGraph != null) _scGraph.ResetZoomPan(); });
 
             Controls.Add(_cbPlotType);
@@ -75,6 +75,24 @@ namespace UserControlLib
         {
             if (_scGraph != null)
                 _scGraph.InteractionModeDefault = mode;
+        }
+
+        /// <summary>
+        /// DragCursor mode, with every cursor of the graph shown on its plot, at the point nearest
+        /// the middle of the axes, so that the first one can be dragged along it.
+        /// </summary>
+        private void ShowCursors()
+        {
+            SetMode(GraphDefaultInteractionMode.DragCursor);
+            if (_scGraph == null)
+                return;
+            foreach (XYCursor cursor in _scGraph.Cursors)
+            {
+                cursor.Visible = true;
+                if (cursor.Plot != null && cursor.Plot.XAxis != null && cursor.Plot.YAxis != null)
+                    cursor.MoveCursor((cursor.Plot.XAxis.Range.Minimum + cursor.Plot.XAxis.Range.Maximum) / 2,
+                        (cursor.Plot.YAxis.Range.Minimum + cursor.Plot.YAxis.Range.Maximum) / 2);
+            }
         }
 
         private void ApplyPlotType()

@@ -83,7 +83,7 @@ namespace DataManager {
             string fileName = (string)ap[3];
             string[] columns = (string[])ap[4];
 
-            DataFileTextWriter dfw = new DataFileTextWriter(_dataConvSet.UnitC, false);
+            DataFileTextWriter dfw = new DataFileTextWriter(_dataConvSet.UnitC, DataFile.eDataFormat.naturalNumber);
 
             int nFileCnt = nodeList.Count;
             string newFileName;

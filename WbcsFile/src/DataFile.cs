@@ -79,14 +79,14 @@ namespace WbcsFile.Data
             };
         }
 
-        /// <summary>One cycle row (15 columns).</summary>
+        /// <summary>One cycle row (17 columns).</summary>
         public static string[] GetCycleUnitTextArray(int index, UnitReportCycleData data)
         {
             return new string[]
             {
                 (index + 1).ToString(), (data.CycleNo + 1).ToString(), N(data.ChgQ), N(data.DChgQ), N(data.AccQ),
                 N(data.ChgEgy), N(data.DChgEgy), N(data.AccEgy), N(data.CoulEff), N(data.EgyEff), N(data.MaxV),
-                N(data.ChgLastV), N(data.DChgLastV), N(data.ChgQs), N(data.DChgQs)
+                N(data.ChgLastV), N(data.DChgLastV), N(data.ChgQs), N(data.DChgQs), N(data.ChgQ_Q0), N(data.DchgQ_Q0)
             };
         }
 

@@ -95,17 +95,31 @@ namespace DataManager.CommClass
 
         public string[] GetEnabledGenDataColArr()
         {
-            return DcDataColList.Where(x => x.Enable).Select(x => GetTitle(x.ColumnID, false)).ToArray();
+            return DcDataColList.Where(x => x.Enable).Select(x => GetTitle(x, false)).ToArray();
         }
 
         public string[] GetEnabledCycDataColArr()
         {
-            return CycleDataColList.Where(x => x.Enable).Select(x => GetTitle(x.ColumnID, false)).ToArray();
+            return CycleDataColList.Where(x => x.Enable).Select(x => GetTitle(x, false)).ToArray();
         }
 
         public string[] GetEnabledEisDataColArr()
         {
-            return EisDataColList.Where(x => x.Enable).Select(x => GetTitle(x.ColumnID, true)).ToArray();
+            return EisDataColList.Where(x => x.Enable).Select(x => GetTitle(x, true)).ToArray();
+        }
+
+        /// <summary>
+        /// The title of an export column with its SI prefix in the unit: "Voltage(V)" in Milli gives
+        /// "Voltage(mV)". Times are written as times whatever the prefix, so they keep "(s)".
+        /// </summary>
+        private string GetTitle(DataColItem dci, bool eis)
+        {
+            string title = GetTitle(dci.ColumnID, eis);
+            int open = title.LastIndexOf('(');
+            if (dci.SIUnit == CoMath.eSiUnit.Base || open < 0 || dci.ColumnID == DataColItem.eColumnId.TESTTIME
+                || dci.ColumnID == DataColItem.eColumnId.CYCTIME || dci.ColumnID == DataColItem.eColumnId.STEPTIME)
+                return title;
+            return title.Insert(open + 1, "pnum kM".Substring((int)dci.SIUnit / 3 + 4, 1));
         }
 
         /// <summary>

@@ -463,6 +463,7 @@ namespace Program.Tests.DataManager
                 WaitLoaded();
             }
             Assert.Contains(File.ReadAllLines(txt), l => l.Split('\t').Length > 10);
+            Assert.Contains("Cycle Data Report", File.ReadAllLines(txt));
 
             using (When<GraphDataConvExcelForm>(f => Press(f, "OK")))
             using (SaveAs(xlsx))

@@ -74,7 +74,8 @@ namespace Program.Tests.DataManager
                 for (int s = 0; s < 2; s++)
                     for (int i = 0; i < perStep; i++, n++)
                         w.WriteData(new UnitRawData { Index = n, TestTime = TimeSpan.FromSeconds(10 * n), CycleIndex = c, StepIndex = s,
-                            Voltage = s == 0 ? 3.5 + 0.01 * i : 4.1 - 0.01 * i, Temperature = 25, Current = s == 0 ? 1.0 : -1.0, Auxs = new double[] { 0.5, 0.6, 0.7 } });
+                            Voltage = s == 0 ? 3.5 + 0.01 * i : 4.1 - 0.01 * i, Temperature = 25, Current = s == 0 ? 1.0 : -1.0, Auxs = new double[] { 0.5, 0.6, 0.7 },
+                            ChargeQ = 0.1 * (s == 0 ? i + 1 : perStep) / (c + 1), DischargeQ = s == 0 ? 0 : 0.1 * (i + 1) / (c + 1) });
             w.Close();
             return file;
         }
@@ -258,6 +259,13 @@ namespace Program.Tests.DataManager
             Assert.Equal(new[] { 8, 8, 4 }, files.Select(f => DataRows(f, '\t').Length));
             Assert.All(DataRows(files[0], '\t'), r => Assert.Equal("25", r[14])); // temperature, one column left of its place in a full row
             Assert.Equal("17", DataRows(files[2], '\t')[0][0]);
+
+            // Cycle rows end in Ch Q/Q1 and Dch Q/Q1, in percent of the first cycle's.
+            Item("tsbtnCycle").PerformClick();
+            Grid.Rows[1][1] = true;
+            Convert();
+            string[][] cycles = DataRows(Directory.GetFiles(Path.Combine(_Out, "cell_CYC")).Single(), '\t');
+            Assert.Equal(new[] { "50", "50" }, cycles[1].Skip(15));
         }
 
         [Fact]
@@ -269,13 +277,15 @@ namespace Program.Tests.DataManager
             {
                 DataGridView dgv = (DataGridView)Field<DataGridView[]>(dlg, "_Grids")[0];
                 dgv.Rows[7].Cells[0].Value = false; // Voltage
+                dgv.Rows[6].Cells[2].Value = "Milli"; // Current
             });
             ((ToolStripComboBox)Item("tscbDelimiter")).SelectedIndex = 1;
             Convert();
             string file = Path.Combine(_Out, "cell_DC.csv");
             string title = File.ReadAllLines(file).Single(l => l.StartsWith("Index"));
             Assert.DoesNotContain("Voltage", title);
-            Assert.Contains("Current(A)", title);
+            Assert.Contains("Current(mA)", title);
+            Assert.Equal("1.00000E+003", DataRows(file, ',')[0][6]);
             Assert.All(DataRows(file, ','), r => Assert.Equal(21, r.Length));
         }
 

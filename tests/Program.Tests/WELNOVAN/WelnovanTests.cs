@@ -160,6 +160,11 @@ namespace Program.Tests.WELNOVAN
                 combo.SelectedItem = 5f;
                 typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
                 Assert.Equal(5f, plot.LineWidth);
+
+                // The bar's cursor button shows the graph's cursors for dragging.
+                Call(Get<Button>(Get<UserControlLib.NiGraphInterActionBar>(f, "niGraphInterActionBarVP"), "_btnCursor"), "OnClick", EventArgs.Empty);
+                Assert.True(Get<XYCursor>(f, "xyCursor3").Visible);
+                Assert.Equal(NationalInstruments.UI.GraphDefaultInteractionMode.DragCursor, Get<NationalInstruments.UI.WindowsForms.ScatterGraph>(f, "scGraphVoltProfile").InteractionModeDefault);
             }
         }
 
