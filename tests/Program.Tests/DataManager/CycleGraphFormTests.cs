@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DataManager;
 using DataManager.CommClass;
@@ -16,6 +14,7 @@ using Xunit;
 using C1FlexGrid = C1.Win.C1FlexGrid.C1FlexGrid;
 using DmProgram = DataManager.Program;
 using Timer = System.Windows.Forms.Timer;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.DataManager
 {
@@ -37,27 +36,6 @@ namespace Program.Tests.DataManager
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 f.Dispose();
             Directory.Delete(_Dir, true);
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Assert.True(done());
         }
 
         /// <summary>Runs act on the first open form that matches, once it is shown (modal dialogs).</summary>
@@ -205,7 +183,7 @@ namespace Program.Tests.DataManager
 
         void WaitLoaded()
         {
-            Pump(() => ((Hashtable)Field(_Form, "_BgHashtable")).Count == 0 && ((ToolStrip)Field(_Form, "toolStrip_Top")).Enabled);
+            WaitFor(() => Get<Hashtable>(_Form, "_BgHashtable").Count == 0 && Get<ToolStrip>(_Form, "toolStrip_Top").Enabled);
         }
 
         void Load(params string[] files)
@@ -214,12 +192,12 @@ namespace Program.Tests.DataManager
             WaitLoaded();
         }
 
-        ScatterGraph Graph { get { return (ScatterGraph)Field(_Form, "scGraph"); } }
-        C1FlexGrid Legend { get { return (C1FlexGrid)Field(_Form, "c1FlexGridLegend"); } }
+        ScatterGraph Graph { get { return Get<ScatterGraph>(_Form, "scGraph"); } }
+        C1FlexGrid Legend { get { return Get<C1FlexGrid>(_Form, "c1FlexGridLegend"); } }
 
         ToolStripButton Button(string name)
         {
-            return (ToolStripButton)Field(_Form, name);
+            return Get<ToolStripButton>(_Form, name);
         }
 
         void Click(string name)
@@ -230,7 +208,7 @@ namespace Program.Tests.DataManager
 
         void Select(string combo, string name)
         {
-            ToolStripComboBox cb = (ToolStripComboBox)Field(_Form, combo);
+            ToolStripComboBox cb = Get<ToolStripComboBox>(_Form, combo);
             cb.SelectedItem = cb.Items.Cast<AxisFormat>().Single(f => f.Name[0] == name);
         }
 
@@ -249,7 +227,7 @@ namespace Program.Tests.DataManager
             {
                 Click("tsbtnGeneralOpenDataFile");
             }
-            Assert.Equal(_Dir, ((GraphSetEx)Field(_Form, "_GraphSetEx")).OpenPath);
+            Assert.Equal(_Dir, Get<GraphSetEx>(_Form, "_GraphSetEx").OpenPath);
 
             // Y1 keeps the saved Dch Q; Y2 is None, so Ch Q goes on the third axis.
             Assert.Equal(2, Graph.Plots.Count);
@@ -321,8 +299,8 @@ namespace Program.Tests.DataManager
 
             using (When<PlotAdvancedSettingForm>(f =>
             {
-                ((CheckBox)Field(f, "chkCycNo")).Checked = true;
-                ((TextBox)Field(f, "txtCycNo")).Text = "2-3";
+                Get<CheckBox>(f, "chkCycNo").Checked = true;
+                Get<TextBox>(f, "txtCycNo").Text = "2-3";
                 Press(f, "OK");
             }))
             {
@@ -333,7 +311,7 @@ namespace Program.Tests.DataManager
             Click("tsbtnGeneralUpdatingGraph");
             Assert.Equal(2, Graph.Plots[0].GetXData().Length);
             Click("tsbtnGeneralViewHideRestData");
-            Assert.False(((DataFilter)Field(_Form, "_DataFilter")).ViewRest);
+            Assert.False(Get<DataFilter>(_Form, "_DataFilter").ViewRest);
             Assert.Equal(2, Graph.Plots[0].GetXData().Length);
         }
 
@@ -345,7 +323,7 @@ namespace Program.Tests.DataManager
             using (When<CurrentModeForm>(f =>
             {
                 Assert.Equal(new double[] { 4.0 }, f.Values);
-                ((DataGridView)Field(f, "dgvValues")).Rows[0].Cells[1].Value = "2";
+                Get<DataGridView>(f, "dgvValues").Rows[0].Cells[1].Value = "2";
                 Press(f, "OK");
             }))
             {
@@ -362,7 +340,7 @@ namespace Program.Tests.DataManager
             Select("tscbY1Axis", "Dch Q/NQ");
             using (When<CurrentModeForm>(f =>
             {
-                ((DataGridView)Field(f, "dgvValues")).Rows[0].Cells[1].Value = "1";
+                Get<DataGridView>(f, "dgvValues").Rows[0].Cells[1].Value = "1";
                 Press(f, "OK");
             }))
             {
@@ -394,7 +372,7 @@ namespace Program.Tests.DataManager
         {
             Open();
             Load(Wrd("a.wrd", 3));
-            XYCursor cursor = (XYCursor)Field(_Form, "xyCursor");
+            XYCursor cursor = Get<XYCursor>(_Form, "xyCursor");
             Button("tsbtnCursorOnOff").PerformClick();
             Assert.True(cursor.Visible);
             Assert.Same(Graph.Plots[0], cursor.Plot);
@@ -419,7 +397,7 @@ namespace Program.Tests.DataManager
         {
             Open();
             Load(Wrd("a.wrd", 2));
-            GraphSetEx set = (GraphSetEx)Field(_Form, "_GraphSetEx");
+            GraphSetEx set = Get<GraphSetEx>(_Form, "_GraphSetEx");
             Button("tsbtnGeneralLineOnOff").PerformClick();
             Assert.Equal(LineStyle.None, Graph.Plots[0].LineStyle);
             Assert.False(set.ViewLine);
@@ -430,7 +408,7 @@ namespace Program.Tests.DataManager
             Assert.False(Graph.XAxes[0].MajorDivisions.GridVisible);
             Assert.False(set.ViewGrid);
             Button("tsbtnGeneralLegendOnOff").PerformClick();
-            Assert.False(((Control)Field(_Form, "c1SplitterPanel2")).Visible);
+            Assert.False(Get<Control>(_Form, "c1SplitterPanel2").Visible);
         }
 
         [Fact]
@@ -452,8 +430,8 @@ namespace Program.Tests.DataManager
 
             using (When<GraphDataConvTextForm>(f =>
             {
-                ((RadioButton)Field(f, "rbFileData")).Checked = true;
-                ((ComboBox)Field(f, "cbDelimiter")).SelectedIndex = (int)DataFile.eDelimiter.TAB;
+                Get<RadioButton>(f, "rbFileData").Checked = true;
+                Get<ComboBox>(f, "cbDelimiter").SelectedIndex = (int)DataFile.eDelimiter.TAB;
                 Press(f, "OK");
             }))
             using (SaveAs(txt))
@@ -480,7 +458,7 @@ namespace Program.Tests.DataManager
 
             using (When<GraphDataConvExcelForm>(f =>
             {
-                ((RadioButton)Field(f, "rbFileData")).Checked = true;
+                Get<RadioButton>(f, "rbFileData").Checked = true;
                 Press(f, "OK");
             }))
             using (SaveAs(xlsx2))
@@ -500,8 +478,8 @@ namespace Program.Tests.DataManager
             Button("tsbtnGeneralCopyGraphToClipboard").PerformClick();
             Assert.True(Clipboard.ContainsImage());
 
-            System.Drawing.Printing.PrintDocument doc = (System.Drawing.Printing.PrintDocument)Field(_Form, "printDocGraph");
-            Assert.Same(doc, ((PrintPreviewDialog)Field(_Form, "graphPrintPreviewDialog")).Document);
+            System.Drawing.Printing.PrintDocument doc = Get<System.Drawing.Printing.PrintDocument>(_Form, "printDocGraph");
+            Assert.Same(doc, Get<PrintPreviewDialog>(_Form, "graphPrintPreviewDialog").Document);
             System.Drawing.Printing.PreviewPrintController preview = new System.Drawing.Printing.PreviewPrintController();
             doc.PrintController = preview;
             doc.Print();
@@ -515,7 +493,7 @@ namespace Program.Tests.DataManager
                 Button("tsbtnGeneralPrintGraph").PerformClick();
             }
             Assert.True(doc.DefaultPageSettings.Landscape);
-            Pump(() => Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length > count);
+            WaitFor(() => Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length > count);
         }
 
         [Fact]
@@ -532,7 +510,7 @@ namespace Program.Tests.DataManager
 
             string tester = null;
             Legend.Row = Legend.Nodes[1].Row.Index;
-            using (When<ExDataTestInfoForm>(f => { tester = Field(f, "_Fields") is TextBox[] ? ((TextBox[])Field(f, "_Fields"))[1].Text : null; Press(f, "OK"); }))
+            using (When<ExDataTestInfoForm>(f => { tester = Get<object>(f, "_Fields") is TextBox[] ? Get<TextBox[]>(f, "_Fields")[1].Text : null; Press(f, "OK"); }))
             {
                 Button("tsbtnGeneralViewScheduleInfor").PerformClick();
             }
@@ -559,7 +537,7 @@ namespace Program.Tests.DataManager
             File.WriteAllText(fake, "#!/bin/sh\necho \"$@\" > '" + args + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x '" + fake + "'").WaitForExit();
             _Main = DmProgram.CreateMainForm();
-            ((ExtAppProc)Field(_Main, "_ExtAppProc")).WelnoVan = fake;
+            Get<ExtAppProc>(_Main, "_ExtAppProc").WelnoVan = fake;
             _Main.Show();
             _Main.Controls.OfType<ToolStrip>().First().Items["tsbtnCycleGraph"].PerformClick();
             _Form = Application.OpenForms.OfType<CycleGraphForm>().Single();
@@ -567,7 +545,7 @@ namespace Program.Tests.DataManager
             Load(file);
             Assert.True(Button("tsbtnRunWelnoVan").Enabled);
             Button("tsbtnRunWelnoVan").PerformClick();
-            Pump(() => File.Exists(args) && File.ReadAllText(args).Length > 0);
+            WaitFor(() => File.Exists(args) && File.ReadAllText(args).Length > 0);
             Assert.Equal(file, File.ReadAllText(args).Trim());
         }
 
@@ -584,7 +562,7 @@ namespace Program.Tests.DataManager
 
             _Main.SetLanguage(1);
             Assert.Equal("Cycle Graph", _Form.Text);
-            Assert.Equal("Dch Q", ((AxisFormat)((ToolStripComboBox)Field(_Form, "tscbY1Axis")).SelectedItem).Name[0]);
+            Assert.Equal("Dch Q", ((AxisFormat)Get<ToolStripComboBox>(_Form, "tscbY1Axis").SelectedItem).Name[0]);
             Assert.Single(Graph.Plots);
         }
 
@@ -596,8 +574,8 @@ namespace Program.Tests.DataManager
             _Form.LoadFiles(new string[] { big });
             _Form.Close();
             Assert.False(_Form.IsDisposed);
-            Pump(() => _Form.IsDisposed);
-            Assert.Empty((Hashtable)Field(_Form, "_BgHashtable"));
+            WaitFor(() => _Form.IsDisposed);
+            Assert.Empty(Get<Hashtable>(_Form, "_BgHashtable"));
         }
 
         [Fact]
@@ -609,9 +587,9 @@ namespace Program.Tests.DataManager
             Load(bad);
             Assert.Empty(Graph.Plots);
             Assert.Equal("Failed to open file", ((StatusString)Legend.Rows[0][0]).Text);
-            Assert.True(((ToolStrip)Field(_Form, "toolStrip_Bottom")).Enabled);
+            Assert.True(Get<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
             Click("tsbtnGeneralUpdatingGraph");
-            Assert.True(((ToolStrip)Field(_Form, "toolStrip_Top")).Enabled);
+            Assert.True(Get<ToolStrip>(_Form, "toolStrip_Top").Enabled);
 
             // The current-mode and capacity dialogs list the files that opened.
             Load(Wrd("a.wrd", 2));

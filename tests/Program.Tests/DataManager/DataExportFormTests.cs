@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DataManager;
 using DataManager.CommClass;
@@ -18,6 +17,7 @@ using NPOI.SS.UserModel;
 using Xunit;
 using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.DataManager
 {
@@ -45,14 +45,9 @@ namespace Program.Tests.DataManager
             Directory.Delete(_Dir, true);
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         ToolStripItem Item(string name)
         {
-            return Field<ToolStripItem>(_Form, name);
+            return Get<ToolStripItem>(_Form, name);
         }
 
         static DataHeaderValues Header()
@@ -121,7 +116,7 @@ namespace Program.Tests.DataManager
 
         C1.Win.C1FlexGrid.C1FlexGrid Grid
         {
-            get { return Field<C1.Win.C1FlexGrid.C1FlexGrid>(_Form, "fileListFlexGrid"); }
+            get { return Get<C1.Win.C1FlexGrid.C1FlexGrid>(_Form, "fileListFlexGrid"); }
         }
 
         /// <summary>Data lines of a text result: the lines that start with a row number.</summary>
@@ -137,7 +132,7 @@ namespace Program.Tests.DataManager
             Item("tsbtnSetting").PerformClick();
             DataExportSettingForm dlg = Application.OpenForms.OfType<DataExportSettingForm>().Single();
             edit(dlg);
-            Field<Button>(dlg, "btnApply").PerformClick();
+            Get<Button>(dlg, "btnApply").PerformClick();
             dlg.Close();
         }
 
@@ -161,7 +156,7 @@ namespace Program.Tests.DataManager
             string[][] rows = DataRows(Path.Combine(_Out, "cell_DC.csv"), ',');
             Assert.Equal(20, rows.Length);
             Assert.Equal("4.10000E+000", rows[15][7]);
-            Assert.Equal("cell_DC.csv", Field<System.Collections.Hashtable>(_Form, "_RowHostCtrlTable").Values.Cast<Z1.Win.HostedControl>().Single()._Ctrl.Text);
+            Assert.Equal("cell_DC.csv", Get<System.Collections.Hashtable>(_Form, "_RowHostCtrlTable").Values.Cast<Z1.Win.HostedControl>().Single()._Ctrl.Text);
         }
 
         [Fact]
@@ -251,7 +246,7 @@ namespace Program.Tests.DataManager
             {
                 dlg.SplitSave = true;
                 dlg.SplitSavePoint = 8;
-                ((DataGridView)Field<DataGridView[]>(dlg, "_Grids")[0]).Rows[7].Cells[0].Value = false; // Voltage
+                ((DataGridView)Get<DataGridView[]>(dlg, "_Grids")[0]).Rows[7].Cells[0].Value = false; // Voltage
             });
             Convert();
             string[] files = Directory.GetFiles(Path.Combine(_Out, "cell_DC")).OrderBy(f => f).ToArray();
@@ -275,7 +270,7 @@ namespace Program.Tests.DataManager
             AddInputFolder();
             ApplySettings(dlg =>
             {
-                DataGridView dgv = (DataGridView)Field<DataGridView[]>(dlg, "_Grids")[0];
+                DataGridView dgv = (DataGridView)Get<DataGridView[]>(dlg, "_Grids")[0];
                 dgv.Rows[7].Cells[0].Value = false; // Voltage
                 dgv.Rows[6].Cells[2].Value = "Milli"; // Current
             });

@@ -19,6 +19,7 @@ using GraphDataConvForm = DataManager.SubForm.GraphDataConvForm;
 using eOpenMode = CommonLib.eOpenMode;
 using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.DataManager
 {
@@ -50,30 +51,20 @@ namespace Program.Tests.DataManager
             Directory.Delete(_Dir, true);
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        ScatterGraph Graph { get { return Field<ScatterGraph>(_Form, "scGraph"); } }
+        ScatterGraph Graph { get { return Get<ScatterGraph>(_Form, "scGraph"); } }
 
         void Click(string button)
         {
-            Field<ToolStripButton>(_Form, button).PerformClick();
+            Get<ToolStripButton>(_Form, button).PerformClick();
             Wait();
         }
 
         // Pumps messages until the load workers are done and the tool strips are back.
         void Wait()
         {
-            Hashtable workers = Field<Hashtable>(_Form, "_BgHashtable");
+            Hashtable workers = Get<Hashtable>(_Form, "_BgHashtable");
             DateTime end = DateTime.Now.AddSeconds(30);
-            while ((workers.Count > 0 || !Field<ToolStrip>(_Form, "toolStrip_Top").Enabled) && DateTime.Now < end)
+            while ((workers.Count > 0 || !Get<ToolStrip>(_Form, "toolStrip_Top").Enabled) && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(5);
@@ -83,7 +74,7 @@ namespace Program.Tests.DataManager
         // Opens the files through the Open button and its file dialog.
         void Open(params string[] files)
         {
-            Field<GraphSetEx>(_Form, "_GraphSetEx").OpenPath = _Dir;
+            Get<GraphSetEx>(_Form, "_GraphSetEx").OpenPath = _Dir;
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 20 };
             answer.Tick += (s, e) =>
             {
@@ -102,7 +93,7 @@ namespace Program.Tests.DataManager
 
         void Choose(string combo, string axis)
         {
-            ToolStripComboBox cb = Field<ToolStripComboBox>(_Form, combo);
+            ToolStripComboBox cb = Get<ToolStripComboBox>(_Form, combo);
             cb.SelectedItem = cb.Items.Cast<AxisFormat>().Single(a => a.Name[0] == axis);
         }
 
@@ -123,8 +114,8 @@ namespace Program.Tests.DataManager
                 {
                     if (f is GraphDataConvForm)
                     {
-                        Field<RadioButton>(f, graphOnly ? "rbGraphOnly" : "rbFileData").Checked = true;
-                        Field<ComboBox>(f, "cbDelimiter").SelectedIndex = graphOnly ? 1 : 0;
+                        Get<RadioButton>(f, graphOnly ? "rbGraphOnly" : "rbFileData").Checked = true;
+                        Get<ComboBox>(f, "cbDelimiter").SelectedIndex = graphOnly ? 1 : 0;
                         ((Button)f.AcceptButton).PerformClick();
                     }
                     else if (f.GetType().Name == "DialogForm")
@@ -220,7 +211,7 @@ namespace Program.Tests.DataManager
             foreach (string[] preset in presets)
             {
                 Click(preset[0]);
-                Assert.Equal(preset.Skip(1), new[] { "tscbXAxis", "tscbY1Axis", "tscbY2Axis" }.Select(c => Axis(Field<ToolStripComboBox>(_Form, c))));
+                Assert.Equal(preset.Skip(1), new[] { "tscbXAxis", "tscbY1Axis", "tscbY2Axis" }.Select(c => Axis(Get<ToolStripComboBox>(_Form, c))));
                 Assert.Equal(preset[3] == "None" ? 1 : 2, Graph.Plots.Count);
             }
 
@@ -237,18 +228,18 @@ namespace Program.Tests.DataManager
         {
             _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
             Wait();
-            ToolStripComboBox division = Field<ToolStripComboBox>(_Form, "tscbDivision");
+            ToolStripComboBox division = Get<ToolStripComboBox>(_Form, "tscbDivision");
 
             division.SelectedIndex = 1;
             Click("tsbtnRedraw");
             Assert.Equal(new[] { 3, 2 }, Graph.Plots.Select(p => p.GetXData().Length));
-            Node curve = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes[0].Nodes[0];
+            Node curve = Get<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes[0].Nodes[0];
             Assert.Equal(new[] { "Cycle 1", "Cycle 2" }, curve.Nodes.Select(n => ((global::SubForms.GraphUtil.PlotNodeValue)n.Data).Text));
 
             division.SelectedIndex = 2;
             Click("tsbtnRedraw");
             Assert.Equal(new[] { 2, 1, 1, 1 }, Graph.Plots.Select(p => p.GetXData().Length));
-            curve = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes[0].Nodes[0];
+            curve = Get<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes[0].Nodes[0];
             Assert.Equal(new[] { "Step 1", "Step 2", "Step 1", "Step 2" }, curve.Nodes.Select(n => ((global::SubForms.GraphUtil.PlotNodeValue)n.Data).Text));
         }
 
@@ -317,7 +308,7 @@ namespace Program.Tests.DataManager
         {
             _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
             Wait();
-            XYCursor cursor = Field<XYCursor>(_Form, "xyCursor");
+            XYCursor cursor = Get<XYCursor>(_Form, "xyCursor");
             Func<double> cursorX = () => (double)typeof(XYCursor).GetProperty("XPosition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cursor);
 
             Click("tsbtnCursorOnOff");
@@ -343,7 +334,7 @@ namespace Program.Tests.DataManager
 
             Click("tsbtnSetMoveMode");
             Assert.Equal(GraphDefaultInteractionMode.PanXY, Graph.InteractionModeDefault);
-            Assert.False(Field<ToolStripButton>(_Form, "tsbtnSetZoomMode").Checked);
+            Assert.False(Get<ToolStripButton>(_Form, "tsbtnSetZoomMode").Checked);
             Drag(0.5, 0.5, 0.25, 0.5);
             Assert.Equal(before.Minimum + (before.Maximum - before.Minimum) / 4, Graph.XAxes[0].Range.Minimum, 2);
             Assert.Equal(AxisMode.Fixed, Graph.XAxes[0].Mode);
@@ -359,7 +350,7 @@ namespace Program.Tests.DataManager
             Assert.True(Clipboard.ContainsImage());
 
             int pages = 0;
-            System.Drawing.Printing.PrintDocument doc = Field<System.Drawing.Printing.PrintDocument>(_Form, "printDocGraph");
+            System.Drawing.Printing.PrintDocument doc = Get<System.Drawing.Printing.PrintDocument>(_Form, "printDocGraph");
             doc.PrintPage += (s, e) => pages++;
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
             answer.Tick += (s, e) =>
@@ -393,7 +384,7 @@ namespace Program.Tests.DataManager
             Wait();
             DataManagerEventArgs asked = null;
             _Form.OpenSchEditorClick += (s, e) => asked = (DataManagerEventArgs)e;
-            C1FlexGrid legend = Field<C1FlexGrid>(_Form, "c1FlexGridLegend");
+            C1FlexGrid legend = Get<C1FlexGrid>(_Form, "c1FlexGridLegend");
 
             legend.Row = legend.Nodes[1].Row.Index;
             Click("tsbtnViewScheduleInfor");
@@ -424,16 +415,16 @@ namespace Program.Tests.DataManager
         {
             _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
             Wait();
-            ToolStripComboBox division = Field<ToolStripComboBox>(_Form, "tscbDivision");
+            ToolStripComboBox division = Get<ToolStripComboBox>(_Form, "tscbDivision");
             division.SelectedIndex = 2;
             Choose("tscbXAxis", "Frequency");
             Click("tsbtnRedraw");
 
             _Main.SetLanguage(1);
             Assert.Equal(2, division.SelectedIndex);
-            Assert.Equal("Frequency", Axis(Field<ToolStripComboBox>(_Form, "tscbXAxis")));
+            Assert.Equal("Frequency", Axis(Get<ToolStripComboBox>(_Form, "tscbXAxis")));
             Assert.Equal(VerticalCaptionOrientation.BottomToTop, Graph.YAxes[0].LeftCaptionOrientation);
-            Assert.Equal("Bode Graph", Field<ToolStripButton>(_Form, "tsbtnBodeGraph").ToolTipText);
+            Assert.Equal("Bode Graph", Get<ToolStripButton>(_Form, "tsbtnBodeGraph").ToolTipText);
             _Main.SetLanguage(0);
             Assert.Equal(VerticalCaptionOrientation.TopToBottom, Graph.YAxes[0].LeftCaptionOrientation);
         }
@@ -447,15 +438,15 @@ namespace Program.Tests.DataManager
             _Form.LoadFiles(new[] { text, wrd });
             Wait();
 
-            Node[] nodes = Field<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes;
+            Node[] nodes = Get<C1FlexGrid>(_Form, "c1FlexGridLegend").Nodes;
             Assert.Equal("Failed to open file", ((StatusString)nodes[0].Data).Text);
             Assert.Empty(Graph.Plots[0].GetXData());
-            Assert.True(Field<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
+            Assert.True(Get<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
 
             _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
             Wait();
             Click("tsbtnRedraw");
-            Assert.True(Field<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
+            Assert.True(Get<ToolStrip>(_Form, "toolStrip_Bottom").Enabled);
             Assert.Equal(Points.Select(p => p[1]), Graph.Plots.Last().GetXData());
         }
 

@@ -1,21 +1,16 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DataManager.SubForm;
 using Xunit;
 using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.DataManager
 {
     public class MainFormTests
     {
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         static ToolStripItem Entry(MainForm main, string name)
         {
             return main.Controls.OfType<ToolStrip>().First().Items[name];
@@ -36,9 +31,9 @@ namespace Program.Tests.DataManager
                     return;
                 timer.Stop();
                 // Row 1, column 2 is plot set 12; the form keeps a picked colour in the cell until Apply.
-                ((DataGridView)Field(dlg, "dgv_LineColor")).Rows[1].Cells[2].Style.BackColor = picked;
+                Get<DataGridView>(dlg, "dgv_LineColor").Rows[1].Cells[2].Style.BackColor = picked;
                 if (++ticks == 1)
-                    ((Button)Field(dlg, "btn_Apply")).PerformClick();
+                    Get<Button>(dlg, "btn_Apply").PerformClick();
             };
             timer.Start();
             Entry(main, "tsbtnGraphProperties").PerformClick();

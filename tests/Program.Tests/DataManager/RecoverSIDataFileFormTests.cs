@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,16 +14,12 @@ using Xunit;
 using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
 using RecoverSIDataFileForm = DataManager.RecoverSIDataFileForm;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.DataManager
 {
     public class RecoverSIDataFileFormTests
     {
-        internal static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         /// <summary>Opens the tool from the main window's tool strip.</summary>
         internal static T OpenTool<T>(MainForm main, string entry) where T : Form
         {

@@ -9,6 +9,7 @@ using DmProgram = DataManager.Program;
 using MainForm = DataManager.MainForm;
 using RecoverSMDataFileForm = DataManager.RecoverSMDataFileForm;
 using static Program.Tests.DataManager.RecoverSIDataFileFormTests;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.DataManager
 {

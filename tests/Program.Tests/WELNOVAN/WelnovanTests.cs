@@ -11,6 +11,7 @@ using WbcsFile.Data;
 using WbcsFile.Sequence;
 using WELNOVAN;
 using Xunit;
+using static Program.Tests.DataManager.DataTools;
 
 namespace Program.Tests.WELNOVAN
 {
@@ -51,16 +52,6 @@ namespace Program.Tests.WELNOVAN
             }
             w.Close();
             return path;
-        }
-
-        static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         // Opens the file the way the command line does and pumps messages until the load is done.
