@@ -1932,8 +1932,8 @@ namespace DataManager
                                     rfdta.WriteColumn(DataFile.eDataFormat.GENERAL, _dataConvSet);
                                     colType = 0;
                                 }
-                                // Mended: the values of columns unticked in the settings were written under the ticked titles.
-                                ret = rfdta.WriteData(DataFile.eDataFormat.GENERAL, DataFile.GetGeneralUnitTextArray(dataidx++, urgd, (DataFile.eDelimiter)_Delimiter, null, _dataConvSet.TimeFormat).Where((v, i) => _dataConvSet.DcDataColList[i].Enable).ToArray());
+                                // Mended: rows are written as in DataToAscii, so each value is in the column and SI prefix its title names.
+                                ret = rfdta.WriteData(dataidx++, urgd, _dataConvSet, (DataFile.eDelimiter)_Delimiter, dfr.IrStepDict);
                                 if (ret != 0)
                                     break; // 변환실패
                                 if (++cnt >= pointperfile) // 파일을 쪼개서 저장하기 위함.
@@ -1949,7 +1949,7 @@ namespace DataManager
                                     rfdta.WriteColumn(DataFile.eDataFormat.CYCLE, _dataConvSet);
                                     colType = 1;
                                 }
-                                ret = rfdta.WriteData(DataFile.eDataFormat.CYCLE, DataFile.GetCycleUnitTextArray(dataidx++, urcd).Where((v, i) => _dataConvSet.CycleDataColList[i].Enable).ToArray());
+                                ret = rfdta.WriteData(dataidx++, urcd, _dataConvSet, (DataFile.eDelimiter)_Delimiter, null);
                                 if (ret != 0)
                                     break; // 변환실패
                                 if (++cnt >= pointperfile)
@@ -1965,7 +1965,7 @@ namespace DataManager
                                     rfdta.WriteColumn(DataFile.eDataFormat.EIS, _dataConvSet);
                                     colType = 2;
                                 }
-                                ret = rfdta.WriteData(DataFile.eDataFormat.EIS, DataFile.GetEisUnitTextArray(dataidx++, used, _dataConvSet.TimeFormat).Where((v, i) => _dataConvSet.EisDataColList[i].Enable).ToArray());
+                                ret = rfdta.WriteData(dataidx++, used, _dataConvSet, (DataFile.eDelimiter)_Delimiter, null);
                                 if (ret != 0)
                                     break; // 변환실패
                                 if (++cnt >= pointperfile)

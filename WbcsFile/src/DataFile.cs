@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
-using WbcsFile.Data.SMData;
 
 namespace WbcsFile.Data
 {
     /// <summary>
-    /// Shared enums of the data files and the text helpers of the exports.
+    /// Shared enums of the data files and the time text of the exports.
     /// </summary>
     public static class DataFile
     {
@@ -55,52 +53,6 @@ namespace WbcsFile.Data
                 default:
                     return ts.TotalSeconds.ToString("F5", CultureInfo.InvariantCulture);
             }
-        }
-
-        static string N(double v)
-        {
-            return v.ToString(CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>
-        /// One general row in the column order of the split text export (22 columns). Numbers are
-        /// printed one-based. The delimiter and irStep arguments are not used.
-        /// </summary>
-        public static string[] GetGeneralUnitTextArray(int index, UnitReportGeneralData data, eDelimiter delimiter, Dictionary<int, object> irStep, int timeFormat)
-        {
-            double a0 = data.Auxs[0];
-            return new string[]
-            {
-                (index + 1).ToString(), GetTimeSpanString(data.TestTime, timeFormat), (data.CycleNo + 1).ToString(),
-                GetTimeSpanString(data.CycleTime, timeFormat), (data.StepNo + 1).ToString(), GetTimeSpanString(data.StepTime, timeFormat),
-                N(data.Current), N(data.Voltage), double.IsNaN(data.IR) ? "No Data" : N(data.IR),
-                N(a0), N(data.Auxs[1]), N(data.Auxs[2]), N(data.Voltage - a0), N(a0 - data.Voltage), N(data.Voltage + a0),
-                N(data.Temperature), N(data.Ocp), N(data.Power), N(data.Load), N(data.AccQ), N(data.AbsQ), data.Range ?? string.Empty
-            };
-        }
-
-        /// <summary>One cycle row (17 columns).</summary>
-        public static string[] GetCycleUnitTextArray(int index, UnitReportCycleData data)
-        {
-            return new string[]
-            {
-                (index + 1).ToString(), (data.CycleNo + 1).ToString(), N(data.ChgQ), N(data.DChgQ), N(data.AccQ),
-                N(data.ChgEgy), N(data.DChgEgy), N(data.AccEgy), N(data.CoulEff), N(data.EgyEff), N(data.MaxV),
-                N(data.ChgLastV), N(data.DChgLastV), N(data.ChgQs), N(data.DChgQs), N(data.ChgQ_Q0), N(data.DchgQ_Q0)
-            };
-        }
-
-        /// <summary>One EIS row (23 columns).</summary>
-        public static string[] GetEisUnitTextArray(int index, UnitSMEisData data, int timeFormat)
-        {
-            return new string[]
-            {
-                (index + 1).ToString(), GetTimeSpanString(data.TestTime, timeFormat), (data.FileNo + 1).ToString(),
-                GetTimeSpanString(data.FileTime, timeFormat), (data.CycleNo + 1).ToString(), GetTimeSpanString(data.CycleTime, timeFormat),
-                (data.StepNo + 1).ToString(), GetTimeSpanString(data.StepTime, timeFormat), N(data.Frequency), N(data.Zre), N(data.Zim),
-                N(data.Zmag), N(data.ZPhase), N(data.Vdc), N(data.Idc), N(data.Vac), N(data.Iac), N(data.Eoc), N(data.Temperature),
-                N(data.Aux[0]), N(data.Aux[1]), N(data.Aux[2]), data.Setting ?? string.Empty
-            };
         }
     }
 }

@@ -246,13 +246,17 @@ namespace Program.Tests.DataManager
             {
                 dlg.SplitSave = true;
                 dlg.SplitSavePoint = 8;
-                ((DataGridView)Get<DataGridView[]>(dlg, "_Grids")[0]).Rows[7].Cells[0].Value = false; // Voltage
+                DataGridView dgv = (DataGridView)Get<DataGridView[]>(dlg, "_Grids")[0];
+                dgv.Rows[7].Cells[0].Value = false; // Voltage
+                dgv.Rows[6].Cells[2].Value = "Milli"; // Current
             });
             Convert();
             string[] files = Directory.GetFiles(Path.Combine(_Out, "cell_DC")).OrderBy(f => f).ToArray();
             Assert.Equal(new[] { "cell_DC_000.txt", "cell_DC_001.txt", "cell_DC_002.txt" }, files.Select(Path.GetFileName));
             Assert.Equal(new[] { 8, 8, 4 }, files.Select(f => DataRows(f, '\t').Length));
-            Assert.All(DataRows(files[0], '\t'), r => Assert.Equal("25", r[14])); // temperature, one column left of its place in a full row
+            Assert.All(DataRows(files[0], '\t'), r => Assert.Equal("2.50000E+001", r[14])); // temperature, one column left of its place in a full row
+            Assert.Contains("Current(mA)", File.ReadAllLines(files[0]).Single(l => l.StartsWith("Index")));
+            Assert.Equal("1.00000E+003", DataRows(files[0], '\t')[0][6]);
             Assert.Equal("17", DataRows(files[2], '\t')[0][0]);
 
             // Cycle rows end in Ch Q/Q1 and Dch Q/Q1, in percent of the first cycle's.
@@ -260,7 +264,7 @@ namespace Program.Tests.DataManager
             Grid.Rows[1][1] = true;
             Convert();
             string[][] cycles = DataRows(Directory.GetFiles(Path.Combine(_Out, "cell_CYC")).Single(), '\t');
-            Assert.Equal(new[] { "50", "50" }, cycles[1].Skip(15));
+            Assert.Equal(new[] { "5.00000E+001", "5.00000E+001" }, cycles[1].Skip(15));
         }
 
         [Fact]
