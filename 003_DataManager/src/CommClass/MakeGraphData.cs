@@ -489,7 +489,7 @@ namespace DataManager.CommClass
                 case "Load":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.Load / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.Load / _Denominator, 4);
-                    gdxf.DataObj = (object)urgd.Load;
+                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urgd.Load / _Denominator);
                     break;
                 case "Ch Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.ChgQ / _Denominator;
@@ -672,8 +672,8 @@ namespace DataManager.CommClass
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.AccAbsQ / _Denominator; break;
                     case "|Q|":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AbsQ / _Denominator, 4);
-                        gdy.DataObj = (double)urgd.AbsQ;
-                        gdy.Data = urgd.AbsQ; break;
+                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AbsQ / _Denominator);
+                        gdy.Data = (_Denominator == 0) ? 0.0 : urgd.AbsQ / _Denominator; break;
                     case "dQ/dV":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DVDQ / _Denominator, 4);
                         gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DVDQ / _Denominator);
@@ -737,7 +737,7 @@ namespace DataManager.CommClass
                 case "Ch P":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.ChgPwr / _Denominator;
                     gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator);
-                    gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.ChgPwr, 4);
+                    gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator, 4);
                     break;
                 case "Dch P":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.DchgPwr / _Denominator;
@@ -887,8 +887,8 @@ namespace DataManager.CommClass
                         break;
                     case "Accumulate Wh":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.AccEgy / _Denominator;
-                        gdx.DataObj = (object)urcd.AccEgy;
-                        gdx.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.AccEgy, 4);
+                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccEgy / _Denominator);
+                        gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccEgy / _Denominator, 4);
                         break;
                     case "Energy Eff.":
                         gdx.Data = urcd.EgyEff;
