@@ -224,7 +224,7 @@ namespace DataManager {
         void bgWorkerConvText_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             // Every result this handler gets from the workers is an object[] of {progress, message
             // text, path}.
-            object[] ap = (object[])e.Result;
+            object[] ap = e.Error == null ? (object[])e.Result : new object[] { 0, Resources.Write_failed, string.Empty };
             ribbonLabel1.Text = (string)ap[1];
             ribbonLabel2.Visible = false;
             ribbonProgressBar1.Visible = false;
