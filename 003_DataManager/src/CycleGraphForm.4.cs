@@ -67,7 +67,7 @@ namespace DataManager
                     MakeGraphData makeGraphData = ((FileNodeInfor)((RowCol)selNodeList[nodex].Row).UserData).MakeGraphData;
                     if (worker.CancellationPending)
                     {
-                        e.Result = new object[] { progress, Properties.Resources.User_Stop, fileName };
+                        e.Result = new object[] { progress, Properties.Resources.User_Stop, string.Empty };
                         return;
                     }
                     int count1 = 1;
@@ -76,7 +76,7 @@ namespace DataManager
                     // because the Excel file is only built after every file has been read.
                     if (!reader1.Open(file))
                     {
-                        e.Result = new object[] { progress, Properties.Resources.Error_c_Open_failed, fileName };
+                        e.Result = new object[] { progress, Properties.Resources.Error_c_Open_failed, string.Empty };
                         return;
                     }
                     while (true)
@@ -86,7 +86,7 @@ namespace DataManager
                         if (worker.CancellationPending)
                         {
                             reader1.Close();
-                            e.Result = new object[] { progress, Properties.Resources.User_Stop, fileName };
+                            e.Result = new object[] { progress, Properties.Resources.User_Stop, string.Empty };
                             return;
                         }
                         int result = reader1.ReadDatas(ref generalData, ref data, true);
@@ -223,7 +223,7 @@ namespace DataManager
             this.toolStrip_Bottom.Enabled = true;
             string sFileName = (string)result[2];
             // Offers to open the result only if a file exists at the returned path. Cancel and
-            // open-failure results carry the chosen path too.
+            // open-failure results of the file-data export carry an empty path.
             if (File.Exists(sFileName) && (MessageBox.Show(Properties.Resources.Msg_ExcelConvOk, this._MsgBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
             {
                 Process.Start(sFileName);
