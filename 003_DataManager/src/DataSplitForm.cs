@@ -660,8 +660,8 @@ namespace DataManager
         {
             BackgroundWorker bgWorker = (BackgroundWorker)sender;
             Row row = (Row)_DataConvTable[bgWorker];
-            // Assumes DoWork set e.Result to the { percent, status } array.
-            object[] retobj = (object[])e.Result;
+            // DoWork sets e.Result to the { percent, status } array unless it threw.
+            object[] retobj = e.Error == null ? (object[])e.Result : new object[] { 0, eConvStatus.OPENFAILED };
             StatusString status = (StatusString)row[2];
             status.Value = (int)retobj[0];
             status.Status = (eConvStatus)retobj[1];
