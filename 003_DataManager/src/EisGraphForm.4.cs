@@ -568,7 +568,7 @@ namespace DataManager
 
         private void bgWorkerConvText_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            object[] result = (object[])e.Result;
+            object[] result = e.Error == null ? (object[])e.Result : new object[] { 0, e.Error.Message, string.Empty };
 
             // The status label shows the outcome message in every case, including failure and
             // cancellation.
