@@ -178,6 +178,7 @@ namespace DataManager
                         mcreader.Close();
                         tcreader.Close();
                         writer.Close();
+                        e.Result = true;
                     }
                     else
                         mcreader.Close();   // the second file did not open: the first is let go too
@@ -185,7 +186,7 @@ namespace DataManager
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
@@ -199,7 +200,12 @@ namespace DataManager
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            tsslStatus.Text = string.Format("{0}..(100.0%)", DataManager.Properties.Resources.done);
+            if (e.Error != null)
+                tsslStatus.Text = e.Error.Message;
+            else if (!(e.Result is bool) || !(bool)e.Result)
+                tsslStatus.Text = DataManager.Properties.Resources.Error_c_Open_failed;
+            else
+                tsslStatus.Text = string.Format("{0}..(100.0%)", DataManager.Properties.Resources.done);
         }
 
         /// <summary>

@@ -34,6 +34,11 @@ namespace Program.Tests.DataManager
             Assert.Equal(new[] { 0.1875, 0.375 }, got.Select(r => r.DischargeQ));
             Assert.Equal(new[] { 1.5, 3.0 }, got.Select(r => r.ChargeE));
             Assert.Equal(new[] { 3.5, 3.5 }, got.Select(r => r.Voltage));
+
+            // A second file that is not there merges nothing, and the status says so.
+            Get<TextBox>(form, "tbSrcFile2").Text = Path.Combine(dir, "gone.wrd");
+            Get<Button>(form, "btnConverting").PerformClick();
+            WaitFor(() => Get<ToolStripStatusLabel>(form, "tsslStatus").Text == "Error: Open failed");
             form.Close();
         }
     }
