@@ -184,6 +184,10 @@ namespace DataManager
                     }
                 }
             }
+            else
+            {
+                throw new IOException(DataManager.Properties.Resources.Error_c_Open_failed);
+            }
         }
 
         private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -198,6 +202,11 @@ namespace DataManager
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                tsslStatus.Text = e.Error.Message;
+                return;
+            }
             tsslStatus.Text = string.Format("{0}..(100.0%)", DataManager.Properties.Resources.done);
         }
 
@@ -230,7 +239,7 @@ namespace DataManager
                 double prev = tnext;
                 tnext += vdiff[step];
 
-                if (tnext >= times)
+                if (tnext >= times || (step > 0 && vdiff[step] == 0))
                 {
                     double tprev = prev;
                     double tcurr = tnext;
@@ -253,7 +262,10 @@ namespace DataManager
                         vcurr = mv;
                     }
 
-                    rValue = (((vcurr - vprev) / (tcurr - tprev)) * (times - tprev)) + vprev;
+                    if (tcurr == tprev)
+                        rValue = vcurr;
+                    else
+                        rValue = (((vcurr - vprev) / (tcurr - tprev)) * (times - tprev)) + vprev;
 
                     flag = false;
                 }

@@ -35,5 +35,26 @@ namespace Program.Tests.DataManager
             Assert.Equal(new[] { 1.75f }, ReadAll<SMData.stDefTestData2>(Path.Combine(dir, "we1_s2.sdo")).Select(r => r.mData.mNormal.Voltage));
             form.Close();
         }
+
+        [Fact]
+        public void ASweepThatHoldsAtItsMiddleVoltageStaysThereAfterTheRamp()
+        {
+            string dir = TempDir();
+            // 0 V -> 1 V at 0.5 V/s, then the final voltage equals the middle one.
+            var hold = new SMData.SmHeader
+            {
+                BatchSchs = new[] { new SMData.stBatchSch { mTask = new[] { new SMData.stBatchTask { fInit = 0, fMid = 1, fFinal = 1, SRorAmp = 0.5f } } } }
+            };
+            string src = WriteSdo(Path.Combine(dir, "we1.sdo"), hold, new[] { Sm(0, 0, 0, 0) });
+            string t1 = WriteSdo(Path.Combine(dir, "we2.sdo"), new SMData.SmHeader(), new[] { Sm(1, 1, 0, 9), Sm(5, 5, 0, 9) });
+            MultiWorkingDataForm form = Open<MultiWorkingDataForm>("tsbtnMultiWorking");
+            Get<TextBox>(form, "tbSourceFile").Text = src;
+            Get<ListBox>(form, "lbSlaveFiles").Items.Add(t1);
+
+            Get<Button>(form, "btnConverting").PerformClick();
+            WaitFor(() => Get<ToolStripStatusLabel>(form, "tsslStatus").Text.EndsWith("(100.0%)"));
+            Assert.Equal(new[] { 0.5f, 1f }, ReadAll<SMData.stDefTestData2>(Path.Combine(dir, "we1_s1.sdo")).Select(r => r.mData.mNormal.Voltage));
+            form.Close();
+        }
     }
 }
