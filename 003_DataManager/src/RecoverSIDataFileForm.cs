@@ -649,7 +649,16 @@ namespace DataManager
                 FileStream fs2;
                 // FileShare.ReadWrite lets the RT file be read while another process still has it
                 // open for writing.
-                fs2 = File.Open(txtRTFile.Text, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                try
+                {
+                    fs2 = File.Open(txtRTFile.Text, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                }
+                catch (Exception)
+                {
+                    dfw.Close();
+                    e.Result = new object[] { Properties.Resources.Error_c_Open_failed };
+                    return;
+                }
                 int isize;
                 // Marshal.SizeOf gives the unmanaged size of the chosen layout; each RT record is
                 // read as one block of that many bytes.
@@ -960,7 +969,14 @@ namespace DataManager
             btRestore.Text              = "Restore";
             btRestore.Enabled           = true;
 
-            MessageBox.Show(Properties.Resources.FinishRestore, "Data Manager", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (strResult == Properties.Resources.EndRestore)
+            {
+                MessageBox.Show(Properties.Resources.FinishRestore, "Data Manager", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBox.Show(strResult, "Data Manager", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         /// <summary>

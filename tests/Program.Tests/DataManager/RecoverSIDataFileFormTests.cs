@@ -171,6 +171,23 @@ namespace Program.Tests.DataManager
         }
 
         [Fact]
+        public void ARealTimeFileGoneBeforeTheRestoreEndsItWithTheWindowReady()
+        {
+            long hdr, rec;
+            string src = Wrd(10, out hdr, out rec);
+            MainForm main = DmProgram.CreateMainForm();
+            var form = OpenTool<RecoverSIDataFileForm>(main, "tsbtnRecoverSI");
+            Choose(form, src);
+            Get<TextBox>(form, "txtRTFile").Text = SIStatic.GetChGraphFile(1, Path.GetDirectoryName(src));
+            Get<CheckBox>(form, "ChkUseRTdata").Checked = true;
+
+            Restore(form);
+            Assert.Equal("Restore", Get<Button>(form, "btRestore").Text);
+            Assert.True(Get<Button>(form, "btRestore").Enabled);
+            Done(main, form, src);
+        }
+
+        [Fact]
         public void CancelEndsCleanlyAndTheWindowRestoresAgain()
         {
             long hdr, rec;
