@@ -56,6 +56,7 @@ namespace WbcsIF
         /// answering those requests must store its result here before returning.
         /// </summary>
         static object _Object;
+        static readonly object _ObjectLock = new object();
         public object Object
         {
             get { return _Object; }
@@ -462,8 +463,11 @@ namespace WbcsIF
             object objRet = null;
             if (_GMemoryGet != null)
             {
-                _GMemoryGet(this, new RmObjEventArgs(new object[] { serial, index }));
-                objRet = _Object;
+                lock (_ObjectLock)
+                {
+                    _GMemoryGet(this, new RmObjEventArgs(new object[] { serial, index }));
+                    objRet = _Object;
+                }
             }
             return objRet;
         }
@@ -489,8 +493,11 @@ namespace WbcsIF
             object objRet = null;
             if (_SafetyInfGet != null)
             {
-                _SafetyInfGet(this, new RmObjEventArgs(new object[] { channel }));
-                objRet = _Object;
+                lock (_ObjectLock)
+                {
+                    _SafetyInfGet(this, new RmObjEventArgs(new object[] { channel }));
+                    objRet = _Object;
+                }
             }
             return objRet;
         }
