@@ -173,6 +173,8 @@ namespace CW3DGraphLib
 
     public enum CWPlot3DStyles
     {
-        cw3dPoint
+        cw3dLine,
+        cw3dPoint,
+        cw3dLinePoint
     }
 }

@@ -222,12 +222,14 @@ namespace WELNOVAN
             this.pointToolStripMenuItem.Name = "pointToolStripMenuItem";
             this.pointToolStripMenuItem.Size = new System.Drawing.Size(179, 22);
             this.pointToolStripMenuItem.Text = "Point";
+            this.pointToolStripMenuItem.Click += new System.EventHandler(this.lineToolStripMenuItem_Click);
             // 
             // linePointToolStripMenuItem
             // 
             this.linePointToolStripMenuItem.Name = "linePointToolStripMenuItem";
             this.linePointToolStripMenuItem.Size = new System.Drawing.Size(179, 22);
             this.linePointToolStripMenuItem.Text = "Line + Point";
+            this.linePointToolStripMenuItem.Click += new System.EventHandler(this.lineToolStripMenuItem_Click);
             // 
             // hiddenLineToolStripMenuItem
             // 

@@ -385,6 +385,14 @@ namespace WELNOVAN
 
                 if (sender.Equals(linePointToolStripMenuItem))
                 { 
+                    plot.Style = CW3DGraphLib.CWPlot3DStyles.cw3dLinePoint;
+                }
+                else if (sender.Equals(lineToolStripMenuItem))
+                {
+                    plot.Style = CW3DGraphLib.CWPlot3DStyles.cw3dLine;
+                }
+                else
+                {
                     plot.Style = CW3DGraphLib.CWPlot3DStyles.cw3dPoint;
                 }
             }
