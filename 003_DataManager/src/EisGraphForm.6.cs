@@ -82,7 +82,7 @@ namespace DataManager
                     {
                         // Cancellation here ends the whole job with no workbook written, even if
                         // earlier files were already read.
-                        e.Result = new object[3] { nCount, Properties.Resources.User_Stop, xlsName };
+                        e.Result = new object[3] { nCount, Properties.Resources.User_Stop, string.Empty };
                         return;
                     }
                                         
@@ -93,7 +93,7 @@ namespace DataManager
                     {
                         // One file that fails to open aborts the whole job, and nothing from
                         // earlier files is exported.
-                        e.Result = new object[3] { nCount, Properties.Resources.Error_c_Open_failed, xlsName };
+                        e.Result = new object[3] { nCount, Properties.Resources.Error_c_Open_failed, string.Empty };
                         return; 
                     }
 
@@ -105,7 +105,7 @@ namespace DataManager
                             // The reader is closed before returning, because the normal Close
                             // further down is skipped on this path.
                             datafile.Close();
-                            e.Result = new object[3] { nCount, Properties.Resources.User_Stop, xlsName };
+                            e.Result = new object[3] { nCount, Properties.Resources.User_Stop, string.Empty };
                             return;
                         }
 
