@@ -20,7 +20,7 @@ namespace NationalInstruments
 
 namespace NationalInstruments.Common
 {
-    // The namespace is only imported (CycleGraphForm.5.cs); a using needs one type in it.
+    // The namespace is only imported (CycleGraphForm.Closing.cs); a using needs one type in it.
     internal static class NamespaceAnchor
     {
     }
