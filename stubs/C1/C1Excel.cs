@@ -1,6 +1,6 @@
 // Stands in for ComponentOne Excel (C1.C1Excel): a workbook held in memory (sheets of cells with a
 // value and a number format) that Save hands to NPOI, as .xls (HSSF) or .xlsx (XSSF). Written from
-// the calls made by 003_DataManager's DataFileExcelWriter and the grid's SaveGrid.
+// the calls made by DataManager's DataFileExcelWriter and the grid's SaveGrid.
 using System;
 using System.Collections.Generic;
 using System.IO;

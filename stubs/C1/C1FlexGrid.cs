@@ -1,6 +1,6 @@
 // Stands in for ComponentOne FlexGrid (C1.Win.C1FlexGrid.C1FlexGrid): a grid control that holds
 // cells, row data, styles and a tree over its rows, draws them, and raises the events the forms of
-// 003_DataManager and 006_WELNOVAN handle. Written from those callers only.
+// DataManager and WELNOVAN handle. Written from those callers only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 // Stands in for ComponentOne's C1.Win.C1FlexGrid.Util and C1.Win.C1Input namespaces: the forms of
-// 003_DataManager import them but use no type from them, and a using needs one type to exist.
+// DataManager import them but use no type from them, and a using needs one type to exist.
 namespace C1.Win.C1FlexGrid.Util
 {
     internal static class NamespaceAnchor

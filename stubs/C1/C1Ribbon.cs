@@ -1,5 +1,5 @@
 // Stands in for ComponentOne Ribbon (C1.Win.C1Ribbon): only the status bar and the label and
-// progress bar items the graph forms of 003_DataManager put on it, as plain ToolStrip items.
+// progress bar items the graph forms of DataManager put on it, as plain ToolStrip items.
 using System.Windows.Forms;
 
 namespace C1.Win.C1Ribbon

@@ -1,7 +1,7 @@
 // Stands in for ComponentOne SplitContainer (C1.Win.C1SplitContainer): a panel that lays its
 // captioned C1SplitterPanel children side by side (or one above the other) with draggable
 // splitters, and a DrawToBitmap that also draws the children (Mono's Control.DrawToBitmap does not).
-// Written from the calls made by the graph forms of 003_DataManager.
+// Written from the calls made by the graph forms of DataManager.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

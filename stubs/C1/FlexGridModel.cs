@@ -1,5 +1,5 @@
 // Stands in for ComponentOne FlexGrid (C1.Win.C1FlexGrid): rows, columns, tree nodes, styles,
-// event arguments and enums, written from the calls made by 003_DataManager and 006_WELNOVAN.
+// event arguments and enums, written from the calls made by DataManager and WELNOVAN.
 using System;
 using System.Collections;
 using System.Collections.Generic;

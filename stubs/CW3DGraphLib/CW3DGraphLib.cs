@@ -1,5 +1,5 @@
 // Stand-in for the COM interop assembly of the 3D graph ActiveX control (namespace CW3DGraphLib).
-// Interfaces and enums only, with just the members that 004's AxCWGraph3D.cs and 006's frm3DPlot
+// Interfaces and enums only, with just the members that AxCW3DGraphLib's AxCWGraph3D.cs and WELNOVAN's frm3DPlot
 // use; nothing implements them, since the control lives behind COM, which Mono lacks.
 using System.Collections;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stands in for National Instruments Measurement Studio (NationalInstruments.DataConverter),
-// written from the callers in 002/003: a TimeSpan converts to its total seconds.
+// written from the callers in SubForms/DataManager: a TimeSpan converts to its total seconds.
 using System;
 using System.Globalization;
 

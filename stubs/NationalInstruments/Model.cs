@@ -1,5 +1,5 @@
 // Stands in for National Instruments Measurement Studio (NationalInstruments.UI): the axes,
-// plots, cursors, legend items and formats that the graph forms of 003 and 006 use, written
+// plots, cursors, legend items and formats that the graph forms of DataManager and WELNOVAN use, written
 // from those callers. The ScatterGraph that owns them is in ScatterGraph.cs.
 using System;
 using System.Collections.Generic;

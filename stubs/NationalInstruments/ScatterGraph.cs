@@ -1,5 +1,5 @@
 // Stands in for National Instruments Measurement Studio (NationalInstruments.UI.WindowsForms.
-// ScatterGraph), written from the graph forms of 003 and 006: it lays out its axes around the
+// ScatterGraph), written from the graph forms of DataManager and WELNOVAN: it lays out its axes around the
 // plot area, draws grid, ticks, labels, captions, plots and cursors with GDI+, keeps the axis
 // ranges, zooms, pans and drags the cursor, and raises the events those forms handle.
 using System;
