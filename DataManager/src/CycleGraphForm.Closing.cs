@@ -104,7 +104,7 @@ namespace DataManager
 
 				foreach (Node node in this.c1FlexGridLegend.Nodes)
 				{
-					// Mended: a file that failed to open has no FileNodeInfor and threw here.
+					// A file that failed to open has no FileNodeInfor.
 					if (!(node.Row.UserData is FileNodeInfor)) continue;
 					SeqData scTemp = ((FileNodeInfor) node.Row.UserData).DataHeaderValue.seqDataSet.SeqDataList.First();
 					TestReport tr = scTemp.Report;

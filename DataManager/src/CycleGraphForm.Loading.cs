@@ -246,8 +246,7 @@ namespace DataManager
             for (int i = 0; i < c1FlexGridLegend.Nodes.Length; i++)
             {
                 C1.Win.C1FlexGrid.Node node = c1FlexGridLegend.Nodes[i];
-                // Mended: a file that failed to open has no FileNodeInfor; it threw here and left
-                // the tool strips disabled.
+                // A file that failed to open has no FileNodeInfor and is not reloaded.
                 if (!(node.Row.UserData is CommClass.FileNodeInfor)) continue;
 
                 string filename = ((CommClass.FileNodeInfor)node.Row.UserData).FileName;

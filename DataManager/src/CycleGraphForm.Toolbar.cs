@@ -64,7 +64,7 @@ namespace DataManager
                 // YAxesColor is indexed by Y axis position, so it needs at least as many entries
                 // as scGraph.YAxes.
                 SetAxisColor(scGraph.YAxes[i], _graphProp.YAxesColor[i], _graphProp.MajorGridColor, _graphProp.MinorGridColor);
-                // Mended: SetAxisColor made the graph draw its own Y caption again, doubling the one
+                // SetAxisColor makes the graph draw its own Y caption again, doubling the one
                 // scGraph_Paint draws; InitGraph keeps it transparent for that reason.
                 scGraph.YAxes[i].CaptionForeColor = Color.Transparent;
             }
@@ -260,7 +260,7 @@ namespace DataManager
                     // least one entry, because First() reads its report.
                     foreach (Node dataNode in c1FlexGridLegend.Nodes)
                     {
-                        // Mended: a file that failed to open has no FileNodeInfor and threw here.
+                        // A file that failed to open has no FileNodeInfor.
                         if (!(dataNode.Row.UserData is CommClass.FileNodeInfor)) continue;
                         CommClass.FileNodeInfor fileInfo = (CommClass.FileNodeInfor)dataNode.Row.UserData;
                         WbcsFile.Sequence.TestReport report = fileInfo.DataHeaderValue.seqDataSet.SeqDataList.First().Report;

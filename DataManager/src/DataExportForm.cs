@@ -1932,7 +1932,7 @@ namespace DataManager
                                     rfdta.WriteColumn(DataFile.eDataFormat.GENERAL, _dataConvSet);
                                     colType = 0;
                                 }
-                                // Mended: rows are written as in DataToAscii, so each value is in the column and SI prefix its title names.
+                                // Rows are written as in DataToAscii, so each value is in the column and SI prefix its title names.
                                 ret = rfdta.WriteData(dataidx++, urgd, _dataConvSet, (DataFile.eDelimiter)_Delimiter, dfr.IrStepDict);
                                 if (ret != 0)
                                     break; // 변환실패

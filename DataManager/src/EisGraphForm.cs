@@ -634,7 +634,7 @@ namespace DataManager
             for (int i = 0; i < scGraph.YAxes.Count; i++)
             {
                 SetAxisColor(scGraph.YAxes[i], _graphProp.YAxesColor[i], _graphProp.MajorGridColor, _graphProp.MinorGridColor);
-                // Mended: SetAxisColor made the graph draw its own Y caption again, doubling the one
+                // SetAxisColor makes the graph draw its own Y caption again, doubling the one
                 // scGraph_Paint draws.
                 scGraph.YAxes[i].CaptionForeColor = Color.Transparent;
             }

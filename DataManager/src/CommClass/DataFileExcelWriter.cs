@@ -370,7 +370,7 @@ namespace DataManager.CommClass
                         productID = dhv.seqDataSet.SeqDataList.First().Report.ProductInfo;
                         memo = dhv.seqDataSet.SeqDataList.First().Report.Memo;
                         schname = dhv.seqDataSet.FileName;
-                        // Mended: a file without a schedule (every SM file) threw here and left the sheet empty.
+                        // A file without a schedule (every SM file) has no SchData.
                         schstepCnt = dhv.seqDataSet.SeqDataList.First().SchData == null ? "" : dhv.seqDataSet.SeqDataList.First().SchData.SchStepList.Count.ToString();
                     }
                 }
