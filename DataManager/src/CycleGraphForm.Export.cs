@@ -86,7 +86,7 @@ namespace DataManager {
             DataFileTextWriter dfw = new DataFileTextWriter(_dataConvSet.UnitC, DataFile.eDataFormat.naturalNumber);
 
             int nFileCnt = nodeList.Count;
-            string newFileName;
+            string errmsg;
 
             int nFileIndex = 0;
             int nProg = 0;
@@ -94,7 +94,7 @@ namespace DataManager {
 
             // If the file cannot be created, the result keeps the requested path, so the
             // completion handler prompts only if that path already exists.
-            if (!dfw.Create(fileName, delimiter, out newFileName)) {
+            if (!dfw.Create(fileName, delimiter, out errmsg)) {
                 e.Result = new object[] { 0, Resources.File_creation_failed, fileName };
                 dfw.Close();
                 return;

@@ -163,7 +163,7 @@ namespace DataManager
         public void LoadFiles(string[] filenames)
 		{
 			// check file
-            List<string> validfiles = this.GetInvalidFile(filenames);
+            List<string> validfiles = this.GetExistingFiles(filenames);
 
             // Stays disabled until the completed handler sees no workers left.
             toolStrip_Top.Enabled = false;
@@ -219,7 +219,7 @@ namespace DataManager
             return(retStr.ToArray());
         }
 
-        public List<string> GetInvalidFile(string[] filenames)
+        public List<string> GetExistingFiles(string[] filenames)
         {
             List<string> retFiles = new List<string>();
 

@@ -1339,9 +1339,9 @@ namespace DataManager
             numberingFormatT.FormatCode = StringValue.FromString("@"); // Only Text
             numberingFormats1.Append(numberingFormatT);
 
-            Alignment hdlftAli = new Alignment();
-            hdlftAli.Vertical = VerticalAlignmentValues.Center;
-            hdlftAli.Horizontal = HorizontalAlignmentValues.Center;
+            Alignment headerAlignment = new Alignment();
+            headerAlignment.Vertical = VerticalAlignmentValues.Center;
+            headerAlignment.Horizontal = HorizontalAlignmentValues.Center;
 
             Alignment data = new Alignment();
             data.Vertical = VerticalAlignmentValues.Center;
@@ -1401,7 +1401,7 @@ namespace DataManager
             cellFormat1.BorderId = 2;
             cellFormat1.FormatId = 0;
             cellFormat1.ApplyNumberFormat = BooleanValue.FromBoolean(true);
-            cellFormat1.Alignment = hdlftAli;
+            cellFormat1.Alignment = headerAlignment;
             cellFormats1.Append(cellFormat1);
 
             cellFormat1 = new CellFormat();

@@ -582,15 +582,15 @@ namespace DataManager
             {
                 if (e.Data.GetData(DataFormats.FileDrop, true) is string[] list)
                 {
-                    var tt = true;
+                    var allWrd = true;
                     foreach (var fileName in list)
                     {
                         // The comparison is case-sensitive, so ".WRD" is rejected. An empty list
-                        // leaves tt true and allows the drop.
+                        // leaves allWrd true and allows the drop.
                         if (Path.GetExtension(fileName) != ".wrd")
-                            tt = false;
+                            allWrd = false;
                     }
-                    if (tt)
+                    if (allWrd)
                         e.Effect = DragDropEffects.Move;
                     else
                         e.Effect = DragDropEffects.None;
@@ -690,13 +690,13 @@ namespace DataManager
         {
             // Indices are found by caption. _TscbYAxes needs at least four selectors: Y1 plus
             // three others, where two are set to None.
-            int zreIdx = GetAxisItemIndex(XAxesString, "Time");
-            int vdcIdx = GetAxisItemIndex(Y1AxesString, "Zreal");
+            int xIdx = GetAxisItemIndex(XAxesString, "Time");
+            int y1Idx = GetAxisItemIndex(Y1AxesString, "Zreal");
             int[] ycomp = { GetAxisItemIndex(YOtherAxesString, "Vdc"),
                 GetAxisItemIndex(YOtherAxesString, "None"), GetAxisItemIndex(YOtherAxesString, "None") };
 
-            tscbXAxis.SelectedIndex = zreIdx;
-            _TscbYAxes[0].SelectedIndex = vdcIdx;
+            tscbXAxis.SelectedIndex = xIdx;
+            _TscbYAxes[0].SelectedIndex = y1Idx;
             for (var i = 0; i < ycomp.Length; i++)
                 _TscbYAxes[i + 1].SelectedIndex = ycomp[i];
             // Reload only after every selector is set, so one rebuild uses the whole preset.
@@ -705,13 +705,13 @@ namespace DataManager
 
         private void tsbtnCsCpvsTimeGraph_Click(object sender, EventArgs e)
         {
-            int csIdx = GetAxisItemIndex(XAxesString, "Time");
-            int cspIdx = GetAxisItemIndex(Y1AxesString, "Cs(R-C)");
+            int xIdx = GetAxisItemIndex(XAxesString, "Time");
+            int y1Idx = GetAxisItemIndex(Y1AxesString, "Cs(R-C)");
             int[] ycomp = { GetAxisItemIndex(YOtherAxesString, "Cp(R|C)"),
                 GetAxisItemIndex(YOtherAxesString, "None"), GetAxisItemIndex(YOtherAxesString, "None") };
 
-            tscbXAxis.SelectedIndex = csIdx;
-            _TscbYAxes[0].SelectedIndex = cspIdx;
+            tscbXAxis.SelectedIndex = xIdx;
+            _TscbYAxes[0].SelectedIndex = y1Idx;
             for (var i = 0; i < ycomp.Length; i++)
                 _TscbYAxes[i + 1].SelectedIndex = ycomp[i];
             ReLoadFiles(true);
@@ -719,13 +719,13 @@ namespace DataManager
 
         private void tsbtnVdcTempvsTime_Click(object sender, EventArgs e)
         {
-            int vdcidx = GetAxisItemIndex(XAxesString, "Time");
-            int tempIdx = GetAxisItemIndex(Y1AxesString, "Vdc");
+            int xIdx = GetAxisItemIndex(XAxesString, "Time");
+            int y1Idx = GetAxisItemIndex(Y1AxesString, "Vdc");
             int[] ycomp = { GetAxisItemIndex(YOtherAxesString, "Temperature"),
                 GetAxisItemIndex(YOtherAxesString, "None"), GetAxisItemIndex(YOtherAxesString, "None") };
 
-            tscbXAxis.SelectedIndex = vdcidx;
-            _TscbYAxes[0].SelectedIndex = tempIdx;
+            tscbXAxis.SelectedIndex = xIdx;
+            _TscbYAxes[0].SelectedIndex = y1Idx;
             for (var i = 0; i < ycomp.Length; i++)
                 _TscbYAxes[i + 1].SelectedIndex = ycomp[i];
             ReLoadFiles(true);
@@ -733,13 +733,13 @@ namespace DataManager
 
         private void tsbtnEocTempvsTime_Click(object sender, EventArgs e)
         {
-            int tscbEoc = GetAxisItemIndex(XAxesString, "Time");
-            int tempIdx = GetAxisItemIndex(Y1AxesString, "Eoc");
+            int xIdx = GetAxisItemIndex(XAxesString, "Time");
+            int y1Idx = GetAxisItemIndex(Y1AxesString, "Eoc");
             int[] ycomp = { GetAxisItemIndex(YOtherAxesString, "Temperature"), GetAxisItemIndex(YOtherAxesString, "None"),
                 GetAxisItemIndex(YOtherAxesString, "None") };
 
-            tscbXAxis.SelectedIndex = tscbEoc;
-            _TscbYAxes[0].SelectedIndex = tempIdx;
+            tscbXAxis.SelectedIndex = xIdx;
+            _TscbYAxes[0].SelectedIndex = y1Idx;
             for (var i = 0; i < ycomp.Length; i++)
                 _TscbYAxes[i + 1].SelectedIndex = ycomp[i];
             ReLoadFiles(true);

@@ -42,14 +42,14 @@ namespace DataManager
             Row row = new Row();
 
             row.Append(ConstructCell(dataIdx.ToString(), CellValues.Number));
-            row.Append(GetTimeSpanString(used.TestTime, _TimeFormat));
+            row.Append(GetCellTimeSpanString(used.TestTime, _TimeFormat));
             // FileNo is stored from zero and shown from one.
             row.Append(ConstructCell((used.FileNo + 1).ToString(), CellValues.Number));
-            row.Append(GetTimeSpanString(used.FileTime, _TimeFormat));
+            row.Append(GetCellTimeSpanString(used.FileTime, _TimeFormat));
             row.Append(ConstructCell(used.CycleNo.ToString(), CellValues.Number));
-            row.Append(GetTimeSpanString(used.CycleTime, _TimeFormat));
+            row.Append(GetCellTimeSpanString(used.CycleTime, _TimeFormat));
             row.Append(ConstructCell(used.StepNo.ToString(), CellValues.Number));
-            row.Append(GetTimeSpanString(used.StepTime, _TimeFormat));
+            row.Append(GetCellTimeSpanString(used.StepTime, _TimeFormat));
 
             row.Append(ConstructCell(used.Frequency.ToString(), CellValues.Number));
             row.Append(ConstructCell(used.Zre.ToString(), CellValues.Number));
@@ -128,12 +128,12 @@ namespace DataManager
 
                 // Create a spreadsheet document by supplying the filepath.
                 // By default, AutoSave = true, Editable = true, and Type = xlsx.
-                using (SpreadsheetDocument xcel = SpreadsheetDocument.Create(saveFileName, SpreadsheetDocumentType.Workbook))
+                using (SpreadsheetDocument spreadsheetDocument = SpreadsheetDocument.Create(saveFileName, SpreadsheetDocumentType.Workbook))
                 {
                     #region Create (Header)
                     // Add a WorkbookPart to the document.
 
-                    WorkbookPart workbookpart = xcel.AddWorkbookPart();
+                    WorkbookPart workbookpart = spreadsheetDocument.AddWorkbookPart();
                     workbookpart.Workbook = new Workbook();
                     Sheets sheets = workbookpart.Workbook.AppendChild<Sheets>(new Sheets());
                     workbookpart.Workbook.Save();

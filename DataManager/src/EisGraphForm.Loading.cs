@@ -164,9 +164,9 @@ namespace DataManager
         {
             // Returns only the names of files that exist. An empty result starts nothing and
             // leaves the toolstrips enabled.
-            List<string> seoFilenames = GetInvalidFile(filenames);
+            List<string> existingFiles = GetExistingFiles(filenames);
 
-            if (seoFilenames.Count > 0)
+            if (existingFiles.Count > 0)
             {
                 // The toolstrips stay disabled until the last worker completes and
                 // bgWorkerLoadFile_RunWorkerCompleted re-enables them.
@@ -177,7 +177,7 @@ namespace DataManager
                 // them from the worker threads.
                 _dataConvSet = C.GblSet._dataConvSet;
 
-                foreach (string filename in seoFilenames)
+                foreach (string filename in existingFiles)
                 {
                     // The file is checked again here because it can disappear after the first
                     // check.
@@ -235,7 +235,7 @@ namespace DataManager
         /// </summary>
         /// <param name="filenames"></param>
         /// <returns></returns>
-        public List<string> GetInvalidFile(string[] filenames)
+        public List<string> GetExistingFiles(string[] filenames)
         {
             List<string> temp = new List<string>();
 
@@ -309,19 +309,19 @@ namespace DataManager
             iworker.ReportProgress(reader.Percent, (Node)args.FileNode);
 
             /* filter */
-            C.FileNodeInfor t = (C.FileNodeInfor)(args.FileNode.Row.UserData);
+            C.FileNodeInfor fileInfo = (C.FileNodeInfor)(args.FileNode.Row.UserData);
             // On reload the header values come from the info already stored on the node; on a
             // first load they come from the file just opened.
-            double cellCapacity = args.Reload ? GetDinominator(t.DataHeaderValue) : GetDinominator(reader.DataHeaderValues);
-            double dinominarot = args.Reload ? GetCellCapacity(t.DataHeaderValue) : GetCellCapacity(reader.DataHeaderValues);
+            double denominator = args.Reload ? GetDinominator(fileInfo.DataHeaderValue) : GetDinominator(reader.DataHeaderValues);
+            double cellCapacity = args.Reload ? GetCellCapacity(fileInfo.DataHeaderValue) : GetCellCapacity(reader.DataHeaderValues);
             // A non-positive value is replaced by 1, a neutral divisor: 0 or -2.5 becomes 1.
-            if (dinominarot <= 0)
+            if (cellCapacity <= 0)
             {
-                dinominarot = 1;
+                cellCapacity = 1;
             }
 
             C.MakeGraphData makeGraphData = new C.MakeGraphData(WbcsFile.Data.DataFile.eDataFormat.CyclerFile_Ver1_4,
-                args.XAxisName, args.YAxesName, _DataFilter, dinominarot, _TimeFormat, cellCapacity, null);
+                args.XAxisName, args.YAxesName, _DataFilter, cellCapacity, _TimeFormat, denominator, null);
 
             WbcsFile.Data.UnitReportGeneralData urgd = null;
             WbcsFile.Data.UnitReportCycleData urcd = null;

@@ -402,12 +402,12 @@ namespace DataManager
             string[] colEIS = (string[])args[4];
 
             CommClass.DataFileTextWriter mdft = new DataManager.CommClass.DataFileTextWriter(_dataConvSet.UnitC, false);
-            string checkedFile;
+            string errmsg;
             int loadedFile = 0;
             int perCent = 0;
             int prePerCent = 0;
 
-            if (!mdft.Create(exFile, delimiter, out checkedFile))
+            if (!mdft.Create(exFile, delimiter, out errmsg))
             {
                 // Every exit path must set e.Result as { progress, status message, output path },
                 // because RunWorkerCompleted casts it without checking and reads [1] and [2].
@@ -512,14 +512,14 @@ namespace DataManager
 
                         UnitReportGeneralData urgen = new UnitReportGeneralData();
                         UnitReportCycleData urcy = new UnitReportCycleData();
-                        UnitSMEisData ected = null;
+                        UnitSMEisData eisData = null;
 
-                        int trret = dfr.ReadDatas(ref urgen, ref urcy, ref ected, true);
-                        // A result of -2, or a read that leaves ected null, writes no line.
+                        int readStatus = dfr.ReadDatas(ref urgen, ref urcy, ref eisData, true);
+                        // A result of -2, or a read that leaves eisData null, writes no line.
                         // Progress is still updated for it.
-                        if (trret != -2 && ected != null)
+                        if (readStatus != -2 && eisData != null)
                         {
-                            mdft.WriteData(line++, ected, _dataConvSet, delimiter, null);
+                            mdft.WriteData(line++, eisData, _dataConvSet, delimiter, null);
                         }
 
                         // Progress here follows the byte position in the source file, not a record
@@ -533,7 +533,7 @@ namespace DataManager
 
                         // The break comes after the write and progress update, so a record read
                         // together with the end-of-file result is still written.
-                        if (trret == -1) break;	//End Of File
+                        if (readStatus == -1) break;	//End Of File
 
                         System.Threading.Thread.Sleep(0);
                     }
@@ -618,7 +618,7 @@ namespace DataManager
         /// numbers with five decimals. Sec3 is a number with StyleIndex 3. Style indexes refer to
         /// the workbook stylesheet and must match its order.
         /// </summary>
-        private DocumentFormat.OpenXml.Spreadsheet.Cell GetTimeSpanString(TimeSpan ts, int timeFormat)
+        private DocumentFormat.OpenXml.Spreadsheet.Cell GetCellTimeSpanString(TimeSpan ts, int timeFormat)
         {
             DocumentFormat.OpenXml.Spreadsheet.Cell cell = null;
             switch (timeFormat)
