@@ -263,7 +263,6 @@ namespace DataManager {
                 uint sheetId = 1;
                 string sheetName = string.Empty;
 
-                SIDataToExcel sieObj = new SIDataToExcel();
 
                 //파일 생성
                 using (SpreadsheetDocument spreadsheetDocument = SpreadsheetDocument.Create(fileName, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook)) {
@@ -290,7 +289,7 @@ namespace DataManager {
                         worksheetPart.Worksheet = new DocumentFormat.OpenXml.Spreadsheet.Worksheet();
                         Sheet sheet1 = new Sheet() {
                             Id = workbookPart.GetIdOfPart(worksheetPart),
-                            SheetId = (uint)sheetId++,
+                            SheetId = sheetId++,
                             Name = sheetName
                         };
                         shs.Append(sheet1);
@@ -325,7 +324,7 @@ namespace DataManager {
 
                                 sheet1 = new Sheet() {
                                     Id = workbookPart.GetIdOfPart(worksheetPart),
-                                    SheetId = (uint)sheetId++,
+                                    SheetId = sheetId++,
                                     Name = sheetName
                                 };
                                 shs.Append(sheet1);
@@ -349,7 +348,7 @@ namespace DataManager {
                             // Bcnt starts at 1 and counts each data row written, so the sheet
                             // splits after 999,999 data rows. With its column header row a data
                             // sheet holds 1,000,000 rows, under Excel's 1,048,576-row limit.
-                            if (Bcnt >= 1000000) {
+                            if (Bcnt >= Define.ExcelRowLimit) {
                                 Bcnt = 1;
                                 bNewSheet = true;
                                 // The finished sheet must be saved here, before worksheetPart is

@@ -595,8 +595,6 @@ namespace DataManager
         /// <returns>인덱스</returns>
         private int GetAxisItemIndex(string[] items, string item) //배열의 문자열별 인덱스값 구하기
         {
-            int result = -1;
-
             for (int i = 0; i < items.Length; i++)
             {
                 // Exact, case-sensitive match that returns the first hit. When nothing matches the
@@ -604,7 +602,7 @@ namespace DataManager
                 if (items[i] == item) return i;
             }
 
-            return result;
+            return -1;
         }
 
         /// <summary>

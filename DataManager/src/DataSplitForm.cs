@@ -72,7 +72,7 @@ namespace DataManager
             toolTip.SetToolTip(btnStartConvert, Resources.Start_Convert);
             toolTip.SetToolTip(btnStopConvert, Resources.Stop_Convert);
 
-            fileListFlexGrid.Rows[0].Height = 25;
+            fileListFlexGrid.Rows[0].Height = Define.GridRowHeight;
             fileListFlexGrid[0, 0] = Resources.Item;
             fileListFlexGrid[0, 1] = Resources.Select;
             fileListFlexGrid[0, 2] = Resources.Status;
@@ -747,7 +747,7 @@ namespace DataManager
         private void AddRow(bool select, StatusString status, string srcfile, string dstfile)
         {
             Row row = fileListFlexGrid.Rows.Add();
-            row.Height = 25;
+            row.Height = Define.GridRowHeight;
             row[0] = row.DataIndex + 1;
             row[1] = select;
             row[2] = status;

@@ -136,7 +136,7 @@ namespace DataManager
                         if (nRetMS == -1)
                             break;
 
-                        if (idx >= 1000000)  // 백만개를 기준으로 넘으면
+                        if (idx >= Define.ExcelRowLimit)  // 백만개를 기준으로 넘으면
                         {                                
                             idx = 1;
                             

@@ -123,7 +123,6 @@ namespace DataManager
 
                 string sheetName = string.Empty;
 
-                SIDataToExcel eisdatacoverter = new SIDataToExcel();
 
 
                 // Create a spreadsheet document by supplying the filepath.
@@ -256,7 +255,7 @@ namespace DataManager
                             // title plus 999,999 data rows (1,000,000 rows in all), below Excel's
                             // 1,048,576-row limit. The full sheet is saved here, before the next
                             // row replaces newWorksheetPart.
-                            if (dataCount >= 1000000)
+                            if (dataCount >= Define.ExcelRowLimit)
                             {
                                 dataCount = 1;
                                 isNew = true;

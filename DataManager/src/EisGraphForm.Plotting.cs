@@ -312,7 +312,7 @@ namespace DataManager
             // The first sequence's report supplies the value as stored. A file without schedule
             // data divides by 1.
             if (dhv.seqDataSet == null || !dhv.seqDataSet.SeqDataList.Any()) return 1;
-            TestReport TespRept = dhv.seqDataSet.SeqDataList.First().Report;
+            TestReport report = dhv.seqDataSet.SeqDataList.First().Report;
 
             switch (_GraphSetEx.CurrentMode)
             {
@@ -322,10 +322,10 @@ namespace DataManager
                     Dinominator = 1;
                     break;
                 case eCurrentMode.Specific:
-                    Dinominator = TespRept.CellWeight;
+                    Dinominator = report.CellWeight;
                     break;
                 case eCurrentMode.Density:
-                    Dinominator = TespRept.ElectrodeArea;
+                    Dinominator = report.ElectrodeArea;
                     break;
                 default:
                     Dinominator = 1;
@@ -342,9 +342,7 @@ namespace DataManager
             // Read from the first sequence's report, as in GetDinominator. Without schedule data it
             // is 0, which LoadFile replaces by 1.
             if (dhv.seqDataSet == null || !dhv.seqDataSet.SeqDataList.Any()) return 0;
-            TestReport TespRept = dhv.seqDataSet.SeqDataList.First().Report;
-
-            return TespRept.CellCapacity;
+            return dhv.seqDataSet.SeqDataList.First().Report.CellCapacity;
         }
         #endregion
 

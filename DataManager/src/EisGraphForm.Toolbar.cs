@@ -170,8 +170,6 @@ namespace DataManager
         {
             // Matching is exact and case-sensitive. A missing item gives -1, and assigning -1 to
             // SelectedIndex clears that combo's selection.
-            int ret = -1;
-
             for (int i = 0; i < items.Length; i++)
             {
                 if (items[i] == item)
@@ -180,7 +178,7 @@ namespace DataManager
                 }
             }
 
-            return ret;
+            return -1;
         }
 
         /// <summary>

@@ -725,7 +725,7 @@ namespace DataManager.CommClass
                                 // Only the displayed format changes to scientific notation.
                                 case 2: // LOG10
                                     _XLDataSheet[_DataRowIndex, i].Style.Format = "0.000E+0";
-                                    dataArray[i] = (double)ts.TotalSeconds;
+                                    dataArray[i] = ts.TotalSeconds;
                                     break;
                             }
                         }
@@ -909,7 +909,7 @@ namespace DataManager.CommClass
                 case 2: // LOG10
                     cell.Style = new XLStyle(_XLBook);
                     cell.Style.Format = "0.000E+0";
-                    cell.Value = (double)ts.TotalSeconds;
+                    cell.Value = ts.TotalSeconds;
                     break;
             }
         }
@@ -1030,7 +1030,7 @@ namespace DataManager.CommClass
                                     break;
                                 case 2: // LOG10
                                     xlsheet[_DataRowIndex, i].Style.Format = "0.000E+0";
-                                    dataArray[i] = (double)ts.TotalSeconds;
+                                    dataArray[i] = ts.TotalSeconds;
                                     break;
                             }
                         }

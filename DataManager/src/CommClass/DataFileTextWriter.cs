@@ -168,7 +168,7 @@ namespace DataManager.CommClass
             catch (Exception ex)
             {
                 LastErrorMessage = ex.Message;
-                return 2000;
+                return Define.ERR_TXTFILEWRITER_CREATE;
             }
 
             return 0;
@@ -627,7 +627,7 @@ namespace DataManager.CommClass
             catch (Exception ex)
             {
                 LastErrorMessage = ex.Message;
-                return 2001;
+                return Define.ERR_TXTFILEWRITER_WRHEADER;
             }
 
             return 0;
@@ -744,7 +744,7 @@ namespace DataManager.CommClass
             }
             catch (Exception ex)
             {
-                return 2002;
+                return Define.ERR_TXTFILEWRITER_WRCOLUMN;
             }
 
             return 0;
@@ -811,7 +811,7 @@ namespace DataManager.CommClass
             catch (Exception ex)
             {
                 LastErrorMessage = ex.Message;
-                return 2003;
+                return Define.ERR_TXTFILEWRITER_WRDATA;
             }
 
             return 0;
@@ -1247,7 +1247,7 @@ namespace DataManager.CommClass
             catch (Exception ex)
             {
                 LastErrorMessage = ex.Message;
-                return 2003;
+                return Define.ERR_TXTFILEWRITER_WRDATA;
             }
 
             return 0;
