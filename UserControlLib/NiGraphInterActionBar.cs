@@ -102,7 +102,7 @@ namespace UserControlLib
             int type = _cbPlotType.SelectedIndex;
             for (int i = 0; i < _scGraph.Plots.Count; i++)
             {
-                ScatterPlot plot = (ScatterPlot)_scGraph.Plots[i];
+                ScatterPlot plot = _scGraph.Plots[i];
                 plot.LineStyle = type == 1 ? LineStyle.None : LineStyle.Solid;
                 plot.PointStyle = type == 0 ? PointStyle.None : PointStyle.SolidCircle;
             }

@@ -91,7 +91,7 @@ namespace AxCW3DGraphLib
 				{
 					// The control reports a stdole font. GetFontFromIFont builds a
 					// System.Drawing.Font from it.
-					return (Font)GetFontFromIFont(this.ocx.Font);
+					return GetFontFromIFont(this.ocx.Font);
 				}
 				return base.Font;
 			}
@@ -1524,7 +1524,7 @@ namespace AxCW3DGraphLib
 				throw new AxHost.InvalidActiveXStateException("ControlImage", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			stdole.StdPicture stdPicture = this.ocx.ControlImage();
-			return (Image)GetPictureFromIPicture(stdPicture);
+			return GetPictureFromIPicture(stdPicture);
 		}
 
 		/// <summary>
@@ -1544,7 +1544,6 @@ namespace AxCW3DGraphLib
 			object[] array = new object[2];
 			array[0] = zMatrix;
 			array[1] = Missing.Value;
-			object[] array2 = array;
 			Type type = typeof(_DCWGraph3D);
 			// GetMethod looks up by name alone. It throws AmbiguousMatchException if _DCWGraph3D
 			// declares more than one method with this name. It returns null if the name does not
@@ -1552,7 +1551,7 @@ namespace AxCW3DGraphLib
 			MethodInfo method = type.GetMethod("Plot3DSimpleSurface");
 			// Invoke wraps any exception from the control in TargetInvocationException. The
 			// overload that takes w calls the interface directly, so its errors are not wrapped.
-			method.Invoke(this.ocx, array2);
+			method.Invoke(this.ocx, array);
 		}
 
 		/// <summary>
@@ -1581,10 +1580,9 @@ namespace AxCW3DGraphLib
 			array[1] = yVector;
 			array[2] = zMatrix;
 			array[3] = Missing.Value;
-			object[] array2 = array;
 			Type type = typeof(_DCWGraph3D);
 			MethodInfo method = type.GetMethod("Plot3DSurface");
-			method.Invoke(this.ocx, array2);
+			method.Invoke(this.ocx, array);
 		}
 
 		public virtual void Plot3DSurface(object xVector, object yVector, object zMatrix, object wMatrix)
@@ -1609,10 +1607,9 @@ namespace AxCW3DGraphLib
 			array[1] = yMatrix;
 			array[2] = zMatrix;
 			array[3] = Missing.Value;
-			object[] array2 = array;
 			Type type = typeof(_DCWGraph3D);
 			MethodInfo method = type.GetMethod("Plot3DParametricSurface");
-			method.Invoke(this.ocx, array2);
+			method.Invoke(this.ocx, array);
 		}
 
 		public virtual void Plot3DParametricSurface(object xMatrix, object yMatrix, object zMatrix, object wMatrix)
@@ -1637,10 +1634,9 @@ namespace AxCW3DGraphLib
 			array[1] = yVector;
 			array[2] = zVector;
 			array[3] = Missing.Value;
-			object[] array2 = array;
 			Type type = typeof(_DCWGraph3D);
 			MethodInfo method = type.GetMethod("Plot3DCurve");
-			method.Invoke(this.ocx, array2);
+			method.Invoke(this.ocx, array);
 		}
 
 		public virtual void Plot3DCurve(object xVector, object yVector, object zVector, object wVector)
@@ -1683,10 +1679,9 @@ namespace AxCW3DGraphLib
 			array[1] = yVector;
 			array[2] = zVector;
 			array[3] = Missing.Value;
-			object[] array2 = array;
 			Type type = typeof(_DCWGraph3D);
 			MethodInfo method = type.GetMethod("Plot3DMesh");
-			method.Invoke(this.ocx, array2);
+			method.Invoke(this.ocx, array);
 		}
 
 		public virtual void Plot3DMesh(object xVector, object yVector, object zVector, object wVector)
@@ -1710,7 +1705,7 @@ namespace AxCW3DGraphLib
 				throw new AxHost.InvalidActiveXStateException("ControlImageEx", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			stdole.StdPicture stdPicture = this.ocx.ControlImageEx(dpiX, dpiY);
-			return (Image)GetPictureFromIPicture(stdPicture);
+			return GetPictureFromIPicture(stdPicture);
 		}
 
 

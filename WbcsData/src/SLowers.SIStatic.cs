@@ -83,7 +83,7 @@ namespace WbcsData
             {
                 unsafe
                 {
-                    stShareStruct* pss = (stShareStruct*)(IntPtr)emu.Current.Value;
+                    stShareStruct* pss = (stShareStruct*)emu.Current.Value;
                     if (pss->Header.Connected == true)
                     {
                         result = true;
@@ -99,7 +99,7 @@ namespace WbcsData
         /// </summary>
         public static unsafe bool IsConnected(string serialNo)
         {
-            stShareStruct* pss = (stShareStruct*)(IntPtr)SIStatic.ShareDevDict[serialNo];
+            stShareStruct* pss = (stShareStruct*)SIStatic.ShareDevDict[serialNo];
             return pss->Header.Connected;
         }
 
@@ -139,7 +139,7 @@ namespace WbcsData
             if (ShareSlotDict.ContainsKey(CurrentChannel) == false)
                 return eDevRunStatus.None;
 
-            stShareSlot* st = (stShareSlot*)(IntPtr)SIStatic.ShareSlotDict[CurrentChannel];
+            stShareSlot* st = (stShareSlot*)SIStatic.ShareSlotDict[CurrentChannel];
 
             return st->DataRunStatus;
         }
@@ -219,7 +219,7 @@ namespace WbcsData
             {
                 if (ShareSlotDict.ContainsKey(CurrentChannel) == true)
                 {
-                    stShareSlot* ss = (stShareSlot*)(IntPtr)ShareSlotDict[CurrentChannel];
+                    stShareSlot* ss = (stShareSlot*)ShareSlotDict[CurrentChannel];
                     st = ss->DataRunStatus;
                 }
             }
@@ -238,7 +238,7 @@ namespace WbcsData
             {
                 if (ShareSlotDict.ContainsKey(channel) == true)
                 {
-                    stShareSlot* ss = (stShareSlot*)(IntPtr)ShareSlotDict[channel];
+                    stShareSlot* ss = (stShareSlot*)ShareSlotDict[channel];
                     ret = (ss->StartEnable) == 0 ? false : true;
                 }
             }
@@ -256,7 +256,7 @@ namespace WbcsData
             {
                 if (ShareSlotDict.ContainsKey(channel) == true)
                 {
-                    stShareSlot* ss = (stShareSlot*)(IntPtr)ShareSlotDict[channel];
+                    stShareSlot* ss = (stShareSlot*)ShareSlotDict[channel];
                     dt = ss->StartTime;
                 }
             }
@@ -270,7 +270,7 @@ namespace WbcsData
         public static unsafe string GetDataCountString()
         {
 
-            stShareSlot* ss = (stShareSlot*)(IntPtr)ShareSlotDict[CurrentChannel];
+            stShareSlot* ss = (stShareSlot*)ShareSlotDict[CurrentChannel];
 
             return ss->DataCount.ToString();
         }
@@ -287,7 +287,7 @@ namespace WbcsData
             {
                 if (ShareAPortDict.ContainsKey(channel) == true)
                 {
-                    stSysUnit* ss = (stSysUnit*)(IntPtr)ShareAPortDict[channel];
+                    stSysUnit* ss = (stSysUnit*)ShareAPortDict[channel];
                     ret = ss->DValue;
                 }
             }
@@ -303,7 +303,7 @@ namespace WbcsData
             {
                 if (ShareTPortDict.ContainsKey(channel) == true)
                 {
-                    stSysUnit* ss = (stSysUnit*)(IntPtr)ShareTPortDict[channel];
+                    stSysUnit* ss = (stSysUnit*)ShareTPortDict[channel];
                     ret = ss->DValue;
                 }
             }
@@ -325,7 +325,7 @@ namespace WbcsData
             {
                 if (ShareAPortDict.ContainsKey(ChsSetting.ChannelSet[CurrentChannel].AuxVoltCh) == true)
                 {
-                    stSysUnit* ss = (stSysUnit*)(IntPtr)ShareAPortDict[ChsSetting.ChannelSet[CurrentChannel].AuxVoltCh];
+                    stSysUnit* ss = (stSysUnit*)ShareAPortDict[ChsSetting.ChannelSet[CurrentChannel].AuxVoltCh];
                     ret = CommonLib.CoTypeString.ToEngineeringNotation(ss->Value, string.Empty, string.Empty, 3);
                 }
                 else
@@ -349,7 +349,7 @@ namespace WbcsData
             {
                 if (ShareAPortDict.ContainsKey(ChsSetting.ChannelSet[channel].AuxVoltCh) == true)
                 {
-                    stSysUnit* ss = (stSysUnit*)(IntPtr)ShareAPortDict[ChsSetting.ChannelSet[channel].AuxVoltCh];
+                    stSysUnit* ss = (stSysUnit*)ShareAPortDict[ChsSetting.ChannelSet[channel].AuxVoltCh];
                     ret = CommonLib.CoTypeString.ToEngineeringNotationII(ss->Value, string.Empty, string.Empty);
                 }
                 else
@@ -377,7 +377,7 @@ namespace WbcsData
             {
                 if (ShareTPortDict.ContainsKey(ChsSetting.ChannelSet[CurrentChannel].AuxTempCh) == true)
                 {
-                    stSysUnit* ss = (stSysUnit*)(IntPtr)ShareTPortDict[ChsSetting.ChannelSet[CurrentChannel].AuxTempCh];
+                    stSysUnit* ss = (stSysUnit*)ShareTPortDict[ChsSetting.ChannelSet[CurrentChannel].AuxTempCh];
                     ret = String.Format("{0:F1}", ss->Value);
                 }
                 else
@@ -401,7 +401,7 @@ namespace WbcsData
             {
                 if (ShareTPortDict.ContainsKey(ChsSetting.ChannelSet[channel].AuxTempCh) == true)
                 {
-                    stSysUnit* ss = (stSysUnit*)(IntPtr)ShareTPortDict[ChsSetting.ChannelSet[channel].AuxTempCh];
+                    stSysUnit* ss = (stSysUnit*)ShareTPortDict[ChsSetting.ChannelSet[channel].AuxTempCh];
                     ret = String.Format("{0:F1}", ss->Value);
                 }
                 else

@@ -275,7 +275,7 @@ namespace DataManager.CommClass
                     {
                         gdf[i].XData = double.NaN;
                         gdf[i].XDataStr = CommonLib.CoTypeString.DoubleToString(double.NaN, 4);
-                        gdf[i].XDataObj = (object)double.NaN;
+                        gdf[i].XDataObj = double.NaN;
                     }
                 }
             }
@@ -294,7 +294,7 @@ namespace DataManager.CommClass
                             gdf[i].YData = double.NaN;
                         }
                         gdf[i].YDataStr = CommonLib.CoTypeString.DoubleToString(double.NaN, 4);
-                        gdf[i].YDataObj = (object)double.NaN;
+                        gdf[i].YDataObj = double.NaN;
                     }
                 }
             }
@@ -443,116 +443,116 @@ namespace DataManager.CommClass
                 case "Test time":
                     gdxf.Data = (double)DataConverter.Convert(urgd.TestTime, typeof(double));
                     gdxf.DataStr = WbcsFile.Data.DataFile.GetTimeSpanString(urgd.TestTime, _TimeFormat);
-                    gdxf.DataObj = (object)urgd.TestTime;
+                    gdxf.DataObj = urgd.TestTime;
                     break;
                 case "Eref":
                     gdxf.Data = urgd.Voltage;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Voltage, 4);
-                    gdxf.DataObj = (object)urgd.Voltage;
+                    gdxf.DataObj = urgd.Voltage;
                     break;
                 case "I":
                     // Example: with _Denominator 1000, a Current of 2500 gives 2.5. With
                     // _Denominator 0 it gives 0.
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.Current / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.Current / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.Current / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.Current / _Denominator;
                     break;
                 case "Aux":
                     gdxf.Data = urgd.Auxiliary;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxiliary, 4);
-                    gdxf.DataObj = (object)urgd.Auxiliary;
+                    gdxf.DataObj = urgd.Auxiliary;
                     break;
                 case "Aux1":
                     // Auxs must hold at least three entries when Aux1, Aux2 or Aux3, or any V1/V2
                     // axis, is chosen, or the index throws.
                     gdxf.Data = urgd.Auxs[0];
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[0], 4);
-                    gdxf.DataObj = (object)urgd.Auxs[0];
+                    gdxf.DataObj = urgd.Auxs[0];
                     break;
                 case "Aux2":
                     gdxf.Data = urgd.Auxs[1];
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[1], 4);
-                    gdxf.DataObj = (object)urgd.Auxs[1];
+                    gdxf.DataObj = urgd.Auxs[1];
                     break;
                 case "Aux3":
                     gdxf.Data = urgd.Auxs[2];
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[2], 4);
-                    gdxf.DataObj = (object)urgd.Auxs[2];
+                    gdxf.DataObj = urgd.Auxs[2];
                     break;
                 case "Temperature":
                     gdxf.Data = urgd.Temperature;
                     // Temperature text is fixed at two decimals instead of going through
                     // DoubleToString.
                     gdxf.DataStr = string.Format("{0:F2}", urgd.Temperature);
-                    gdxf.DataObj = (object)string.Format("{0:F2}", urgd.Temperature);
+                    gdxf.DataObj = string.Format("{0:F2}", urgd.Temperature);
                     break;
                 case "Load":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.Load / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.Load / _Denominator, 4);
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urgd.Load / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.Load / _Denominator;
                     break;
                 case "Ch Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.ChgQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.ChgQ / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.ChgQ / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.ChgQ / _Denominator; break;
                 case "Dch Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.DchgQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DchgQ / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DchgQ / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.DchgQ / _Denominator; break;
                 case "Ch P":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.ChgPwr / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.ChgPwr / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.ChgPwr / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.ChgPwr / _Denominator; break;
                 case "Dch P":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.DchgPwr / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DchgPwr / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DchgPwr / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.DchgPwr / _Denominator; break;
                 case "Ch Wh":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.ChgWh / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.ChgWh / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.ChgWh / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.ChgWh / _Denominator; break;
                 case "Dch Wh":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.DchgWh / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DchgWh / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DchgWh / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.DchgWh / _Denominator; break;
                 case "Accumulate Wh":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.AccWh / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AccWh / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AccWh / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.AccWh / _Denominator; break;
                 case "Accumulate Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.AccQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AccQ / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AccQ / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.AccQ / _Denominator; break;
                 case "Accumulate |Q|":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.AccAbsQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AccAbsQ / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AccAbsQ / _Denominator); break;
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.AccAbsQ / _Denominator; break;
                 case "|Q|":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urgd.AbsQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AbsQ / _Denominator, 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AbsQ / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urgd.AbsQ / _Denominator;
                     break;
                 case "Cycle time":
                     gdxf.Data = (double)DataConverter.Convert(urgd.CycleTime, typeof(double));
                     gdxf.DataStr = WbcsFile.Data.DataFile.GetTimeSpanString(urgd.CycleTime, _TimeFormat);
-                    gdxf.DataObj = (object)urgd.CycleTime;
+                    gdxf.DataObj = urgd.CycleTime;
                     break;
                 case "Step time":
                     gdxf.Data = (double)DataConverter.Convert(urgd.StepTime, typeof(double));
                     gdxf.DataStr = WbcsFile.Data.DataFile.GetTimeSpanString(urgd.StepTime, _TimeFormat);
-                    gdxf.DataObj = (object)urgd.StepTime;
+                    gdxf.DataObj = urgd.StepTime;
                     break;
                 // LogI stores the absolute scaled current, and no logarithm is taken here. Zeros
                 // are turned into NaN later by CheckLogData.
                 case "LogI":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : Math.Abs((urgd.Current / _Denominator));
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator)), 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator)));
+                    gdxf.DataObj = _Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator));
                     break;
                 case "|I|":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : Math.Abs((urgd.Current / _Denominator));
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator)), 4);
-                    gdxf.DataObj = (double)(_Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator)));
+                    gdxf.DataObj = _Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator));
                     break;
             }
 
@@ -567,116 +567,116 @@ namespace DataManager.CommClass
                     case "Eref":
                         gdy.Data = urgd.Voltage;
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Voltage, 4);
-                        gdy.DataObj = (object)urgd.Voltage;
+                        gdy.DataObj = urgd.Voltage;
                         break;
                     case "Temperature":
                         gdy.Data = urgd.Temperature;
                         gdy.DataStr = string.Format("{0:F2}", urgd.Temperature);
-                        gdy.DataObj = (object)urgd.Temperature;
+                        gdy.DataObj = urgd.Temperature;
                         break;
                     case "I":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.Current / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.Current / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.Current / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.Current / _Denominator; break;
                     case "LogI":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator)), 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator)));
+                        gdy.DataObj = _Denominator == 0 ? 0 : Math.Abs((urgd.Current / _Denominator));
                         gdy.Data = (_Denominator == 0) ? 0.0 : Math.Abs((urgd.Current / _Denominator)); break;
                     case "IR":
                         // A NaN IR prints as an empty cell, while Data and DataObj keep the NaN.
                         gdy.DataStr = double.IsNaN(urgd.IR) ? string.Empty : CommonLib.CoTypeString.DoubleToString(urgd.IR, 4);
-                        gdy.DataObj = (object)urgd.IR;
+                        gdy.DataObj = urgd.IR;
                         gdy.Data = urgd.IR;
                         break;
                     case "Eoc":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Ocp, 4);
-                        gdy.DataObj = (object)urgd.Ocp;
+                        gdy.DataObj = urgd.Ocp;
                         gdy.Data = urgd.Ocp;
                         break;
                     case "Aux":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxiliary, 4);
-                        gdy.DataObj = (object)urgd.Auxiliary;
+                        gdy.DataObj = urgd.Auxiliary;
                         gdy.Data = urgd.Auxiliary;
                         break;
                     case "Aux1":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[0], 4);
-                        gdy.DataObj = (object)urgd.Auxs[0];
+                        gdy.DataObj = urgd.Auxs[0];
                         gdy.Data = urgd.Auxs[0];
                         break;
                     case "Aux2":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[1], 4);
-                        gdy.DataObj = (object)urgd.Auxs[1];
+                        gdy.DataObj = urgd.Auxs[1];
                         gdy.Data = urgd.Auxs[1];
                         break;
                     case "Aux3":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[2], 4);
-                        gdy.DataObj = (object)urgd.Auxs[2];
+                        gdy.DataObj = urgd.Auxs[2];
                         gdy.Data = urgd.Auxs[2];
                         break;
                     // V1 is the main voltage and V2 is Auxs[0]. V2-V1 and V1+V2 use the same pair.
                     case "V1-V2":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Voltage - urgd.Auxs[0], 4);
-                        gdy.DataObj = (object)(urgd.Voltage - urgd.Auxs[0]);
+                        gdy.DataObj = urgd.Voltage - urgd.Auxs[0];
                         gdy.Data = (urgd.Voltage - urgd.Auxs[0]);
                         break;
                     case "V2-V1":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Auxs[0] - urgd.Voltage, 4);
-                        gdy.DataObj = (object)(urgd.Auxs[0] - urgd.Voltage);
+                        gdy.DataObj = urgd.Auxs[0] - urgd.Voltage;
                         gdy.Data = (urgd.Auxs[0] - urgd.Voltage);
                         break;
                     case "V1+V2":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(urgd.Voltage + urgd.Auxs[0], 4);
-                        gdy.DataObj = (object)(urgd.Voltage + urgd.Auxs[0]);
+                        gdy.DataObj = urgd.Voltage + urgd.Auxs[0];
                         gdy.Data = (urgd.Voltage + urgd.Auxs[0]);
                         break;
                     case "Load":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : (urgd.Load / _Denominator), 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : (urgd.Load / _Denominator));
+                        gdy.DataObj = _Denominator == 0 ? 0 : (urgd.Load / _Denominator);
                         gdy.Data = (_Denominator == 0) ? 0.0 : (urgd.Load / _Denominator);
                         break;
                     case "Ch Q":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : (urgd.ChgQ / _Denominator), 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : (urgd.ChgQ / _Denominator));
+                        gdy.DataObj = _Denominator == 0 ? 0 : (urgd.ChgQ / _Denominator);
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.ChgQ / _Denominator; break;
                     case "Dch Q":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DchgQ / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DchgQ / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.DchgQ / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.DchgQ / _Denominator; break;
                     case "Ch P":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.ChgPwr / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.ChgPwr / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.ChgPwr / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.ChgPwr / _Denominator; break;
                     case "Dch P":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DchgPwr / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DchgPwr / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.DchgPwr / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.DchgPwr / _Denominator; break;
                     case "Ch Wh":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.ChgWh / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.ChgWh / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.ChgWh / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.ChgWh / _Denominator; break;
                     case "Dch Wh":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DchgWh / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DchgWh / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.DchgWh / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.DchgWh / _Denominator; break;
                     case "Accumulate Wh":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AccWh / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AccWh / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.AccWh / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.AccWh / _Denominator; break;
                     case "Accumulate Q":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AccQ / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AccQ / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.AccQ / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.AccQ / _Denominator; break;
                     case "Accumulate |Q|":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AccAbsQ / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AccAbsQ / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.AccAbsQ / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.AccAbsQ / _Denominator; break;
                     case "|Q|":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.AbsQ / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.AbsQ / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.AbsQ / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.AbsQ / _Denominator; break;
                     case "dQ/dV":
                         gdy.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urgd.DVDQ / _Denominator, 4);
-                        gdy.DataObj = (double)(_Denominator == 0 ? 0 : urgd.DVDQ / _Denominator);
+                        gdy.DataObj = _Denominator == 0 ? 0 : urgd.DVDQ / _Denominator;
                         gdy.Data = (_Denominator == 0) ? 0.0 : urgd.DVDQ / _Denominator;
                         break;
                 }
@@ -721,111 +721,111 @@ namespace DataManager.CommClass
                 case "Cycle No.":
                     // CycleNo counts from 0 and is shown from 1, so CycleNo 0 appears as 1.
                     gdxf.Data = (double)(urcd.CycleNo + 1);
-                    gdxf.DataObj = (object)(urcd.CycleNo + 1);
+                    gdxf.DataObj = urcd.CycleNo + 1;
                     gdxf.DataStr = (urcd.CycleNo + 1).ToString();
                     break;
                 case "Ch Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.ChgQ / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgQ / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.ChgQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgQ / _Denominator, 4);
                     break;
                 case "Dch Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.DChgQ / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.DChgQ / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.DChgQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.DChgQ / _Denominator, 4);
                     break;
                 case "Ch P":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.ChgPwr / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator, 4);
                     break;
                 case "Dch P":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.DchgPwr / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.DchgPwr / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.DchgPwr / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.DchgPwr / _Denominator, 4);
                     break;
                 case "Accumulate Q":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.AccQ / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccQ / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.AccQ / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccQ / _Denominator, 4);
                     break;
                 // Efficiencies and Q/Q1 ratios are taken as stored and shown with two decimals.
                 // Their DataObj is the formatted text, not the number.
                 case "Coulomb Eff.":
                     gdxf.Data = urcd.CoulEff;
-                    gdxf.DataObj = (object)string.Format("{0:F2}", urcd.CoulEff);
+                    gdxf.DataObj = string.Format("{0:F2}", urcd.CoulEff);
                     gdxf.DataStr = string.Format("{0:F2}", urcd.CoulEff);
                     break;
                 case "Ch Wh":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.ChgEgy / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgEgy / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.ChgEgy / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgEgy / _Denominator, 4);
                     break;
                 case "Dch Wh":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.DChgEgy / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.DChgEgy / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.DChgEgy / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.DChgEgy / _Denominator, 4);
                     break;
                 case "Accumulate Wh":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.AccEgy / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccEgy / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.AccEgy / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccEgy / _Denominator, 4);
                     break;
                 case "Energy Eff.":
                     gdxf.Data = urcd.EgyEff;
-                    gdxf.DataObj = (object)string.Format("{0:F2}", urcd.EgyEff);
+                    gdxf.DataObj = string.Format("{0:F2}", urcd.EgyEff);
                     gdxf.DataStr = string.Format("{0:F2}", urcd.EgyEff);
                     break;
                 case "Min V":
                     gdxf.Data = urcd.MinV;
-                    gdxf.DataObj = (object)urcd.MinV;
+                    gdxf.DataObj = urcd.MinV;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.MinV, 4);
                     break;
                 case "Max V":
                     gdxf.Data = urcd.MaxV;
-                    gdxf.DataObj = (object)urcd.MaxV;
+                    gdxf.DataObj = urcd.MaxV;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.MaxV, 4);
                     break;
                 case "Ch Vavg":
                     gdxf.Data = urcd.ChgVAvg;
-                    gdxf.DataObj = (object)urcd.ChgVAvg;
+                    gdxf.DataObj = urcd.ChgVAvg;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.ChgVAvg, 4);
                     break;
                 case "Dch Vavg":
                     gdxf.Data = urcd.DChgVAvg;
-                    gdxf.DataObj = (object)urcd.DChgVAvg;
+                    gdxf.DataObj = urcd.DChgVAvg;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.DChgVAvg, 4);
                     break;
                 case "Vavg":
                     gdxf.Data = urcd.VAvg;
-                    gdxf.DataObj = (object)urcd.VAvg;
+                    gdxf.DataObj = urcd.VAvg;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.VAvg, 4);
                     break;
                 case "Ch Q/Q1":
                     gdxf.Data = urcd.ChgQ_Q0;
-                    gdxf.DataObj = (object)string.Format("{0:F2}", urcd.ChgQ_Q0);
+                    gdxf.DataObj = string.Format("{0:F2}", urcd.ChgQ_Q0);
                     gdxf.DataStr = string.Format("{0:F2}", urcd.ChgQ_Q0);
                     break;
                 case "Dch Q/Q1":
                     gdxf.Data = urcd.DchgQ_Q0;
-                    gdxf.DataObj = (object)string.Format("{0:F2}", urcd.DchgQ_Q0);
+                    gdxf.DataObj = string.Format("{0:F2}", urcd.DchgQ_Q0);
                     gdxf.DataStr = string.Format("{0:F2}", urcd.DchgQ_Q0);
                     break;
                 case "Ch Q/NQ":
                     // Percent of the cell capacity passed to the constructor, or 0 when that
                     // capacity is 0. Example: ChgQ 1.8 with capacity 2.0 gives 90.00.
                     gdxf.Data = (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0;
-                    gdxf.DataObj = (object)string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0);
+                    gdxf.DataObj = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0);
                     gdxf.DataStr = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0);
                     break;
                 case "Dch Q/NQ":
                     gdxf.Data = (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0;
-                    gdxf.DataObj = (object)string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0);
+                    gdxf.DataObj = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0);
                     gdxf.DataStr = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0);
                     break;
                 case "Accumulate Q-Q1":
                     gdxf.Data = (_Denominator == 0) ? 0.0 : urcd.AccQ_Q0 / _Denominator;
-                    gdxf.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccQ_Q0 / _Denominator);
+                    gdxf.DataObj = _Denominator == 0 ? 0 : urcd.AccQ_Q0 / _Denominator;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccQ_Q0 / _Denominator, 4);
                     break;
                 // Uses the capacity of the TestReport passed to the constructor, not the
@@ -833,7 +833,7 @@ namespace DataManager.CommClass
                 // 0. Example: DChgQ 1.5 with capacity 2.0 gives 75.00.
                 case "Depth of discharge":
                     gdxf.Data = (_testReport == null || _testReport.CellCapacity == 0) ? 0.0 : urcd.DChgQ / _testReport.CellCapacity * 100.0;
-                    gdxf.DataObj = (object)gdxf.Data;
+                    gdxf.DataObj = gdxf.Data;
                     gdxf.DataStr = string.Format("{0:F2}", gdxf.Data);
                     break;
             }
@@ -847,114 +847,114 @@ namespace DataManager.CommClass
                 {
                     case "Ch Q":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.ChgQ / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgQ / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.ChgQ / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgQ / _Denominator, 4);
                         break;
                     case "Dch Q":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.DChgQ / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.DChgQ / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.DChgQ / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.DChgQ / _Denominator, 4);
                         break;
                     case "Ch P":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.ChgPwr / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgPwr / _Denominator, 4);
                         break;
                     case "Dch P":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.DchgPwr / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.DchgPwr / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.DchgPwr / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.DchgPwr / _Denominator, 4);
                         break;
                     case "Accumulate Q":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.AccQ / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccQ / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.AccQ / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccQ / _Denominator, 4);
                         break;
                     case "Coulomb Eff.":
                         gdx.Data = urcd.CoulEff;
-                        gdx.DataObj = (object)string.Format("{0:F2}", urcd.CoulEff);
+                        gdx.DataObj = string.Format("{0:F2}", urcd.CoulEff);
                         gdx.DataStr = string.Format("{0:F2}", urcd.CoulEff);
                         break;
                     case "Ch Wh":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.ChgEgy / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.ChgEgy / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.ChgEgy / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.ChgEgy / _Denominator, 4);
                         break;
                     case "Dch Wh":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.DChgEgy / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.DChgEgy / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.DChgEgy / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.DChgEgy / _Denominator, 4);
                         break;
                     case "Accumulate Wh":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.AccEgy / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccEgy / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.AccEgy / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccEgy / _Denominator, 4);
                         break;
                     case "Energy Eff.":
                         gdx.Data = urcd.EgyEff;
-                        gdx.DataObj = (object)string.Format("{0:F2}", urcd.EgyEff);
+                        gdx.DataObj = string.Format("{0:F2}", urcd.EgyEff);
                         gdx.DataStr = string.Format("{0:F2}", urcd.EgyEff);
                         break;
                     case "Min V":
                         gdx.Data = urcd.MinV;
-                        gdx.DataObj = (object)urcd.MinV;
+                        gdx.DataObj = urcd.MinV;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.MinV, 4);
                         break;
                     case "Max V":
                         gdx.Data = urcd.MaxV;
-                        gdx.DataObj = (object)urcd.MaxV;
+                        gdx.DataObj = urcd.MaxV;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.MaxV, 4);
                         break;
                     case "Ch Vavg":
                         gdx.Data = urcd.ChgVAvg;
-                        gdx.DataObj = (object)urcd.ChgVAvg;
+                        gdx.DataObj = urcd.ChgVAvg;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.ChgVAvg, 4);
                         break;
                     case "Dch Vavg":
                         gdx.Data = urcd.DChgVAvg;
-                        gdx.DataObj = (object)urcd.DChgVAvg;
+                        gdx.DataObj = urcd.DChgVAvg;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.DChgVAvg, 4);
                         break;
                     case "Vavg":
                         gdx.Data = urcd.VAvg;
-                        gdx.DataObj = (object)urcd.VAvg;
+                        gdx.DataObj = urcd.VAvg;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(urcd.VAvg, 4);
                         break;
                     case "Ch Q/Q1":
                         gdx.Data = urcd.ChgQ_Q0;
-                        gdx.DataObj = (object)string.Format("{0:F2}", urcd.ChgQ_Q0);
+                        gdx.DataObj = string.Format("{0:F2}", urcd.ChgQ_Q0);
                         gdx.DataStr = string.Format("{0:F2}", urcd.ChgQ_Q0);
                         break;
                     case "Dch Q/Q1":
                         gdx.Data = urcd.DchgQ_Q0;
-                        gdx.DataObj = (object)string.Format("{0:F2}", urcd.DchgQ_Q0);
+                        gdx.DataObj = string.Format("{0:F2}", urcd.DchgQ_Q0);
                         gdx.DataStr = string.Format("{0:F2}", urcd.DchgQ_Q0);
                         break;
                     case "Ch Q/NQ":
                         gdx.Data = (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0;
-                        gdx.DataObj = (object)string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0);
+                        gdx.DataObj = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0);
                         gdx.DataStr = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.ChgQ / _CellCapacity * 100.0);
                         break;
                     case "Dch Q/NQ":
                         gdx.Data = (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0;
-                        gdx.DataObj = (object)string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0);
+                        gdx.DataObj = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0);
                         gdx.DataStr = string.Format("{0:F2}", (_CellCapacity == 0) ? 0.0 : urcd.DChgQ / _CellCapacity * 100.0);
                         break;
                     case "Accumulate Q-Q1":
                         gdx.Data = (_Denominator == 0) ? 0.0 : urcd.AccQ_Q0 / _Denominator;
-                        gdx.DataObj = (object)(_Denominator == 0 ? 0 : urcd.AccQ_Q0 / _Denominator);
+                        gdx.DataObj = _Denominator == 0 ? 0 : urcd.AccQ_Q0 / _Denominator;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(_Denominator == 0 ? 0 : urcd.AccQ_Q0 / _Denominator, 4);
                         break;
                     case "Cycle No.":
                         gdx.Data = urcd.CycleNo + 1;
-                        gdx.DataObj = (object)(urcd.CycleNo + 1);
+                        gdx.DataObj = urcd.CycleNo + 1;
                         gdx.DataStr = (urcd.CycleNo + 1).ToString();
                         break;
                     // Holds the plain 1-based cycle number, the same as Cycle No. No logarithm is
                     // taken here.
                     case "Log(CycleN)":
                         gdx.Data = urcd.CycleNo + 1;
-                        gdx.DataObj = (object)(urcd.CycleNo + 1);
+                        gdx.DataObj = urcd.CycleNo + 1;
                         gdx.DataStr = (urcd.CycleNo + 1).ToString();
                         break;
                 }
@@ -986,112 +986,112 @@ namespace DataManager.CommClass
                 // taken here.
                 case "Log(Frequency)":
                     gdxf.Data = used.Frequency;
-                    gdxf.DataObj = (object)used.Frequency;
+                    gdxf.DataObj = used.Frequency;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Frequency, 4);
                     break;
                 case "Zreal":
                     gdxf.Data = used.Zre;
-                    gdxf.DataObj = (object)used.Zre;
+                    gdxf.DataObj = used.Zre;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Zre, 4);
                     break;
                 case "Yreal":
                     gdxf.Data = used.Yre;
-                    gdxf.DataObj = (object)used.Yre;
+                    gdxf.DataObj = used.Yre;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Yre, 4);
                     break;
                 case "Z-Phase":
                     gdxf.Data = used.ZPhase;
-                    gdxf.DataObj = (object)used.ZPhase;
+                    gdxf.DataObj = used.ZPhase;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.ZPhase, 4);
                     break;
                 case "Y-Phase":
                     gdxf.Data = used.YPhase;
-                    gdxf.DataObj = (object)used.YPhase;
+                    gdxf.DataObj = used.YPhase;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.YPhase, 4);
                     break;
                 case "Rs(R-C)":
                     gdxf.Data = used.Rs_RC;
-                    gdxf.DataObj = (object)used.Rs_RC;
+                    gdxf.DataObj = used.Rs_RC;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Rs_RC, 4);
                     break;
                 case "Cs(R-C)":
                     gdxf.Data = used.Cs_RC;
-                    gdxf.DataObj = (object)used.Cs_RC;
+                    gdxf.DataObj = used.Cs_RC;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Cs_RC, 4);
                     break;
                 case "Rp(R|C)":
                     gdxf.Data = used.Rp_RC;
-                    gdxf.DataObj = (object)used.Rp_RC;
+                    gdxf.DataObj = used.Rp_RC;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Rp_RC, 4);
                     break;
                 case "Cp(R|C)":
                     gdxf.Data = used.Cp_RC;
-                    gdxf.DataObj = (object)used.Cp_RC;
+                    gdxf.DataObj = used.Cp_RC;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Cp_RC, 4);
                     break;
                 case "Rs(R-L)":
                     gdxf.Data = used.Rs_RC;
-                    gdxf.DataObj = (object)used.Rs_RC;
+                    gdxf.DataObj = used.Rs_RC;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Rs_RC, 4);
                     break;
                 case "Ls(R-L)":
                     gdxf.Data = used.Ls_RL;
-                    gdxf.DataObj = (object)used.Ls_RL;
+                    gdxf.DataObj = used.Ls_RL;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Ls_RL, 4);
                     break;
                 case "|Q(R-L)|":
                     gdxf.Data = used.AbsQ_RL;
-                    gdxf.DataObj = (object)used.AbsQ_RL;
+                    gdxf.DataObj = used.AbsQ_RL;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.AbsQ_RL, 4);
                     break;
                 case "Time":
                     gdxf.Data = (double)DataConverter.Convert(used.TestTime, typeof(double));
                     gdxf.DataStr = WbcsFile.Data.DataFile.GetTimeSpanString(used.TestTime, _TimeFormat);
-                    gdxf.DataObj = (object)used.TestTime;
+                    gdxf.DataObj = used.TestTime;
                     break;
                 case "Vdc":
                     gdxf.Data = used.Vdc;
-                    gdxf.DataObj = (object)used.Vdc;
+                    gdxf.DataObj = used.Vdc;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Vdc, 4);
                     break;
                 case "Idc":
                     gdxf.Data = used.Idc;
-                    gdxf.DataObj = (object)used.Idc;
+                    gdxf.DataObj = used.Idc;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Idc, 4);
                     break;
                 case "Temperature":
                     gdxf.Data = used.Temperature;
-                    gdxf.DataObj = (object)used.Temperature;
+                    gdxf.DataObj = used.Temperature;
                     gdxf.DataStr = string.Format("{0:F2}", used.Temperature);
                     break;
                 case "Aux1":
                     gdxf.Data = used.Aux[0];
-                    gdxf.DataObj = (object)used.Aux[0];
+                    gdxf.DataObj = used.Aux[0];
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Aux[0], 4);
                     break;
                 case "Aux2":
                     gdxf.Data = used.Aux[1];
-                    gdxf.DataObj = (object)used.Aux[1];
+                    gdxf.DataObj = used.Aux[1];
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Aux[1], 4);
                     break;
                 case "Aux3":
                     gdxf.Data = used.Aux[2];
-                    gdxf.DataObj = (object)used.Aux[2];
+                    gdxf.DataObj = used.Aux[2];
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Aux[2], 4);
                     break;
                 case "Frequency":
                     gdxf.Data = used.Frequency;
-                    gdxf.DataObj = (object)used.Frequency;
+                    gdxf.DataObj = used.Frequency;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Frequency, 4);
                     break;
                 case "Eoc":
                     gdxf.Data = used.Eoc;
-                    gdxf.DataObj = (object)used.Eoc;
+                    gdxf.DataObj = used.Eoc;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.Eoc, 4);
                     break;
                 case "|Q|":
                     gdxf.Data = used.AbsQ;
-                    gdxf.DataObj = (object)used.AbsQ;
+                    gdxf.DataObj = used.AbsQ;
                     gdxf.DataStr = CommonLib.CoTypeString.DoubleToString(used.AbsQ, 4);
                     break;
             }
@@ -1105,139 +1105,139 @@ namespace DataManager.CommClass
                 {
                     case "Zreal":
                         gdx.Data = used.Zre;
-                        gdx.DataObj = (object)used.Zre;
+                        gdx.DataObj = used.Zre;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Zre, 4);
                         break;
                     case "-Zim":
                         dTemp = used.Zim * -1;
                         gdx.Data = dTemp;
-                        gdx.DataObj = (object)dTemp;
+                        gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);
                         break;
                     case "|Z|":
                         dTemp = Math.Abs(used.Zmag);
                         gdx.Data = dTemp;
-                        gdx.DataObj = (object)dTemp;
+                        gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);
                         break;
                     case "Z-Phase":
                         gdx.Data = used.ZPhase;
-                        gdx.DataObj = (object)used.ZPhase;
+                        gdx.DataObj = used.ZPhase;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.ZPhase, 4);
                         break;
                     case "Yreal":
                         gdx.Data = used.Yre;
-                        gdx.DataObj = (object)used.Yre;
+                        gdx.DataObj = used.Yre;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Yre, 4);
                         break;
                     case "-Yim":
                         dTemp = used.Yim;
                         gdx.Data = dTemp;
-                        gdx.DataObj = (object)dTemp;
+                        gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);
                         break;
                     case "|Y|":
                         dTemp = Math.Abs(used.Ymag);
                         gdx.Data = dTemp;
-                        gdx.DataObj = (object)dTemp;
+                        gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);
                         break;
                     case "Y-Phase":
                         gdx.Data = used.YPhase;
-                        gdx.DataObj = (object)used.YPhase;
+                        gdx.DataObj = used.YPhase;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.YPhase, 4);
                         break;
                     // Log|Z| and Log|Y| hold the plain magnitude, the same as |Z| and |Y|.
                     case "Log|Z|":
                         dTemp = Math.Abs(used.Zmag);
                         gdx.Data = dTemp;
-                        gdx.DataObj = (object)dTemp;
+                        gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);
                         break;
                     case "Log|Y|":
                         dTemp = Math.Abs(used.Ymag);
                         gdx.Data = dTemp;
-                        gdx.DataObj = (object)dTemp;
+                        gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);
                         break;
                     case "Rs(R-C)":
                         gdx.Data = used.Rs_RC;
-                        gdx.DataObj = (object)used.Rs_RC;
+                        gdx.DataObj = used.Rs_RC;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Rs_RC, 4);
                         break;
                     case "Cs(R-C)":
                         gdx.Data = used.Cs_RC;
-                        gdx.DataObj = (object)used.Cs_RC;
+                        gdx.DataObj = used.Cs_RC;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Cs_RC, 4);
                         break;
                     case "Rp(R|C)":
                         gdx.Data = used.Rp_RC;
-                        gdx.DataObj = (object)used.Rp_RC;
+                        gdx.DataObj = used.Rp_RC;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Rp_RC, 4);
                         break;
                     case "Cp(R|C)":
                         gdx.Data = used.Cp_RC;
-                        gdx.DataObj = (object)used.Cp_RC;
+                        gdx.DataObj = used.Cp_RC;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Cp_RC, 4);
                         break;
                     case "Rs(R-L)":
                         gdx.Data = used.Rs_RC;
-                        gdx.DataObj = (object)used.Rs_RC;
+                        gdx.DataObj = used.Rs_RC;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Rs_RC, 4);
                         break;
                     case "Ls(R-L)":
                         gdx.Data = used.Ls_RL;
-                        gdx.DataObj = (object)used.Ls_RL;
+                        gdx.DataObj = used.Ls_RL;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Ls_RL, 4);
                         break;
                     case "|Q(R-L)|":
                         gdx.Data = used.AbsQ_RL;
-                        gdx.DataObj = (object)used.AbsQ_RL;
+                        gdx.DataObj = used.AbsQ_RL;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.AbsQ_RL, 4);
                         break;
                     case "Vdc":
                         gdx.Data = used.Vdc;
-                        gdx.DataObj = (object)used.Vdc;
+                        gdx.DataObj = used.Vdc;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Vdc, 4);
                         break;
                     case "Idc":
                         gdx.Data = used.Idc;
-                        gdx.DataObj = (object)used.Idc;
+                        gdx.DataObj = used.Idc;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Idc, 4);
                         break;
                     case "Aux1":
                         gdx.Data = used.Aux[0];
-                        gdx.DataObj = (object)used.Aux[0];
+                        gdx.DataObj = used.Aux[0];
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Aux[0], 4);
                         break;
                     case "Temperature":
                         gdx.Data = used.Temperature;
-                        gdx.DataObj = (object)used.Temperature;
+                        gdx.DataObj = used.Temperature;
                         gdx.DataStr = string.Format("{0:F2}", used.Temperature);
                         break;
                     case "Aux2":
                         gdx.Data = used.Aux[1];
-                        gdx.DataObj = (object)used.Aux[1];
+                        gdx.DataObj = used.Aux[1];
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Aux[1], 4);
                         break;
                     case "Aux3":
                         gdx.Data = used.Aux[2];
-                        gdx.DataObj = (object)used.Aux[2];
+                        gdx.DataObj = used.Aux[2];
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Aux[2], 4);
                         break;
                     case "Eoc":
                         gdx.Data = used.Eoc;
-                        gdx.DataObj = (object)used.Eoc;
+                        gdx.DataObj = used.Eoc;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Eoc, 4);
                         break;
                     case "|Q|":
                         gdx.Data = used.AbsQ;
-                        gdx.DataObj = (object)used.AbsQ;
+                        gdx.DataObj = used.AbsQ;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.AbsQ, 4);
                         break;
                     case "Iac":
                         gdx.Data = used.Iac;
-                        gdx.DataObj = (object)used.Iac;
+                        gdx.DataObj = used.Iac;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Iac, 4);
                         break;
                 }

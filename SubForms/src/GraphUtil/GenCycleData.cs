@@ -246,7 +246,7 @@ namespace SubForms.GraphUtil
       var iter = list.GetEnumerator();
       while (iter.MoveNext())
       {
-        var unit = (UnitRawData)iter.Current;
+        var unit = iter.Current;
 
         // Time starts at 0, so the first sample's interval runs from cycle start and uses its own
         // current as the average.
@@ -284,7 +284,7 @@ namespace SubForms.GraphUtil
       var iter = list.GetEnumerator();
       while (iter.MoveNext())
       {
-        var unit = (UnitRawData)iter.Current;
+        var unit = iter.Current;
 
         var accTime = unit.CycleTime.TotalHours - time;
         if (first == true)
@@ -322,7 +322,7 @@ namespace SubForms.GraphUtil
       var iter = list.GetEnumerator();
       while (iter.MoveNext())
       {
-        var unit = (UnitRawData)iter.Current;
+        var unit = iter.Current;
 
         var accTime = unit.CycleTime.TotalHours - time;
         if (first == true)
@@ -353,7 +353,7 @@ namespace SubForms.GraphUtil
       var iter = list.GetEnumerator();
       while (iter.MoveNext())
       {
-        var unit = (UnitRawData)iter.Current;
+        var unit = iter.Current;
 
         var accTime = unit.CycleTime.TotalHours - time;
         if (first == true)
@@ -388,7 +388,7 @@ namespace SubForms.GraphUtil
       var iter = list.GetEnumerator();
       while (iter.MoveNext())
       {
-        var unit = (UnitRawData)iter.Current;
+        var unit = iter.Current;
 
         var accTime = unit.CycleTime.TotalHours - time;
         if (first == true)
@@ -422,7 +422,7 @@ namespace SubForms.GraphUtil
       var iter = list.GetEnumerator();
       while (iter.MoveNext())
       {
-        var unit = (UnitRawData)iter.Current;
+        var unit = iter.Current;
 
         var accTime = unit.CycleTime.TotalHours - time;
         if (first == true)

@@ -16,7 +16,7 @@ namespace SubForms.GraphUtil
     {
       List<UnitReportGeneralData> list = new List<UnitReportGeneralData>();
 
-      var cyclDicIter = ((Dictionary<int, List<UnitRawData>>)DataParse.GetDataByCycle(dataList.Select(s => (UnitRawData)s).ToList())).GetEnumerator();
+      var cyclDicIter = DataParse.GetDataByCycle(dataList.Select(s => (UnitRawData)s).ToList()).GetEnumerator();
 
       
       TimeSpan prvTime;
@@ -40,7 +40,7 @@ namespace SubForms.GraphUtil
 
           while (iter.MoveNext())
           {
-            var unit = (UnitRawData)iter.Current;
+            var unit = iter.Current;
             var accTime = unit.CycleTime.Subtract(prvTime).TotalHours;
             var power = unit.Current * unit.Voltage;
             var load = (unit.Current == 0) ? 0 : (unit.Voltage / unit.Current);

@@ -643,29 +643,29 @@ namespace SubForms.GraphUtil
                     gdfx.DataStr = (urcd.CycleNo + 1).ToString();
                     break;
                 case "Ch Q":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgQ / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgQ / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgQ / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgQ / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgQ / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgQ / _Denominator, 4);
                     break;
                 case "Dch Q":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DChgQ / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgQ / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgQ / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DChgQ / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgQ / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgQ / _Denominator, 4);
                     break;
                 case "Ch P":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgPwr / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgPwr / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgPwr / _Denominator, 4);
                     break;
                 case "Dch P":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DchgPwr / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.DchgPwr / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DchgPwr / _Denominator, 4);
                     break;
                 case "Accumulate Q":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.AccQ / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.AccQ / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ / _Denominator, 4);
                     break;
                 case "Coulomb Eff.":
                     gdfx.Data = urcd.CoulEff;
@@ -673,19 +673,19 @@ namespace SubForms.GraphUtil
                     gdfx.DataStr = String.Format("{0:F2}", urcd.CoulEff);
                     break;
                 case "Ch Wh":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgEgy / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgEgy / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgEgy / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.ChgEgy / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgEgy / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgEgy / _Denominator, 4);
                     break;
                 case "Dch Wh":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DChgEgy / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgEgy / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgEgy / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.DChgEgy / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgEgy / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgEgy / _Denominator, 4);
                     break;
                 case "Accumulate Wh":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.AccEgy / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.AccEgy / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccEgy / _Denominator, 4);
                     break;
                 case "Energy Eff.":
                     gdfx.Data = urcd.EgyEff;
@@ -730,19 +730,19 @@ namespace SubForms.GraphUtil
                 case "Ch Q/NQ":
                     // Charge as a percentage of cell capacity. For example, ChgQ 1.8 with capacity
                     // 2.0 gives 90.00. A zero capacity gives 0.
-                    gdfx.Data = (_CellCapacity == 0d) ? 0d : urcd.ChgQ / (double)_CellCapacity * 100d;
-                    gdfx.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / (double)_CellCapacity * 100d);
-                    gdfx.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / (double)_CellCapacity * 100d);
+                    gdfx.Data = (_CellCapacity == 0d) ? 0d : urcd.ChgQ / _CellCapacity * 100d;
+                    gdfx.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / _CellCapacity * 100d);
+                    gdfx.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / _CellCapacity * 100d);
                     break;
                 case "Dch Q/NQ":
-                    gdfx.Data = (_CellCapacity == 0d) ? 0d : urcd.DChgQ / (double)_CellCapacity * 100d;
-                    gdfx.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / (double)_CellCapacity * 100d);
-                    gdfx.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / (double)_CellCapacity * 100d);
+                    gdfx.Data = (_CellCapacity == 0d) ? 0d : urcd.DChgQ / _CellCapacity * 100d;
+                    gdfx.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / _CellCapacity * 100d);
+                    gdfx.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / _CellCapacity * 100d);
                     break;
                 case "Accumulate Q-Q1":
-                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / (double)_Denominator;
-                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / (double)_Denominator;
-                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / (double)_Denominator, 4);
+                    gdfx.Data = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / _Denominator;
+                    gdfx.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / _Denominator;
+                    gdfx.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / _Denominator, 4);
                     break;
             }
 
@@ -755,29 +755,29 @@ namespace SubForms.GraphUtil
                 switch (gdxy.DataYList[i].AxisName)
                 {
                     case "Ch Q":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.ChgQ / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgQ / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgQ / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.ChgQ / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgQ / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgQ / _Denominator, 4);
                         break;
                     case "Dch Q":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.DChgQ / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgQ / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgQ / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.DChgQ / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgQ / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgQ / _Denominator, 4);
                         break;
                     case "Ch P":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgPwr / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.ChgPwr / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgPwr / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgPwr / _Denominator, 4);
                         break;
                     case "Dch P":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DchgPwr / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.DchgPwr / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.DchgPwr / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DchgPwr / _Denominator, 4);
                         break;
                     case "Accumulate Q":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccQ / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccQ / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ / _Denominator, 4);
                         break;
                     case "Coulomb Eff.":
                         gdfy.Data = urcd.CoulEff;
@@ -785,19 +785,19 @@ namespace SubForms.GraphUtil
                         gdfy.DataStr = String.Format("{0:F2}", urcd.CoulEff);
                         break;
                     case "Ch Wh":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.ChgEgy / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgEgy / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgEgy / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.ChgEgy / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.ChgEgy / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.ChgEgy / _Denominator, 4);
                         break;
                     case "Dch Wh":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.DChgEgy / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgEgy / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgEgy / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.DChgEgy / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.DChgEgy / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.DChgEgy / _Denominator, 4);
                         break;
                     case "Accumulate Wh":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccEgy / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccEgy / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccEgy / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccEgy / _Denominator, 4);
                         break;
                     case "Energy Eff.":
                         gdfy.Data = urcd.EgyEff;
@@ -840,19 +840,19 @@ namespace SubForms.GraphUtil
                         gdfy.DataStr = String.Format("{0:F2}", urcd.DchgQ_Q0);
                         break;
                     case "Ch Q/NQ":
-                        gdfy.Data = (_CellCapacity == 0d) ? 0d : urcd.ChgQ / (double)_CellCapacity * 100d;
-                        gdfy.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / (double)_CellCapacity * 100d);
-                        gdfy.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / (double)_CellCapacity * 100d);
+                        gdfy.Data = (_CellCapacity == 0d) ? 0d : urcd.ChgQ / _CellCapacity * 100d;
+                        gdfy.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / _CellCapacity * 100d);
+                        gdfy.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.ChgQ / _CellCapacity * 100d);
                         break;
                     case "Dch Q/NQ":
-                        gdfy.Data = (_CellCapacity == 0d) ? 0d : urcd.DChgQ / (double)_CellCapacity * 100d;
-                        gdfy.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / (double)_CellCapacity * 100d);
-                        gdfy.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / (double)_CellCapacity * 100d);
+                        gdfy.Data = (_CellCapacity == 0d) ? 0d : urcd.DChgQ / _CellCapacity * 100d;
+                        gdfy.DataObj = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / _CellCapacity * 100d);
+                        gdfy.DataStr = String.Format("{0:F2}", (_CellCapacity == 0d) ? 0d : urcd.DChgQ / _CellCapacity * 100d);
                         break;
                     case "Accumulate Q-Q1":
-                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / (double)_Denominator;
-                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / (double)_Denominator;
-                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / (double)_Denominator, 4);
+                        gdfy.Data = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / _Denominator;
+                        gdfy.DataObj = (_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / _Denominator;
+                        gdfy.DataStr = CoTypeString.DoubleToString((_Denominator == 0d) ? 0d : urcd.AccQ_Q0 / _Denominator, 4);
                         break;
                     case "Cycle No.":
                         gdfy.Data = urcd.CycleNo + 1d;

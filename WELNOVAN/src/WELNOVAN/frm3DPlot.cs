@@ -108,9 +108,7 @@ namespace WELNOVAN
             stdole.StdFont lfont = (stdole.StdFont)System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(new System.Guid("0BE35203-8F91-11CE-9DE3-00AA004BB851")));
             lfont.Bold = false;
             lfont.Name = "Consolas";
-            // StdFont.Size is a decimal; 9 above converts implicitly, so this cast changes
-            // nothing.
-            lfont.Size = (decimal)7;
+            lfont.Size = 7;
 
             //---------------------------------------------------------------
             axis3DList[0].Caption = "Cycle";
@@ -183,7 +181,7 @@ namespace WELNOVAN
             stdole.StdFont lfont = (stdole.StdFont)System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(new System.Guid("0BE35203-8F91-11CE-9DE3-00AA004BB851")));
             lfont.Bold = false;
             lfont.Name = "Consolas";
-            lfont.Size = (decimal)7;
+            lfont.Size = 7;
 
             //---------------------------------------------------------------
             axis3DList[0].Caption = "Cycle";
@@ -250,7 +248,7 @@ namespace WELNOVAN
             stdole.StdFont lfont = (stdole.StdFont)System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(new System.Guid("0BE35203-8F91-11CE-9DE3-00AA004BB851")));
             lfont.Bold = false;
             lfont.Name = "Consolas";
-            lfont.Size = (decimal)7;
+            lfont.Size = 7;
 
             //---------------------------------------------------------------
             axis3DList[0].Caption = "Cycle";

@@ -709,13 +709,6 @@ namespace WELNOVAN
 
         private void selectDataTypeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<CycleItem> cycItemList = new List<CycleItem>();
-            for (int i = 0; i < lbCycList.SelectedItems.Count; i++)
-            {
-                CycleItem cycItem = (CycleItem)lbCycList.SelectedItems[i];
-                cycItemList.Add(cycItem);
-            }
-
             frmExportData fedata = new frmExportData(_filename, GetSelectedCycleItem(), this._calcFactor, 4);
             fedata.ShowDialog();
         }
@@ -932,13 +925,6 @@ namespace WELNOVAN
                 exportType = 6;
             }
 
-            List<CycleItem> cycItemList = new List<CycleItem>();
-            for (int i = 0; i < lbCycList.SelectedItems.Count; i++)
-            {
-                CycleItem cycItem = (CycleItem)lbCycList.SelectedItems[i];
-                cycItemList.Add(cycItem);
-            }
-
             frmExportData fedata = new frmExportData(_filename, GetSelectedCycleItem(), this._calcFactor, exportType);
             fedata.ShowDialog();
         }
@@ -1135,8 +1121,6 @@ namespace WELNOVAN
 
         private void tsPropEditor_SourceValueChanged(object sender, EventArgs e)
         {
-            NationalInstruments.UI.WindowsForms.ToolStripPropertyEditor tspEditor =
-                (NationalInstruments.UI.WindowsForms.ToolStripPropertyEditor)sender;
             // Closes the plot menu after any style edit.
             this.ctmsPlot.Close();
         }
@@ -1148,13 +1132,6 @@ namespace WELNOVAN
 
         private void selectDataTypeToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            List<CycleItem> cycItemList = new List<CycleItem>();
-            for (int i = 0; i < lbCycList.SelectedItems.Count; i++)
-            {
-                CycleItem cycItem = (CycleItem)lbCycList.SelectedItems[i];
-                cycItemList.Add(cycItem);
-            }
-
             frmExportData fedata = new frmExportData(_filename, GetSelectedCycleItem(), this._calcFactor, 4);
             fedata.ShowDialog();
         }
@@ -1190,13 +1167,6 @@ namespace WELNOVAN
             else if (sender.Equals(differentialAnalysisDischargeToolStripMenuItem1))
             {
                 exportType = 6;
-            }
-
-            List<CycleItem> cycItemList = new List<CycleItem>();
-            for (int i = 0; i < lbCycList.SelectedItems.Count; i++)
-            {
-                CycleItem cycItem = (CycleItem)lbCycList.SelectedItems[i];
-                cycItemList.Add(cycItem);
             }
 
             frmExportData fedata = new frmExportData(_filename, GetSelectedCycleItem(), this._calcFactor, exportType);
