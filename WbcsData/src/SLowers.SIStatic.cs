@@ -161,7 +161,7 @@ namespace WbcsData
         /// </summary>
         public static List<int> GetRunningChannel(List<int> chlist)
         {
-            List<int> radlist = new List<int>();
+            List<int> running = new List<int>();
             for (int i = 0; i < chlist.Count; i++)
             {
                 eDevRunStatus runstat = GetRunStatus(chlist[i]);
@@ -176,21 +176,21 @@ namespace WbcsData
                         runstat = GetDataStatus(chlist[i]);
                         if (runstat == eDevRunStatus.Running)
                         {
-                            radlist.Add(chlist[i]);
+                            running.Add(chlist[i]);
                         }
                         break;
                     default:
-                        radlist.Add(chlist[i]);
+                        running.Add(chlist[i]);
                         break;
                 }
             }
 
-            return radlist;
+            return running;
         }
 
         public static List<int> GetPausedChannel(List<int> chlist)
         {
-            List<int> radlist = new List<int>();
+            List<int> paused = new List<int>();
             for (int i = 0; i < chlist.Count; i++)
             {
                 eDevRunStatus runstat = SIStatic.GetRunStatus(chlist[i]);
@@ -203,12 +203,12 @@ namespace WbcsData
                     // A channel still recording data counts as running (GetRunningChannel), not paused.
                     if (datastat != eDevRunStatus.Running)
                     {
-                        radlist.Add(chlist[i]);
+                        paused.Add(chlist[i]);
                     }
                 }
             }
 
-            return radlist;
+            return paused;
 
         }
 
@@ -760,9 +760,9 @@ namespace WbcsData
         {
             Dictionary<int, string> chs = new Dictionary<int, string>();
 
-            foreach (int chpair in SIStatic.ChannelList)
+            foreach (int ch in SIStatic.ChannelList)
             {
-                chs.Add(chpair, System.IO.Path.Combine(path, string.Format("CH{0:D3}", chpair)));
+                chs.Add(ch, System.IO.Path.Combine(path, string.Format("CH{0:D3}", ch)));
             }
 
             return chs;
@@ -780,11 +780,11 @@ namespace WbcsData
         {
             Dictionary<int, string> chs = new Dictionary<int, string>();
 
-            foreach (int chpair in SIStatic.ChannelList)
+            foreach (int ch in SIStatic.ChannelList)
             {
                 eDevRunStatus runstat;
                 eDevRunStatus datastat;
-                runstat = GetRunStatus(chpair);
+                runstat = GetRunStatus(ch);
                 switch (runstat)
                 {
                     case eDevRunStatus.Ready:
@@ -793,14 +793,14 @@ namespace WbcsData
                     case eDevRunStatus.Safety:
                     case eDevRunStatus.OverTag:
                     case eDevRunStatus.None:
-                        datastat = GetDataStatus(chpair);
+                        datastat = GetDataStatus(ch);
                         if (datastat == eDevRunStatus.Running)
                         {
-                            chs.Add(chpair, System.IO.Path.Combine(path, string.Format("CH{0:D3}", chpair)));
+                            chs.Add(ch, System.IO.Path.Combine(path, string.Format("CH{0:D3}", ch)));
                         }
                         break;
                     default:
-                        chs.Add(chpair, System.IO.Path.Combine(path, string.Format("CH{0:D3}", chpair)));
+                        chs.Add(ch, System.IO.Path.Combine(path, string.Format("CH{0:D3}", ch)));
                         break;
                 }
             }

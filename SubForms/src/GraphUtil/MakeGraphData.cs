@@ -112,16 +112,16 @@ namespace SubForms.GraphUtil
             GraphDataList gdf = _GraphDataXY.GetGraphDataList(idx);
             if (_DataFormat == DataFile.eDataFormat.Defalt)
             {
-                int xAxis = CheckAxis(idx);
-                if (xAxis == (int)E_AXIS_TYPE.CYCLE_AXIS)
+                int axisType = CheckAxis(idx);
+                if (axisType == (int)E_AXIS_TYPE.CYCLE_AXIS)
                 {
                     gdf = GenGraphDataByCycle(gdf);
                 }
-                else if (xAxis == (int)E_AXIS_TYPE.STEP_AXIS)
+                else if (axisType == (int)E_AXIS_TYPE.STEP_AXIS)
                 {
                     gdf = GenGraphDataByStep(gdf);
                 }
-                else if (xAxis == (int)E_AXIS_TYPE.LASTSTEP_AXIS)
+                else if (axisType == (int)E_AXIS_TYPE.LASTSTEP_AXIS)
                 {
                     gdf = GenGraphDataByLastStep(gdf);
                 }
@@ -989,8 +989,8 @@ namespace SubForms.GraphUtil
         /// </summary>
         private string SubStringWidthPad(string str, int len)
         {
-            int oneByes = System.Text.Encoding.Default.GetByteCount(str);
-            if (oneByes > len)
+            int byteCount = System.Text.Encoding.Default.GetByteCount(str);
+            if (byteCount > len)
             {
                 int cnt = 0;
 
@@ -998,22 +998,22 @@ namespace SubForms.GraphUtil
                 // Characters are removed from the end one at a time. A character above 0x7F is
                 // counted as two bytes. With len 5, "Temperature" (11 bytes) loses six characters
                 // and becomes "Tempe".
-                while (oneByes > len)
+                while (byteCount > len)
                 {
                     if (str[cnt] > 0x7F)
-                        oneByes -= 2;
+                        byteCount -= 2;
                     else
-                        oneByes -= 1;
+                        byteCount -= 1;
                     cnt--;
                 }
                 str = str.Substring(0, cnt + 1);
                 // The byte count is taken again from the trimmed string, so the padding below uses
                 // the real count and not the running estimate.
-                oneByes = System.Text.Encoding.Default.GetByteCount(str);
+                byteCount = System.Text.Encoding.Default.GetByteCount(str);
             }
             // The padding is the byte shortfall (len - bytes), added on top of the current
             // character length.
-            str = str.PadRight(str.Length + len - oneByes);
+            str = str.PadRight(str.Length + len - byteCount);
 
             return str;
         }
@@ -1023,24 +1023,24 @@ namespace SubForms.GraphUtil
         /// </summary>
         private string SubStringWidthPad(string str, int len, char paddingChar)
         {
-            int oneByes = System.Text.Encoding.Default.GetByteCount(str);
-            if (oneByes > len)
+            int byteCount = System.Text.Encoding.Default.GetByteCount(str);
+            if (byteCount > len)
             {
                 int cnt = 0;
 
                 cnt = str.Length - 1;
-                while (oneByes > len)
+                while (byteCount > len)
                 {
                     if (str[cnt] > 0x7F)
-                        oneByes -= 2;
+                        byteCount -= 2;
                     else
-                        oneByes -= 1;
+                        byteCount -= 1;
                     cnt--;
                 }
                 str = str.Substring(0, cnt + 1);
-                oneByes = System.Text.Encoding.Default.GetByteCount(str);
+                byteCount = System.Text.Encoding.Default.GetByteCount(str);
             }
-            str = str.PadRight(str.Length + len - oneByes, paddingChar);
+            str = str.PadRight(str.Length + len - byteCount, paddingChar);
 
             return str;
         }

@@ -167,17 +167,17 @@ namespace WELNOVAN
             List<UnitReportGeneralData> urgdList = new List<UnitReportGeneralData>();
             int preProgress = -1;
 
-            UnitReportGeneralData dataAux = null;
-            UnitReportCycleData dataAuxEx = default(UnitReportCycleData);
+            UnitReportGeneralData generalData = null;
+            UnitReportCycleData cycleData = default(UnitReportCycleData);
             while (true)
             {
-                // A record is kept unless the reader returns -2 or leaves dataAux null. A -1
+                // A record is kept unless the reader returns -2 or leaves generalData null. A -1
                 // return still keeps that record and then ends the loop.
-                int retValue = drFile.ReadDatas(ref dataAux, ref dataAuxEx, true);
+                int retValue = drFile.ReadDatas(ref generalData, ref cycleData, true);
 
                 if (retValue != -2 &&
-                    dataAux != null)
-                    urgdList.Add(dataAux);
+                    generalData != null)
+                    urgdList.Add(generalData);
 
                 if (retValue == -1)
                     break;

@@ -282,7 +282,7 @@ namespace WELNOVAN
 			foreach (CycleItem cyc in _cycleItemList)
 			{
 				// Column Header
-				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetNumString(cyc.CycleNo + 1));
+				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetOrdinalSuffix(cyc.CycleNo + 1));
 
 				c1FlexGrid.Cols[col2].Width = 120;
 				c1FlexGrid.Cols[col2].TextAlignFixed = TextAlignEnum.CenterCenter;
@@ -408,7 +408,7 @@ namespace WELNOVAN
 			foreach (CycleItem cyc in _cycleItemList)
 			{
 				// Column Header
-				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetNumString(cyc.CycleNo + 1));
+				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetOrdinalSuffix(cyc.CycleNo + 1));
 
 				c1FlexGrid.Cols[col2].Width = 120;
 				c1FlexGrid.Cols[col2].TextAlignFixed = TextAlignEnum.CenterCenter;
@@ -493,7 +493,7 @@ namespace WELNOVAN
 			foreach (CycleItem cyc in _cycleItemList)
 			{
 				// Column Header
-				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetNumString(cyc.CycleNo + 1));
+				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetOrdinalSuffix(cyc.CycleNo + 1));
 
 				c1FlexGrid.Cols[col2].Width = 120;
 				c1FlexGrid.Cols[col2].TextAlignFixed = TextAlignEnum.CenterCenter;
@@ -580,7 +580,7 @@ namespace WELNOVAN
 			foreach (CycleItem cyc in _cycleItemList)
 			{
 				// Column Header
-				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetNumString(cyc.CycleNo + 1));
+				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetOrdinalSuffix(cyc.CycleNo + 1));
 				// Differential Capacity
 				c1FlexGrid.Cols[col2].Width = 120;
 				c1FlexGrid.Cols[col2].TextAlignFixed = TextAlignEnum.CenterCenter;
@@ -707,7 +707,7 @@ namespace WELNOVAN
 			foreach (CycleItem cyc in _cycleItemList)
 			{
 				// Column Header
-				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetNumString(cyc.CycleNo + 1));
+				string chHeader = string.Format("{0}{1}", cyc.CycleNo + 1, GetOrdinalSuffix(cyc.CycleNo + 1));
 				// Differential Capacity
 				c1FlexGrid.Cols[col2].Width = 120;
 				c1FlexGrid.Cols[col2].TextAlignFixed = TextAlignEnum.CenterCenter;
@@ -851,7 +851,7 @@ namespace WELNOVAN
 		}
 
 		private string _unit = "mAh";
-		private string GetNumString(int num)
+		private string GetOrdinalSuffix(int num)
 		{
 			string ret = string.Empty;
 			// The numbers 11, 12 and 13 take "th" whatever their last digit, e.g. 11 gives "11th",
