@@ -407,8 +407,8 @@ namespace DataManager
                 return;
             }
 
-			// Is Return Value
-            object[] arg = (object[])e.Result;
+			// Is Return Value; a worker that threw fails its row with the exception's text.
+            object[] arg = e.Error == null ? (object[])e.Result : new object[] { false, _BgHashtable[sender], 0, e.Error.Message };
 
 			bool bSuccessful = (bool)arg[0];
             C1.Win.C1FlexGrid.Node node = (C1.Win.C1FlexGrid.Node)arg[1];

@@ -403,7 +403,8 @@ namespace DataManager
                 return;
             }
 
-            object[] param = (object[])e.Result;
+            // A worker that threw fails its row with the exception's text.
+            object[] param = e.Error == null ? (object[])e.Result : new object[] { false, _BgHashtable[sender], 0, e.Error.Message };
             bool success = (bool)param[0];
             Node node = (Node)param[1];
             int percent = (int)param[2];

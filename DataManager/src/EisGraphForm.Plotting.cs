@@ -42,17 +42,20 @@ namespace DataManager
             // axes are applied.
             if (IsContainXY0AxisFormat("Zreal", "-Zim"))
             {
+                // The first -Zim combo gives the Y axis; its series index skips the "None" combos
+                // before it, as DrawPlot does.
+                int yAxis = Array.FindIndex(_TscbYAxes, cb => ((AxisFormat)cb.SelectedItem).Name[0] == "-Zim");
+                int ySeries = _TscbYAxes.Take(yAxis).Count(cb => ((AxisFormat)cb.SelectedItem).Name[0] != "None");
                 List<double> XAxisList = new List<double>();
                 List<double> YAxisList = new List<double>();
                 // A row without a FileNodeInfor (a file that failed to open) is skipped, and with no
-                // points at all the axes are left as they are. Y values come only from the first Y
-                // series of each file.
+                // points at all the axes are left as they are.
                 foreach (Node ND in c1FlexGridLegend.Nodes)
                 {
                     var fileNode = ND.Row.UserData as FileNodeInfor;
                     if (fileNode == null) continue;
                     XAxisList.AddRange(fileNode.MakeGraphData.GraphDataXY.DataX.DataList.Select(x => x.Data).ToList());
-                    YAxisList.AddRange(fileNode.MakeGraphData.GraphDataXY.DataYList[0].DataList.Select(x => x.Data).ToList());
+                    YAxisList.AddRange(fileNode.MakeGraphData.GraphDataXY.DataYList[ySeries].DataList.Select(x => x.Data).ToList());
                 }
 
                 if (XAxisList.Count == 0 || YAxisList.Count == 0) return;
@@ -214,12 +217,12 @@ namespace DataManager
 
                 if (MinY == MaxY)
                 {
-                    scGraph.YAxes[0].Mode = AxisMode.AutoScaleLoose;
+                    scGraph.YAxes[yAxis].Mode = AxisMode.AutoScaleLoose;
                 }
                 else
                 {
-                    scGraph.YAxes[0].Mode = AxisMode.Fixed;
-                    scGraph.YAxes[0].Range = new NationalInstruments.UI.Range(MinY, MaxY);
+                    scGraph.YAxes[yAxis].Mode = AxisMode.Fixed;
+                    scGraph.YAxes[yAxis].Range = new NationalInstruments.UI.Range(MinY, MaxY);
                 }
                 #endregion
             }
@@ -367,11 +370,12 @@ namespace DataManager
             var HeadValue = fn.DataHeaderValue;
             MakeGraphData MGD = fn.MakeGraphData;
 
-            // The Y series index doubles as the Y axis index, so series i is drawn against
-            // YAxes[i].
-            for (int i = 0; i < MGD.GraphDataXY.DataYList.Count; i++)
+            // Series i is drawn against the Y axis of the combo it came from. MakeGraphData makes
+            // no series for a "None" combo, so the axis index skips those combos.
+            for (int i = 0, axis = 0; i < MGD.GraphDataXY.DataYList.Count; i++, axis++)
             {
-                this.DrawPlotItem(node, MGD.RemakeGraphDataList(i), i);
+                while (((AxisFormat)_TscbYAxes[axis].SelectedItem).Name[0] == "None") axis++;
+                this.DrawPlotItem(node, MGD.RemakeGraphDataList(i), axis);
             }
             // Marks the file row as done at 100% once all its series are drawn.
             SetProgress(c1FlexGridLegend, node.Row, new StatusString(100, Path.GetFileName(FilePath)));

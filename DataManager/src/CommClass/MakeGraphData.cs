@@ -1131,7 +1131,7 @@ namespace DataManager.CommClass
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(used.Yre, 4);
                         break;
                     case "-Yim":
-                        dTemp = used.Yim;
+                        dTemp = used.Yim * -1;
                         gdx.Data = dTemp;
                         gdx.DataObj = dTemp;
                         gdx.DataStr = CommonLib.CoTypeString.DoubleToString(dTemp, 4);

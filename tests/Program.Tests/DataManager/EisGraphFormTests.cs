@@ -38,6 +38,8 @@ namespace Program.Tests.DataManager
 
         public EisGraphFormTests()
         {
+            // Mono's file dialogs start in the desktop folder and refuse to save while it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             _Main = DmProgram.CreateMainForm();
             _Main.Show();
             _Main.Controls.OfType<ToolStrip>().First().Items["tsbtnEisGraph"].PerformClick();
@@ -221,6 +223,28 @@ namespace Program.Tests.DataManager
             Assert.InRange(x.Maximum / y.Maximum / aspect, 0.97, 1.03);
             // The inductive point puts -Zim below zero: the X minimum is tied at twice the Y minimum.
             Assert.InRange(x.Minimum / y.Minimum, 1.9, 2.1);
+        }
+
+        [Fact]
+        public void AdmittanceKeepsItsSignAndANyquistBehindANoneComboKeepsItsAxis()
+        {
+            _Form.LoadFiles(new[] { Write(".Z#", DataFileReader.eFileType.ZSHARP) });
+            Wait();
+            Choose("tscbXAxis", "Zreal");
+            Choose("tscbY1Axis", "-Yim");
+            Choose("tscbY2Axis", "None");
+            Choose("tscbY3Axis", "-Zim");
+            Choose("tscbY4Axis", "None");
+            Click("tsbtnRedraw");
+
+            Assert.Equal(2, Graph.Plots.Count);
+            // -Yim of Y = 1 / Z is Zim / |Z|^2.
+            Assert.Equal(Points.Select(p => p[2] / (p[1] * p[1] + p[2] * p[2])), Graph.Plots[0].GetYData(), new Tol());
+            Assert.Same(Graph.YAxes[2], Graph.Plots[1].YAxis);
+            Assert.Equal(Points.Select(p => -p[2]), Graph.Plots[1].GetYData());
+            // The one-to-one Nyquist range is fitted to -Zim on its own axis.
+            Range x = Graph.XAxes[0].Range, y = Graph.YAxes[2].Range;
+            Assert.InRange(x.Maximum / y.Maximum / (Graph.PlotAreaBounds.Width * 1.0 / Graph.PlotAreaBounds.Height), 0.97, 1.03);
         }
 
         [Fact]
