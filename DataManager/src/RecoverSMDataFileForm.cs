@@ -30,7 +30,8 @@ namespace DataManager
         {
             Cursor = Cursors.WaitCursor;
             textBox2.Enabled = false;
-            // RunWorkerAsync throws InvalidOperationException if a run is still busy.
+            // Disabled until the run ends: RunWorkerAsync throws InvalidOperationException while a run is busy.
+            btnRecover.Enabled = false;
             bgWorker.RunWorkerAsync();
         }
         private void btnOpen_Click(object sender, EventArgs e)
@@ -46,7 +47,8 @@ namespace DataManager
         }
         private void bgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            textBox2.Text = string.Empty;
+            // DoWork runs on the worker thread, so the control is cleared on its own thread.
+            textBox2.Invoke(new MethodInvoker(() => textBox2.Text = string.Empty));
 
             var dictTimeUnsorted = new Dictionary<long, long>();
             DataFileReader drdr = new DataFileReader();
@@ -111,6 +113,9 @@ namespace DataManager
 
             var lseek = dictTimeUnsorted.Keys.ToList();
             var lseekSort = _dictTime.Keys.ToList();
+            // The record length needs two records; with fewer there is nothing to restore.
+            if (lseek.Count < 2)
+                throw new System.IO.InvalidDataException(Properties.Resources.Msg_NothingToRestore);
 
             // For example, C:\d\run.sdo becomes C:\d\run_Restore.sdo; FileMode.Create replaces an
             // existing copy.
@@ -119,14 +124,13 @@ namespace DataManager
 
             var srcFile = System.IO.File.Open(textBox1.Text, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
             var dstFile = System.IO.File.Open(dstfilename, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.Read);
-            // The bytes before the first scanned record are copied unchanged; an empty scan makes
-            // lseek[0] throw.
+            // The bytes before the first scanned record are copied unchanged.
             var rdbuf = new byte[lseek[0]];
             srcFile.Read(rdbuf, 0, rdbuf.Length);
             dstFile.Write(rdbuf, 0, rdbuf.Length);
 
             // Every record is copied with this one length, taken from the first two offsets in
-            // file order (in time order they need not be neighbours), so at least two records are needed.
+            // file order (in time order they need not be neighbours).
             int reclen = (int)(lseek[1] - lseek[0]);
             for (int i = 0; i < lseekSort.Count; i++)
             {
@@ -157,9 +161,11 @@ namespace DataManager
         }
         private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            tsslStatus.Text = Properties.Resources.EndRestore; // "복구완료";
-            textBox2.Text = (string)e.Result;
+            // A run that threw shows its error and no result file.
+            tsslStatus.Text = e.Error != null ? e.Error.Message : Properties.Resources.EndRestore; // "복구완료";
+            textBox2.Text = e.Error != null ? string.Empty : (string)e.Result;
             textBox2.Enabled = true;
+            btnRecover.Enabled = true;
 
             Cursor = Cursors.Default;
         }

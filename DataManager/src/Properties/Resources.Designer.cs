@@ -1341,6 +1341,12 @@ namespace DataManager.Properties {
             }
         }
         
+        internal static string Msg_NothingToRestore {
+            get {
+                return ResourceManager.GetString("Msg_NothingToRestore", resourceCulture);
+            }
+        }
+        
         internal static string Msg_OpenNewDataEditor {
             get {
                 return ResourceManager.GetString("Msg_OpenNewDataEditor", resourceCulture);

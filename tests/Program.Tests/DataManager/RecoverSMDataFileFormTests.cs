@@ -15,15 +15,14 @@ namespace Program.Tests.DataManager
 {
     public class RecoverSMDataFileFormTests
     {
-        [Fact]
-        public void AnSmFileWithRecordsOutOfOrderComesBackSorted()
+        static string WriteSdo(params double[] times)
         {
             string src = WrdFileTests.Temp(".sdo");
             var w = new DataFileWriter(0, DataFileReader.eFileType.SdoFile);
             Assert.True(w.Create(src));
             w.SmHeader = new SmHeader { Values = new DataHeaderValues { SIFVersion = "1" } };
             Assert.True(w.WriteHeader());
-            foreach (double t in new[] { 0, 3, 1, 4, 2 })
+            foreach (double t in times)
             {
                 var d = new stDefTestData1();
                 d.mData.mNormal.TestTime = t;
@@ -31,12 +30,26 @@ namespace Program.Tests.DataManager
                 w.WriteData(d);
             }
             w.Close();
-            MainForm main = DmProgram.CreateMainForm();
+            return src;
+        }
+
+        static RecoverSMDataFileForm Recover(MainForm main, string src)
+        {
             var form = OpenTool<RecoverSMDataFileForm>(main, "tsbtnRecoverSM");
             Get<TextBox>(form, "textBox1").Text = src;
-
+            Get<Button>(form, "btnRecover").PerformClick();
+            // A second click while the run is busy is not taken.
             Get<Button>(form, "btnRecover").PerformClick();
             WaitIdle(form);
+            return form;
+        }
+
+        [Fact]
+        public void AnSmFileWithRecordsOutOfOrderComesBackSorted()
+        {
+            string src = WriteSdo(0, 3, 1, 4, 2);
+            MainForm main = DmProgram.CreateMainForm();
+            RecoverSMDataFileForm form = Recover(main, src);
             string dst = Get<TextBox>(form, "textBox2").Text;
             var r = new DataFileReader();
             Assert.True(r.Open(dst));
@@ -52,6 +65,22 @@ namespace Program.Tests.DataManager
             main.Close();
             File.Delete(src);
             File.Delete(dst);
+        }
+
+        [Fact]
+        public void AFileWithOneRecordSaysNothingWasRestored()
+        {
+            string src = WriteSdo(5);
+            MainForm main = DmProgram.CreateMainForm();
+            RecoverSMDataFileForm form = Recover(main, src);
+
+            Assert.Equal("Fewer than two records could be read; nothing was restored.", Get<ToolStripStatusLabel>(form, "tsslStatus").Text);
+            Assert.Equal("", Get<TextBox>(form, "textBox2").Text);
+            Assert.True(Get<Button>(form, "btnRecover").Enabled);
+            Assert.False(File.Exists(Path.ChangeExtension(src, null) + "_Restore.sdo"));
+            form.Close();
+            main.Close();
+            File.Delete(src);
         }
     }
 }
