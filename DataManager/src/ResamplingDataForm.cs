@@ -268,6 +268,10 @@ namespace DataManager
                 fileReader.Close();
                 fileWriter.Close();
             }
+            else
+            {
+                throw new IOException(Resources.Error_c_Open_failed);
+            }
         }
 
 
@@ -1116,6 +1120,12 @@ namespace DataManager
 
         private void bgWorkerConvert_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A run that failed or threw shows its error, not completion.
+            if (e.Error != null)
+            {
+                this.tsslStatus.Text = e.Error.Message;
+                return;
+            }
             this.tsslStatus.Text = string.Format("{0}..(100.0%)", Resources.done);
         }
 

@@ -48,6 +48,16 @@ namespace Program.Tests.DataManager
         }
 
         [Fact]
+        public void ASourceThatDoesNotOpenIsReportedAsAFailure()
+        {
+            ResamplingDataForm form = OpenWith(Path.Combine(TempDir(), "missing.wrd"));
+            Get<Button>(form, "btnResampling").PerformClick();
+            WaitFor(() => !Get<System.ComponentModel.BackgroundWorker>(form, "bgWorkerConvert").IsBusy);
+            Assert.Equal("Error: Open failed", Get<ToolStripStatusLabel>(form, "tsslStatus").Text);
+            form.Close();
+        }
+
+        [Fact]
         public void Version2SmTimeIsMeasuredFromTheStartOfEachStep()
         {
             // Task time runs 0, 4, 8, 12 s in step 0 and again in step 1.
