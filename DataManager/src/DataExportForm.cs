@@ -550,6 +550,7 @@ namespace DataManager
 
             tsbtnGeneral.Enabled = enable;
             tsbtnCycle.Enabled = enable;
+            tsbtnEis.Enabled = enable;
 
             tsbtnConvert.Enabled = enable;
             tsbtnStop.Enabled = !enable;

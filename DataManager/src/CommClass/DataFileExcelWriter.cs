@@ -585,7 +585,8 @@ namespace DataManager.CommClass
                         productID = dhv.seqDataSet.SeqDataList.First().Report.ProductInfo;
                         memo = dhv.seqDataSet.SeqDataList.First().Report.Memo;
                         schname = dhv.seqDataSet.FileName;
-                        schstepCnt = dhv.seqDataSet.SeqDataList.First().SchData.SchStepList.Count.ToString();
+                        // A file without a schedule (every SM file) has no SchData.
+                        schstepCnt = dhv.seqDataSet.SeqDataList.First().SchData == null ? "" : dhv.seqDataSet.SeqDataList.First().SchData.SchStepList.Count.ToString();
                     }
                 }
 

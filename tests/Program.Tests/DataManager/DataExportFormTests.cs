@@ -103,6 +103,8 @@ namespace Program.Tests.DataManager
             AnswerFolderDialog(_Out);
             Item("tsbtnConvert").PerformClick();
             Assert.False(Item("tsbtnConvert").Enabled);
+            // The data type the workers read cannot change under them.
+            Assert.False(Item("tsbtnEis").Enabled);
             if (stop)
                 Item("tsbtnStop").PerformClick();
             Stopwatch sw = Stopwatch.StartNew();
