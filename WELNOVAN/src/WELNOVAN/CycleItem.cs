@@ -358,9 +358,9 @@ namespace WELNOVAN
                         double dcapacity = Math.Abs(urgd.DchgQ - preCap);
                         double dvoltage = Math.Abs(urgd.Voltage - preVolt);
 
-                        // Unlike the charge version, dv does not gate this loop; any nonzero
-                        // voltage change together with a nonzero capacity change emits a point.
-                        if (dvoltage > 0 && dcapacity > 0)
+                        // As in the charge version, a point needs a voltage step of at least dv
+                        // and a capacity change, which keeps the dV/dQ division finite.
+                        if (dvoltage >= dv && dcapacity > 0)
                         {
                             preVolt = urgd.Voltage;
                             preCap = urgd.DchgQ;

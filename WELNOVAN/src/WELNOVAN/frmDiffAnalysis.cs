@@ -228,12 +228,12 @@ namespace WELNOVAN
 
             lbCycList.Items.Clear();
 
-            // Requires dhv.seqDataSet to be set and its SeqDataList to hold at least one entry,
-            // because First throws on an empty list.
-            TestReport testReport = dhv.seqDataSet.SeqDataList.First().Report;
+            // A file without sequence data (which LoadFile allows) has no report and keeps the mass.
+            TestReport testReport = dhv.seqDataSet?.SeqDataList.FirstOrDefault()?.Report;
             // The cell weight from the file becomes the mass. It is pushed into the mass box
             // without starting an analysis, and the analysis runs later from RunWorkerCompleted.
-            _calcFactor.Mass = testReport.CellWeight;
+            if (testReport != null)
+                _calcFactor.Mass = testReport.CellWeight;
             UpdateCalcFactor(false);
 
             // Dictionary enumeration order is not specified, so the cycle list is not guaranteed

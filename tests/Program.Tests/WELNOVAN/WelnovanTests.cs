@@ -97,6 +97,9 @@ namespace Program.Tests.WELNOVAN
                 Assert.Equal(new[] { 100.0, 50.0, 100.0 }, Round(c.DiffVolt_ChgDvDq));
                 Assert.Equal(new[] { 3.1, 3.2, 3.3 }, Round(c.DiffCap_ChgVolt));
                 Assert.Equal(new[] { -0.01, -0.01, -0.01 }, Round(c.DiffCap_DchgCap));
+                // A discharge dV/dQ point needs a voltage step of dv, as a charge one does: 3.3 to 3.1 V only.
+                c.OutDiffVoltDchgDatas(0.15, 1000, 2, out _, out _, out double[] dvdq);
+                Assert.Single(dvdq);
                 // The selected cycle is plotted.
                 Assert.Equal(new[] { 3.1, 3.2, 3.3 }, Round(Get<ScatterPlot>(f, "scPlotChgDC").GetXData()));
 
